@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+
+public class St006 : StageBase
+{
+
+	public St006Lever _lever;
+		
+	public override bool clearFlg()
+	{
+		return _lever._wasClear;
+	}
+
+	protected override void Start()
+	{
+		base.Start();
+	}
+	
+	protected override void Update()
+	{
+		bool aTrue = true;
+		base.Update();
+		_clearHole.SetActive( this.clearFlg() == aTrue );
+	}
+	
+	public override IEnumerator initializeAsync()
+	{
+		yield return StartCoroutine( base.initializeAsync() );
+		Debug.Log( "initialize St006" );
+	}
+	
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+	}
+}

@@ -1,0 +1,81 @@
+using UnityEngine;
+
+/// <summary>
+/// Four levers cycling gauges 0..6; cleared when all match _trueLevels.
+/// </summary>
+public class St014Lever : MonoBehaviour
+{
+    public int[] _trueLevels = new int[] { 6, 0, 3, 5 };
+    public int[] _gaugeLevels = new int[4];
+
+    public GameObject _cover;
+    public Transform[] _levers;
+    public St014Gauge[] _gauge;
+
+    TouchManager mTouchManager;
+
+    bool isClearSE;
+
+    [HideInInspector]
+    public bool _wasClear
+    {
+        get { return checkClear(); }
+    }
+
+    void Start()
+    {
+        mTouchManager = SingletonMonoBehaviour<TouchManager>.GetInstance();
+    }
+
+    void Update()
+    {
+        bool clear = true;
+        Transform tapObj = mTouchManager.TappedTransform();
+
+        if (tapObj == null)
+        {
+            return;
+        }
+
+        for (int i = 0; i < _levers.Length; ++i)
+        {
+            if (tapObj == _levers[i])
+            {
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                _gaugeLevels[i] += 1;
+                // Seven taps bring a gauge back to its start.
+                if (_gaugeLevels[i] > 6)
+                {
+                    _gaugeLevels[i] = 0;
+                }
+                _gauge[i].levelChange(_gaugeLevels[i]);
+
+                _cover.SetActive(checkClear() == clear ? false : true);
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// A mismatch arms isClearSE, so sound 3 plays only on the first match after one.
+    /// </summary>
+    bool checkClear()
+    {
+        for (int i = 0; i < _levers.Length; ++i)
+        {
+            if (_gaugeLevels[i] != _trueLevels[i])
+            {
+                isClearSE = true;
+                return false;
+            }
+        }
+
+        //クリア時直後のみSE鳴らす
+        if (isClearSE == true)
+        {
+            isClearSE = false;
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+        }
+        return true;
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Cleared only when bollHoleClear is called from elsewhere; nothing here resets it.
+/// </summary>
+public class St026 : StageBase
+{
+	private bool		bollHole;
+
+	public override bool clearFlg()
+	{
+		return bollHole;
+	}
+
+	protected override void Start()
+	{
+		base.Start();
+	}
+
+	public override IEnumerator initializeAsync()
+	{
+		yield return StartCoroutine(base.initializeAsync());
+		Debug.Log("initialize St026");
+	}
+
+	protected override void Update()
+	{
+		bool flag = true;
+		base.Update();
+		// Shows the clear hole once the ball hole event has fired.
+		_clearHole.SetActive( clearFlg() == flag );
+	}
+
+	protected override void OnDestroy()
+	{
+		base.OnDestroy();
+	}
+
+	/// <summary>
+	/// Plays the clear sound on each call.
+	/// </summary>
+	public void bollHoleClear()
+	{
+		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+		bollHole = true;
+	}
+}

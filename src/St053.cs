@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Relies entirely on StageBase behaviour.
+/// </summary>
+public class St053 : StageBase {
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+
+public class St062Lever : MonoBehaviour 
+{
+    // Local value *****************************************************
+
+    public GameObject _cover;
+    //カバー用
+
+    public Transform[] _levers;
+
+    /// <summary>
+    /// Target level per lever, matched by index with _gaugeLevels and _gauge.
+    /// </summary>
+    public int[] _trueLevels = {6,0,3,5};
+
+    public int[] _gaugeLevels = new int[4];
+
+    public St062Gauge[] _gauge;
+
+    [HideInInspector]
+	//外部からフラグは見えない
+    public bool _wasClear
+    {
+        get{return checkClear();}
+    }
+
+    // local value
+    TouchManager mTouchManager;
+
+    bool isClearSE = false;
+
+    // unity method ****************************************************
+
+    void Start()
+    {
+        mTouchManager = SingletonMonoBehaviour<TouchManager>.GetInstance();
+
+    }
+
+    void Update()
+    {
+        bool closeFlg = true;
+
+        Transform tapped = mTouchManager.TappedTransform();
+
+        if (tapped == null) return;
+        //nullだったら処理終わり
+
+        for (var i = 0; i < _levers.Length; ++i)
+        {
+
+            if (tapped == _levers[i])
+            {
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                ++_gaugeLevels[i];
+                // Cycles 0 to 9, so each gauge needs 10 sprites.
+                if (_gaugeLevels[i] > 9)
+                {
+                    _gaugeLevels[i] = 0;
+                }
+
+                _gauge[i].levelChange(_gaugeLevels[i]);
+                // The cover is shown while unsolved and hidden once solved.
+                _cover.SetActive(checkClear() != closeFlg);
+                //タップした時、クリアしていなければ隠す
+                //クリアしたら、残す
+
+
+            }
+        }
+
+    }
+
+    bool checkClear()
+    {
+        for (var i = 0; i < _levers.Length; ++i)
+        {
+            // _gaugeLevels and _trueLevels need at least as many entries as _levers.
+            if (_gaugeLevels[i] != _trueLevels[i]) 
+            {
+                isClearSE = true;
+                return false;
+            }
+        }
+
+        if (isClearSE)
+        {
+            isClearSE = false;
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+        }
+
+        return true;
+    }
+}

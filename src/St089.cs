@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class St089 : StageBase {
+	public St089Lever _lever;
+
+	public override bool clearFlg() {
+		return _lever._wasClear;
+	}
+
+	//======= UnityEvents =============//
+	protected override void Start () { base.Start(); }
+	protected override void Update() {
+		const bool CLEAR_FLG = true;
+		base.Update();
+		// The clear hole is active exactly while the lever puzzle is solved.
+		_clearHole.SetActive(clearFlg() == CLEAR_FLG);
+	}
+
+	public override IEnumerator initializeAsync() {
+		yield return StartCoroutine(base.initializeAsync());
+	}
+
+	protected override void OnDestroy() {
+		base.OnDestroy();
+	}
+	//==================================//
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class St097 : StageBase {
+	public St097BlockManager _St097BlockManager;
+
+	//==============define==============//
+	private bool m_tapResetBtn = false;
+	//==================================//
+
+	public override bool clearFlg() {
+		return _St097BlockManager._wasOpen;
+	}
+
+	//======= UnityEvents =============//
+	protected override void Update () {
+		const bool CLEAR_FLG = true;
+		base.Update();
+		_clearHole.SetActive(clearFlg() == CLEAR_FLG);
+	}
+	//==================================//
+
+	public void actionStageReset()
+	{
+		// Ignored once solved, and honoured only once, so repeated taps cannot queue several
+		// reloads.
+		if(!clearFlg() && !m_tapResetBtn)
+		{
+			m_tapResetBtn = true;
+			// Decrementing first makes changeStage load this same stage again, giving a fresh
+			// block layout.
+			pSceneCtrl._curStageNo--;
+			pSceneCtrl.changeStage();
+		}
+	}
+}
