@@ -1,0 +1,98 @@
+using UnityEngine;
+using Xunit;
+
+/// The splash scene's job, and the rules of the engine and the game's framework that every scene rests on.
+public class FrameworkTests
+{
+	static void Start(string iData)
+	{
+		Engine.Reset(iData);
+		Engine.Settings.Clear();
+		Engine.GameAssembly = typeof(SceneBase).Assembly;
+		Engine.LoadScene("Sc01Splash");
+		Engine.Frame();
+	}
+
+	[Fact]
+	public void SplashMovesToTheTitleAfterFiveSeconds()
+	{
+		string aEarly = GameRun.Play("wait 290\n");
+		Assert.DoesNotContain("Sc02Title", aEarly);
+		string aLater = GameRun.Play("wait 6s\n");
+		Assert.Contains("[ad] banner", aLater);
+		Assert.Contains("Sc02Title", aLater);
+	}
+
+	[Fact]
+	public void SaveDataKeepsValuesBySectionAndKeyAcrossARestart()
+	{
+		string aData = GameRun.NewData();
+		Start(aData);
+		SaveData aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
+		aSave.set(DataKey.PUBLIC, "KEY", 3);
+		aSave.set("chara1", "KEY", 7);
+		aSave.save();
+		Start(aData);
+		aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
+		Assert.Equal(3, aSave.get(DataKey.PUBLIC, "KEY", 0));
+		Assert.Equal(7, aSave.get("chara1", "KEY", 0));
+		Assert.Equal(-1, aSave.get("chara2", "KEY", -1));
+	}
+
+	static void Slide(GameObject iFrom, Vector2 iBy, int iFrames)
+	{
+		Vector2 aStart = Engine.ScreenPoint(iFrom);
+		Engine.FingerDown(0, aStart);
+		Engine.Frame();
+		for (int i = 1; i <= iFrames; i++) { Engine.FingerMove(0, aStart + iBy * ((float)i / iFrames)); Engine.Frame(); }
+		Engine.FingerUp(0);
+		Engine.Frame();
+	}
+
+	[Fact]
+	public void TouchManagerTellsATapFromADragAndAFlick()
+	{
+		Start(GameRun.NewData());
+		TouchManager aTouch = SingletonMonoBehaviour<TouchManager>.GetInstance();
+		GameObject aTarget = new GameObject("Buttons").AddComponent<TouchDownCtrl>()._RecvObject;
+		Slide(aTarget, Vector2.zero, 0);
+		Assert.True(aTouch.IsTapped(aTarget.transform));
+		Assert.False(aTouch.IsFlicked());
+		Slide(aTarget, new Vector2(200f, 0f), 60);
+		Assert.False(aTouch.IsTapped());
+		Assert.False(aTouch.IsFlicked());
+		Slide(aTarget, new Vector2(200f, 0f), 3);
+		Assert.False(aTouch.IsTapped());
+		Assert.True(aTouch.IsFlicked());
+		Assert.True(aTouch.FlickDirection().x > 0f);
+	}
+
+	[Fact]
+	public void ASceneLoadKeepsTheSingletonsAndDropsTheScenesObjects()
+	{
+		Start(GameRun.NewData());
+		MainCtrl aMain = SingletonMonoBehaviour<MainCtrl>.GetInstance();
+		Sc01Splash aScene = Object.FindObjectOfType<Sc01Splash>();
+		Engine.LoadScene("Sc01Splash");
+		Assert.True(aScene == null);
+		Assert.NotNull(Object.FindObjectOfType<Sc01Splash>());
+		Assert.Same(aMain, SingletonMonoBehaviour<MainCtrl>.GetInstance());
+		Assert.True(aMain != null);
+	}
+
+	[Fact]
+	public void APlaceholderIsHitByATapOnItAloneAmongOthers()
+	{
+		Start(GameRun.NewData());
+		TouchManager aTouch = SingletonMonoBehaviour<TouchManager>.GetInstance();
+		GameObject aOther = new GameObject("Buttons");
+		TouchDownCtrl aButton = aOther.AddComponent<TouchDownCtrl>();
+		GameObject aTarget = new GameObject("Others").AddComponent<TouchDownCtrl>()._RecvObject;
+		Slide(aButton._RecvObject, Vector2.zero, 0);
+		Assert.Same(aButton._RecvObject.transform, aTouch.TappedTransform());
+		Assert.False(aTouch.IsTapped(aTarget.transform));
+		Slide(aTarget, Vector2.zero, 0);
+		Assert.True(aTouch.IsTapped(aTarget.transform));
+		Assert.False(aTouch.IsTapped(aButton._RecvObject.transform));
+	}
+}

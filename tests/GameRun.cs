@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// Runs the game through the player with a script, as `dotnet run --project stubs/Player` does,
+/// and returns what it printed. Each run keeps its saves in its own folder unless one is given.
+public static class GameRun
+{
+	public static string NewData()
+	{
+		string aDir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(aDir);
+		return aDir;
+	}
+
+	public static string Play(string iScript, params string[] iArgs)
+	{
+		if (Array.IndexOf(iArgs, "--data") < 0)
+		{
+			string[] aArgs = new string[iArgs.Length + 2];
+			iArgs.CopyTo(aArgs, 0);
+			aArgs[iArgs.Length] = "--data";
+			aArgs[iArgs.Length + 1] = NewData();
+			iArgs = aArgs;
+		}
+		TextWriter aOld = Console.Out;
+		StringWriter aOut = new StringWriter();
+		Console.SetOut(aOut);
+		try { Player.Program.Run(iArgs, new StringReader(iScript)); }
+		finally { Console.SetOut(aOld); }
+		return aOut.ToString();
+	}
+
+	/// A script kept under tests/scripts.
+	public static string Script(string iName)
+	{
+		return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "scripts", iName));
+	}
+}
