@@ -13,7 +13,7 @@ public class TouchManager : SingletonMonoBehaviour<TouchManager>
 	private const float TAP_MOVEMENT = 20.0f;
 	private const float TAP_TIME = 0.5f;
 	private const float FLICK_DISTANCE = 50.0f;
-	private const float FLICK_TIME = 0.5f;
+	private const float FLICK_TIME = 0.15f;
 	private const float RAY_DISTANCE = 10000.0f;
 	private const int ALL_LAYERS = -1;
 
