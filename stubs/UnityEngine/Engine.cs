@@ -505,7 +505,8 @@ namespace UnityEngine
 			g.transform.localPosition = iParent != null ? iSource.transform.localPosition : iSource.transform.position;
 			g.transform.localRotation = iParent != null ? iSource.transform.localRotation : iSource.transform.rotation;
 			g.transform.localScale = iSource.transform.localScale;
-			if (g.mIsPlaceholder && iParent != null && iSource.mSlot != -1) PlaceInSlot(g);
+			// A copy of a placeholder in the scene takes a point of its own too, as do a copied prefab's placeholders.
+			if (g.mIsPlaceholder && iSource.mSlot != -1 && (iParent != null || !iSource.mIsAsset)) PlaceInSlot(g);
 			foreach (Component c in iSource.mComponents)
 			{
 				if (c is Transform || c.mDestroyed) continue;
@@ -564,12 +565,19 @@ namespace UnityEngine
 
 		// ---- placeholders ----
 
-		internal static GameObject BuildTemplate(string iClass)
+		internal static GameObject BuildTemplate(string iClass, string iFile)
 		{
 			GameObject g = new GameObject(iClass, true);
 			Type t = FindGameType(iClass);
 			if (t != null) g.AddComponent(t);
 			else Debug.LogWarning("No class " + iClass + " for prefab " + iClass);
+			// The parts that the prefab held and its root names in no field: a class a line in its file.
+			foreach (string aLine in File.ReadAllLines(iFile))
+			{
+				Type aPart = aLine.Trim().Length > 0 ? FindGameType(aLine.Trim()) : null;
+				if (aPart != null) Placeholder(g.transform, aPart, aPart.Name);
+				else if (aLine.Trim().Length > 0) Debug.LogWarning("No class " + aLine.Trim() + " for a part of prefab " + iClass);
+			}
 			return g;
 		}
 

@@ -262,8 +262,9 @@ namespace UnityEngine
 			{
 				GameObject aTemplate;
 				if (sTemplates.TryGetValue(path, out aTemplate)) return aTemplate;
-				if (!File.Exists(Path.Combine(Root, path + ".prefab"))) return null;
-				aTemplate = Engine.BuildTemplate(aName);
+				string aFile = Path.Combine(Root, path + ".prefab");
+				if (!File.Exists(aFile)) return null;
+				aTemplate = Engine.BuildTemplate(aName, aFile);
 				sTemplates[path] = aTemplate;
 				return aTemplate;
 			}
