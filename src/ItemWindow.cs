@@ -23,6 +23,12 @@ public class ItemWindow : MonoBehaviour
         
         _itemBoxes = new ItemBox[ITEM_COUNT];
         
+        // Each box is a button that sends its taps to actionTapItem.
+        TouchUpCtrl aButton = _itemBoxRes.GetComponent<TouchUpCtrl>();
+        aButton._RecvObject = gameObject;
+        aButton._RecvMethod = "TapItem";
+        aButton._ActionCamera = Camera.main;
+        
         //選択枠を生成
         for(int i = 0; i < ITEM_COUNT; i++)
         {

@@ -32,6 +32,9 @@ public class MainCtrl : SingletonMonoBehaviour<MainCtrl>
 		aSaveData.set(DataKey.PUBLIC, Consts.SaveKey.LAUNCH_COUNT, aSaveData.get(DataKey.PUBLIC, Consts.SaveKey.LAUNCH_COUNT, 0) + 1);
 		aSaveData.save();
 
+		// One stage a prefab under Resources/Stages.
+		_stageCount = SingletonMonoBehaviour<StageList>.GetInstance()._stageNames.Count;
+
 		_fadeCurtain.gameObject.SetActive(false);
 	}
 

@@ -340,7 +340,7 @@ public class Sc03Main : SceneBase {
 				// Going back two then forward one lands on the previous stage; from index 0 it
 				// wraps to the last stage.
 				_curStageNo -= 2;
-				if(_curStageNo < 0) _curStageNo += pMainCtrl._stageCount;
+				if(_curStageNo < -1) _curStageNo += pMainCtrl._stageCount;
 				changeStage();
 			}
 		}

@@ -5,6 +5,11 @@ public class StageList : SingletonMonoBehaviour<StageList> {
 
 	public List<string> _stageNames;
 
+	protected override void Initialize()
+	{
+		setStageNamesAuto();
+	}
+
 	[ContextMenu("set stage names auto")]
 	protected void setStageNamesAuto()
 	{
