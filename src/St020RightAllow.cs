@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Slides once to movePoint on a tilt toward positive y; the mirror of St020LeftAllow.
