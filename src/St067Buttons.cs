@@ -1,81 +1,67 @@
 using UnityEngine;
 
-public class St067Buttons : MonoBehaviour 
+/// <summary>
+/// Routes taps to the picture buttons and locks them once every button shows its target sprite.
+/// </summary>
+public partial class St067Buttons : MonoBehaviour
 {
 	// Local value *****************************************************
-	public St067Button[] _buttons = new St067Button[5];
-
-	[HideInInspector]
-	public bool _wasOpen;
-
-	TouchManager mTouchManager;
-
+	[HideInInspector] public bool _wasOpen;
+	public Transform _buttonsParent;
+	public St067Button[] _buttons = new St067Button[12];
+	private TouchManager mTouchManager;
 	public Sprite _deactive, _active;
+	private bool isClearSE;
+	private int mFingerId;
 
-	int mPhase;
-
-	// unity method ****************************************************
-	void Start()
+	private void Start()
 	{
-		mTouchManager =  SingletonMonoBehaviour<TouchManager>.GetInstance();
+		mTouchManager = SingletonMonoBehaviour<TouchManager>.GetInstance();
+		// Replaces the twelve-slot array with the children actually found, so the check covers
+		// only real buttons.
+		_buttons = _buttonsParent.GetComponentsInChildren<St067Button>();
 	}
-
-	void Update()
+	private void Update()
 	{
-		if (!_wasOpen)
-        {
-            for (var i = 0; i < _buttons.Length; ++i)
-            {
-                // These buttons play no tap sound here.
-                if (!mTouchManager.IsTapped(_buttons[i].transform))continue;
-
-                _buttons[i].countUp();
-
-                if (mPhase == 0 && tryCheckTrue()) toNextPhase();
-                else if (mPhase == 1)
-                {
-					if (tryCheckTrue())
+		if(mTouchManager.IsTapped(out mFingerId))
+		{
+			// Once solved, taps are ignored, so the solution cannot be undone.
+			if(!_wasOpen)
+			{
+				// The mask 1048576 equals 1 << 20, which matches layer 20 set by each St067Button.
+				Transform t = mTouchManager.TappedTransform(Camera.main, mFingerId, 1048576);
+				if(t != null)
+				{
+					for(int i=0; i<_buttons.Length; i++)
 					{
-						// The last button only shows a status digit and is left out of
-						// tryCheckTrue.
-						_buttons[4]._text.text = "2";
-						for (var j = 0; j < (_buttons.Length - 1); j ++)
+						if(t == _buttons[i].transform)
 						{
-							_buttons[j].correct();
+							SoundManager.GetInstance().PlaySE(SE.TAP_FRAME);
+							_buttons[i].change();
+							checkClear();
+							// A tap changes at most one button.
+							break;
 						}
-						_wasOpen = true;
 					}
-					else
-					{
-						_buttons[4]._text.text = "3";
-					}
-                }
-
-                break;
-            }
-        }
-        
+				}
+			}
+		}
 	}
-
-	bool tryCheckTrue()
-    {
-        // Checks every button except the last.
-        for (var i = 0; i < _buttons.Length - 1; ++i)
-        {
-            if (!_buttons[i]._isTrue)
-            {
-                return false;
-            }
-        }
-        return true;
-
-    }
-	void toNextPhase()
-    {
-        mPhase ++;
-        foreach(St067Button button in _buttons)
-        {
-            button.nextPhase();
-        }
-    }
+	/// <summary>
+	/// Plays the success sound each time a tap leaves all buttons correct. It clears _wasOpen on
+	/// the first mismatch.
+	/// </summary>
+	private void checkClear()
+	{
+		for(int i=0; i<_buttons.Length; i++)
+		{
+			if(!_buttons[i].isTrue())
+			{
+				_wasOpen = false;
+				return;
+			}
+		}
+		SoundManager.GetInstance().PlaySE(SE.TRUE_DOT);
+		_wasOpen = true;
+	}
 }
