@@ -552,6 +552,12 @@ namespace UnityEngine
 				for (int i = 0; i < a.Length; i++) aNew.SetValue(Remap(a.GetValue(i), iMap), i);
 				return aNew;
 			}
+			if (iValue != null && IsSerializableClass(iValue.GetType()))
+			{
+				object aNew = Activator.CreateInstance(iValue.GetType());
+				foreach (FieldInfo f in Fields(iValue.GetType())) if (IsSerialized(f)) f.SetValue(aNew, Remap(f.GetValue(iValue), iMap));
+				return aNew;
+			}
 			IList l = iValue as IList;
 			if (l != null && iValue.GetType().IsGenericType)
 			{
@@ -612,31 +618,49 @@ namespace UnityEngine
 		{
 			if (!IsGameType(c.GetType()) || sFillDepth > 6) return;
 			sFillDepth++;
-			try
-			{
-				foreach (FieldInfo f in Fields(c.GetType()).ToArray())
-				{
-					if (!IsSerialized(f) || f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
-					bool aHidden = f.IsDefined(typeof(HideInInspector), true);
-					Type ft = f.FieldType;
-					object v = f.GetValue(c);
-					if (ft == typeof(string)) { if (v == null) f.SetValue(c, ""); }
-					else if (typeof(Object).IsAssignableFrom(ft)) { if (v == null && !aHidden) f.SetValue(c, Placeholder(c, ft, f.Name)); }
-					else if (ft.IsArray && ft.GetArrayRank() == 1)
-					{
-						Type e = ft.GetElementType();
-						bool aObjects = typeof(Object).IsAssignableFrom(e) && !aHidden;
-						Array a = (Array)v;
-						if (a == null) { a = Array.CreateInstance(e, aObjects ? 5 : 0); f.SetValue(c, a); }
-						if (aObjects)
-							for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Placeholder(c, e, f.Name + "[" + i + "]"), i);
-					}
-					else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
-					else if (v == null && ft.IsClass && !ft.IsAbstract && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(ft))
-						f.SetValue(c, Activator.CreateInstance(ft));
-				}
-			}
+			try { FillFields(c, c, ""); }
 			finally { sFillDepth--; }
+		}
+
+		/// The fields of iTarget: the component itself, or an instance of a [Serializable] class it holds
+		/// (as Unity's serializer does, such an instance is never null, in a field or an array's slot).
+		static void FillFields(Component c, object iTarget, string iPrefix)
+		{
+			foreach (FieldInfo f in Fields(iTarget.GetType()).ToArray())
+			{
+				if (!IsSerialized(f) || f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+				bool aHidden = f.IsDefined(typeof(HideInInspector), true);
+				Type ft = f.FieldType;
+				object v = f.GetValue(iTarget);
+				string aName = iPrefix + f.Name;
+				if (ft == typeof(string)) { if (v == null) f.SetValue(iTarget, ""); }
+				else if (typeof(Object).IsAssignableFrom(ft)) { if (v == null && !aHidden) f.SetValue(iTarget, Placeholder(c, ft, aName)); }
+				else if (ft.IsArray && ft.GetArrayRank() == 1)
+				{
+					Type e = ft.GetElementType();
+					bool aObjects = typeof(Object).IsAssignableFrom(e) && !aHidden;
+					Array a = (Array)v;
+					if (a == null) { a = Array.CreateInstance(e, aObjects ? 5 : 0); f.SetValue(iTarget, a); }
+					for (int i = 0; i < a.Length; i++)
+					{
+						if (aObjects && a.GetValue(i) == null) a.SetValue(Placeholder(c, e, aName + "[" + i + "]"), i);
+						else if (IsSerializableClass(e)) a.SetValue(FillInstance(c, a.GetValue(i) ?? Activator.CreateInstance(e), aName + "[" + i + "]."), i);
+					}
+				}
+				else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(iTarget, Activator.CreateInstance(ft));
+				else if (IsSerializableClass(ft)) f.SetValue(iTarget, FillInstance(c, v ?? Activator.CreateInstance(ft), aName + "."));
+			}
+		}
+
+		static object FillInstance(Component c, object iValue, string iPrefix)
+		{
+			if (sFillDepth <= 6) { sFillDepth++; try { FillFields(c, iValue, iPrefix); } finally { sFillDepth--; } }
+			return iValue;
+		}
+
+		static bool IsSerializableClass(Type t)
+		{
+			return t.IsClass && !t.IsAbstract && IsGameType(t) && t.Assembly != typeof(object).Assembly && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t) && !typeof(Object).IsAssignableFrom(t);
 		}
 
 		static Object Placeholder(Component iOwner, Type iType, string iName)
