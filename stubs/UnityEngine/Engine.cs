@@ -670,6 +670,18 @@ namespace UnityEngine
 			return aNew;
 		}
 
+		/// A child that a placeholder's scene or prefab data held and the code finds by name.
+		internal static Transform PlaceholderChild(Transform iParent, string iName)
+		{
+			GameObject g = new GameObject(iName, iParent.gameObject.mIsAsset);
+			g.mIsPlaceholder = true;
+			g.layer = iParent.gameObject.layer;
+			g.transform.SetParentLocal(iParent);
+			if (g.mIsAsset) g.mSlot = -2; else PlaceInSlot(g);
+			g.AddComponent<BoxCollider>().size = new Vector3(0.16f, 0.16f, 0.16f);
+			return g.transform;
+		}
+
 		/// Each placeholder stands at a point of its own on a grid over the screen, so a tap on it hits it alone.
 		static void PlaceInSlot(GameObject g)
 		{

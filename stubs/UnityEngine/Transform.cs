@@ -75,6 +75,8 @@ namespace UnityEngine
 			{
 				Transform aNext = null;
 				foreach (Transform c in aNow.mChildren) if (c.name == aPart) { aNext = c; break; }
+				// Under a placeholder, the child that the scene or prefab held is a placeholder too.
+				if (aNext == null && aNow.gameObject.mIsPlaceholder) aNext = Engine.PlaceholderChild(aNow, aPart);
 				if (aNext == null) return null;
 				aNow = aNext;
 			}
