@@ -1,5 +1,7 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
+using System.IO;
 
 /// <summary>
 /// Kept across scenes: the stage to start and the stage count, the debug and asset-bundle flags,
@@ -20,6 +22,8 @@ public class MainCtrl : SingletonMonoBehaviour<MainCtrl>
 	public SpriteRenderer _fadeCurtain;
 
 	private bool mWasAskedLaunchAd = false;
+	// The downloaded asset bundles, opened on first use.
+	private List<AssetBundle> mAssetBundles;
 
 	public bool IsDidReview {
 		get { return SingletonMonoBehaviour<SaveData>.GetInstance().get(DataKey.PUBLIC, KEY_DID_REVIEW, false); }
@@ -100,8 +104,27 @@ public class MainCtrl : SingletonMonoBehaviour<MainCtrl>
 	public IEnumerator loadSprite(string iPath, SpriteRenderer iTarget)
 	{
 		// A missing sprite leaves null, which callers such as ClearCtrl test for.
-		iTarget.sprite = Resources.Load<Sprite>(iPath);
-		yield break;
+		if(!_useAssetBundle) {
+			iTarget.sprite = Resources.Load<Sprite>(iPath);
+			yield break;
+		}
+		if(mAssetBundles == null) {
+			mAssetBundles = new List<AssetBundle>();
+			string aFolder = Path.Combine(Application.persistentDataPath, DLManager.BUNDLE_FOLDER);
+			if(Directory.Exists(aFolder)) {
+				foreach(string aFile in Directory.GetFiles(aFolder, "*", SearchOption.AllDirectories)) {
+					mAssetBundles.Add(AssetBundle.LoadFromFile(aFile));
+				}
+			}
+		}
+		iTarget.sprite = null;
+		foreach(AssetBundle aBundle in mAssetBundles) {
+			Sprite aSprite = aBundle.LoadAsset<Sprite>(iPath);
+			if(aSprite != null) {
+				iTarget.sprite = aSprite;
+				yield break;
+			}
+		}
 	}
 
 	/// <summary>
