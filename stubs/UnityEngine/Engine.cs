@@ -39,7 +39,7 @@ namespace UnityEngine
 			sObjects.Clear(); sToDestroy.Clear(); sCoroutines.Clear(); sInvokes.Clear(); sSlots.Clear();
 			sPendingScene = null; sSceneName = null;
 			Time.sFrame = 0; Time.sTime = 0f; Time.timeScale = 1f;
-			Input.Reset(); GUI.sPressed = null; Random.Reset();
+			Input.Reset(); GUI.sPressed = null; Random.Reset(); Resources.sTemplates.Clear();
 			Physics.gravity = new Vector3(0f, -9.81f, 0f);
 			Application.sDataPath = iDataPath;
 		}

@@ -251,7 +251,7 @@ namespace UnityEngine
 	/// all art is missing, so a sprite, texture or clip is a blank asset named after the path.
 	public sealed class Resources
 	{
-		static Dictionary<string, GameObject> sTemplates = new Dictionary<string, GameObject>();
+		internal static Dictionary<string, GameObject> sTemplates = new Dictionary<string, GameObject>();
 		internal static string Root { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
 
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
