@@ -18,6 +18,15 @@ public class St024 : StageBase
 		return _chars._wasOpen;
 	}
 
+	protected override void Start()
+	{
+		base.Start();
+		// ライトボタンのタップをactionLightButtonへ送る
+		TouchUpCtrl aButton = LigetButtonOn.GetComponent<TouchUpCtrl>();
+		aButton._RecvObject = gameObject;
+		aButton._RecvMethod = "LightButton";
+	}
+
 	protected override void Update()
 	{
 		base.Update();

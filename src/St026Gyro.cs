@@ -1,8 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds no behaviour of its own.
+/// The ball: when it drops into the hole (a trigger), the stage is told through bollHoleClear.
 /// </summary>
 public class St026Gyro : MonoBehaviour
 {
+	void OnTriggerEnter(Collider iColl)
+	{
+		FindObjectOfType<St026>().bollHoleClear();
+	}
 }

@@ -1,0 +1,137 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// Stages St020–St033, each played by its script under tests/scripts after the title's Game Start,
+/// which opens stage CLEAR_COUNT + 1 (saved before the run): cleared where the values in its code
+/// allow, else the state its input reached.
+public class Stages020Tests
+{
+	const string FromTitle = "wait 6s\ntap _title_touch_start\nwait 1s\ntap _gamestart\n";
+
+	static string Play(int iStage, params string[] iArgs)
+	{
+		string aData = GameRun.NewData();
+		Engine.Reset(aData);
+		SaveData aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
+		aSave.set(DataKey.PUBLIC, "CLEAR_COUNT", iStage - 1);
+		aSave.save();
+		string aOut = GameRun.Play(FromTitle + GameRun.Script("st" + iStage.ToString("000") + ".txt"), new[] { "--data", aData }.Concat(iArgs).ToArray());
+		Assert.Contains("Start : Stage" + iStage.ToString("000"), aOut);
+		return aOut;
+	}
+
+	/// What the last `show` printed.
+	static string Shown(string iOutput)
+	{
+		return iOutput.Split("\n> ").Last(x => x.StartsWith("show"));
+	}
+
+	static float Angle(string iName)
+	{
+		return Engine.Find(iName).transform.eulerAngles.z;
+	}
+
+	[Fact]
+	public void St020LeversTurnATwelfthATapAndTiltsSlideTheArrows()
+	{
+		string aOut = Play(20, "--set", "St020LeftAllow.movePoint=-2", "--set", "St020RightAllow.movePoint=2");
+		Assert.Equal(150f, Angle("_levers[0]"), 1);
+		Assert.Equal(120f, Angle("_levers[1]"), 1);
+		Assert.Contains("St020LeftAllow (-2.00,", Shown(aOut));
+		Assert.Contains("St020RightAllow (2.00,", Shown(aOut));
+		Assert.Equal(19.6f, Physics.gravity.magnitude, 1);
+	}
+
+	[Fact]
+	public void St021ARightwardSwipeOverThePanelPushesTheCover()
+	{
+		string aOut = Play(21);
+		string[] aShows = aOut.Split("\n> ").Where(x => x.StartsWith("show")).ToArray();
+		Assert.NotEqual(aShows[0].Split('\n')[1], aShows[1].Split('\n')[1]);
+		Assert.True(Engine.Find("_cover").transform.localPosition.x > 0.6f);
+	}
+
+	[Fact]
+	public void St022CirclesInOrderClearAndThePanelStartsTheRabbits()
+	{
+		string aOut = Play(22);
+		Assert.Contains("sprite=_RabbitColor", Shown(aOut));
+		Assert.Contains("Clear : Stage022", aOut);
+	}
+
+	[Fact]
+	public void St023TheHandleFromUnderTheWoodTurnsTheDialOpen()
+	{
+		Assert.Contains("Clear : Stage023", Play(23, "--set", "St023Wood._itemId=item006"));
+	}
+
+	[Fact]
+	public void St024TheLightTogglesAndPinkOpens()
+	{
+		string aOut = Play(24);
+		Assert.Contains("> show LigetButtonOff\nLigetButtonOff", aOut);
+		Assert.Contains("Clear : Stage024", aOut);
+	}
+
+	[Fact]
+	public void St025HelloLightsTheLampAndOpens()
+	{
+		string aOut = Play(25);
+		Assert.Contains("_clearLamp", Shown(aOut));
+		Assert.DoesNotContain("_cover", Shown(aOut));
+		Assert.Contains("Clear : Stage025", aOut);
+	}
+
+	[Fact]
+	public void St026TheBallInTheHoleOpensTheClearHole()
+	{
+		Assert.Contains("Clear : Stage026", Play(26));
+	}
+
+	[Fact]
+	public void St027TheButtonsOnTheirTargetsClear()
+	{
+		Assert.Contains("Clear : Stage027", Play(27));
+	}
+
+	[Fact]
+	public void St028PlatesHeldInPairsWithTwoFingersLetTheButtonOpen()
+	{
+		string aOut = Play(28);
+		Assert.Contains("_curtain", Shown(aOut));
+		Assert.Contains("Clear : Stage028", aOut);
+	}
+
+	[Fact]
+	public void St029TiltsPutTheHandleOnTheSwitchAndFivePressesLightIt()
+	{
+		string aOut = Play(29);
+		Assert.Equal(2, aOut.Split("play se28").Length - 1);
+		Assert.Equal(2, aOut.Split("play se54").Length - 1);
+		Assert.True(Engine.Find("St029Gyro/_St029Switch").GetComponent<St029Switch>()._wasTapped);
+		Assert.Contains("_handleOn", Shown(aOut).Split("St029Gyro2")[1]);
+	}
+
+	[Fact]
+	public void St030FlicksInOrderWithTheTVOnClear()
+	{
+		Assert.Contains("Clear : Stage030", Play(30));
+	}
+
+	[Fact]
+	public void St032TheScrewdriverOpensTheLockedPanel()
+	{
+		string aOut = Play(32);
+		Assert.Contains("play se29", aOut);
+		Assert.DoesNotContain("_lockedPanel", Shown(aOut));
+	}
+
+	[Fact]
+	public void St033LeversTurnAQuarterATap()
+	{
+		Play(33);
+		Assert.Equal(270f, Angle("_levers[0]"), 1);
+		Assert.Equal(180f, Angle("_levers[1]"), 1);
+	}
+}
