@@ -9,6 +9,13 @@ public class Stages020Tests
 {
 	const string FromTitle = "wait 6s\ntap _title_touch_start\nwait 1s\ntap _gamestart\n";
 
+	/// A cleared stage's Next Stage button loads the next one.
+	static void AssertCleared(int iStage, string iOutput)
+	{
+		Assert.Contains("Clear : Stage" + iStage.ToString("000"), iOutput);
+		Assert.Contains("Start : Stage" + (iStage + 1).ToString("000"), iOutput);
+	}
+
 	static string Play(int iStage, params string[] iArgs)
 	{
 		string aData = GameRun.NewData();
@@ -57,13 +64,13 @@ public class Stages020Tests
 	{
 		string aOut = Play(22);
 		Assert.Contains("sprite=_RabbitColor", Shown(aOut));
-		Assert.Contains("Clear : Stage022", aOut);
+		AssertCleared(22, aOut);
 	}
 
 	[Fact]
 	public void St023TheHandleFromUnderTheWoodTurnsTheDialOpen()
 	{
-		Assert.Contains("Clear : Stage023", Play(23, "--set", "St023Wood._itemId=item006"));
+		AssertCleared(23, Play(23, "--set", "St023Wood._itemId=item006"));
 	}
 
 	[Fact]
@@ -71,7 +78,7 @@ public class Stages020Tests
 	{
 		string aOut = Play(24);
 		Assert.Contains("> show LigetButtonOff\nLigetButtonOff", aOut);
-		Assert.Contains("Clear : Stage024", aOut);
+		AssertCleared(24, aOut);
 	}
 
 	[Fact]
@@ -80,19 +87,19 @@ public class Stages020Tests
 		string aOut = Play(25);
 		Assert.Contains("_clearLamp", Shown(aOut));
 		Assert.DoesNotContain("_cover", Shown(aOut));
-		Assert.Contains("Clear : Stage025", aOut);
+		AssertCleared(25, aOut);
 	}
 
 	[Fact]
 	public void St026TheBallInTheHoleOpensTheClearHole()
 	{
-		Assert.Contains("Clear : Stage026", Play(26));
+		AssertCleared(26, Play(26));
 	}
 
 	[Fact]
 	public void St027TheButtonsOnTheirTargetsClear()
 	{
-		Assert.Contains("Clear : Stage027", Play(27));
+		AssertCleared(27, Play(27));
 	}
 
 	[Fact]
@@ -100,7 +107,7 @@ public class Stages020Tests
 	{
 		string aOut = Play(28);
 		Assert.Contains("_curtain", Shown(aOut));
-		Assert.Contains("Clear : Stage028", aOut);
+		AssertCleared(28, aOut);
 	}
 
 	[Fact]
@@ -116,7 +123,7 @@ public class Stages020Tests
 	[Fact]
 	public void St030FlicksInOrderWithTheTVOnClear()
 	{
-		Assert.Contains("Clear : Stage030", Play(30));
+		AssertCleared(30, Play(30));
 	}
 
 	[Fact]
