@@ -29,6 +29,10 @@ public class St009 : StageBase
     protected override void Start ()
     {
         base.Start();
+        // ライトボタンのタップをactionLightButtonへ送る
+        TouchUpCtrl aButton = LigetButtonOn.GetComponent<TouchUpCtrl>();
+        aButton._RecvObject = gameObject;
+        aButton._RecvMethod = "LightButton";
 
     }
 
