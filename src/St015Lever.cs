@@ -47,9 +47,9 @@ public class St015Lever : MonoBehaviour
                 SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
                 mAngles[i] += mVecs[i];
 
-                // Reversing at 0 and 1 makes the sequence from 0 go 1, 2, 1, 0, 1, so each value
+                // Reversing at 0 and 2 makes the sequence from 0 go 1, 2, 1, 0, 1, so each value
                 // repeats every four taps.
-                if (mAngles[i] == 0 || mAngles[i] == 1)
+                if (mAngles[i] == 0 || mAngles[i] == 2)
                 {
                     mVecs[i] *= -1;
                 }
