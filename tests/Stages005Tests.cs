@@ -1,0 +1,153 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// Stages St005–St019, each played in Sc03Main by its script under tests/scripts: cleared where the
+/// values in its code allow, else the state its input reached.
+public class Stages005Tests
+{
+	/// Plays tests/scripts/stNNN.txt, which goes from the title to Game Start: with NNN-1 stages
+	/// cleared in the save, that opens stage NNN.
+	static string Play(int iStage)
+	{
+		string aData = GameRun.NewData();
+		Engine.Reset(aData);
+		Engine.GameAssembly = typeof(SceneBase).Assembly;
+		SaveData aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
+		aSave.set(DataKey.PUBLIC, "CLEAR_COUNT", iStage - 1);
+		aSave.save();
+		return GameRun.Play(GameRun.Script("st" + iStage.ToString("000") + ".txt"), "--data", aData);
+	}
+
+	/// What the n-th `show` printed (from the end when n is negative).
+	static string Shown(string iOutput, int n)
+	{
+		string[] aParts = iOutput.Split("\n> ").Where(x => x.StartsWith("show")).ToArray();
+		return aParts[n >= 0 ? n : aParts.Length + n];
+	}
+
+	static int Count(string iText, string iPart)
+	{
+		return iText.Split(iPart).Length - 1;
+	}
+
+	[Fact]
+	public void St005TiltToTheRightTurnsGravityRightAndTheHoleClears()
+	{
+		string aOut = Play(5);
+		Assert.True(Physics.gravity.x > 6f && Physics.gravity.y < -6f);
+		Assert.Contains("Clear : Stage005", aOut);
+	}
+
+	[Fact]
+	public void St006LeversTurnedToTheirTargetsClear()
+	{
+		string aOut = Play(6);
+		Assert.Contains("play se03", aOut);
+		Assert.Contains("Clear : Stage006", aOut);
+	}
+
+	[Fact]
+	public void St007TiltToTheLeftTurnsGravityUpAndTheHoleClears()
+	{
+		string aOut = Play(7);
+		Assert.True(Physics.gravity.y > 60f);
+		Assert.Contains("Clear : Stage007", aOut);
+	}
+
+	[Fact]
+	public void St008TheKeyFromBehindTheBinOpensTheLock()
+	{
+		string aOut = Play(8);
+		Assert.Contains("play se09", aOut);
+		string aStage = Shown(aOut, -1);
+		Assert.DoesNotContain("St008Lock", aStage);
+		Assert.DoesNotContain("St008Switch", aStage);
+		Assert.DoesNotContain("_item003", aStage);
+	}
+
+	[Fact]
+	public void St009TheLightButtonAnswersAndEachLeverTapFillsItsGauge()
+	{
+		string aOut = Play(9);
+		Assert.Equal(2, Count(aOut, "actionLightButton"));
+		Assert.DoesNotContain("LigetButtonOff", Shown(aOut, -1));
+		Assert.Equal(5, Count(Shown(aOut, -1), "level["));
+	}
+
+	[Fact]
+	public void St010ButtonsInOrderClear()
+	{
+		Assert.Contains("Clear : Stage010", Play(10));
+	}
+
+	[Fact]
+	public void St011TheCutIronBallFallsAndBreaksItsGlass()
+	{
+		string aOut = Play(11);
+		Assert.Contains("play se17", aOut);
+		Assert.Matches(@"_glass \(\S+, \S+\) sprite=none alpha=1\.00 hidden", Shown(aOut, -1));
+		Assert.Contains("_animator", Shown(aOut, -1));
+	}
+
+	[Fact]
+	public void St012AFlickSendsTheBallToTheWallAndTheHoleClears()
+	{
+		string aOut = Play(12);
+		Assert.Matches(@"St012Ball \(\S+, 2\.30\) scale=\(0\.98", aOut);
+		Assert.Contains("Clear : Stage012", aOut);
+	}
+
+	[Fact]
+	public void St013CirclesSetInTurnClearAndThePanelStopsAtItsLimit()
+	{
+		string aOut = Play(13);
+		Assert.Matches(@"St013SlidePanel \(\S+, 1\.00\)", aOut);
+		Assert.Contains("Clear : Stage013", aOut);
+	}
+
+	[Fact]
+	public void St014EachLeverTapFillsItsGauge()
+	{
+		Assert.Equal(5, Count(Shown(Play(14), -1), "level["));
+	}
+
+	[Fact]
+	public void St015LeversSwingUpToTwoAndClear()
+	{
+		Assert.Contains("Clear : Stage015", Play(15));
+	}
+
+	[Fact]
+	public void St016EachLeverTapStepsItsGaugeSprite()
+	{
+		string aShown = Shown(Play(16), -1);
+		Assert.Equal(1, Count(aShown, "sprite=level[2]"));
+		Assert.Equal(1, Count(aShown, "sprite=level[1]"));
+	}
+
+	[Fact]
+	public void St017ALongPressTheLeverOnTheGearAndATurnClear()
+	{
+		string aOut = Play(17);
+		Assert.Contains("play se21", aOut);
+		Assert.Contains("_wire (-1.80, 4.68)", aOut);
+		Assert.Contains("Clear : Stage017", aOut);
+	}
+
+	[Fact]
+	public void St018TheBallsHaltWhileTheStopButtonIsHeld()
+	{
+		string aOut = Play(18);
+		Assert.Equal(Shown(aOut, 0), Shown(aOut, 1));
+		Assert.NotEqual(Shown(aOut, 1), Shown(aOut, 2));
+		Assert.Contains("_cover", Shown(aOut, -1));
+	}
+
+	[Fact]
+	public void St019ABallFollowsTheFingerAndFallsBackToItsHeight()
+	{
+		Assert.Contains("St019Ball (-1.20, 3.90)", Play(19));
+	}
+}
