@@ -29,6 +29,32 @@ public class MainSceneTests
 		Engine.Frame();
 	}
 
+	/// What the first show of iTarget printed.
+	static string Shown(string iOutput, string iTarget)
+	{
+		string aRest = iOutput.Substring(iOutput.IndexOf("> show " + iTarget) + 1);
+		return aRest.Contains("\n> ") ? aRest.Substring(0, aRest.IndexOf("\n> ")) : aRest;
+	}
+
+	[Fact]
+	public void AGameFromTheTitleClearsSt001AndUsesTheScrewdriverInSt002AndARestartKeepsTheClearCount()
+	{
+		string aData = GameRun.NewData();
+		string aOut = GameRun.Play(GameRun.Script("main_scene.txt"), "--data", aData);
+		Assert.Contains("_jyro_caution", Shown(aOut, "St001(Clone)"));
+		Assert.Contains("[ad] interstitial", aOut.Substring(aOut.IndexOf("Clear : Stage001")));
+		Assert.Contains("Start : Stage002", aOut);
+		Assert.Contains("Tap Item : ItemBox01", aOut);
+		Assert.Equal(5, aOut.Split("play se11").Length - 1);
+		Assert.DoesNotContain("_bgi", Shown(aOut, "St002(Clone)"));
+		Assert.Contains("Hint Open 002", aOut.Substring(aOut.IndexOf("> dialog yes")));
+		Assert.Contains("Clear : Stage002", aOut);
+		aOut = GameRun.Play("wait 6s\ntap _title_touch_start\nwait 1s\ntap _gamestart\nwait 1s\ngui Back\nwait 2s\ngui Back\nwait 2s\nshow St001(Clone)\n",
+			"--data", aData, "--set", "MainCtrl._isDebugMode=true");
+		Assert.Contains("Start : Stage003", aOut);
+		Assert.DoesNotContain("_jyro_caution", Shown(aOut, "St001(Clone)"));
+	}
+
 	[Fact]
 	public void ItemWindowPutsAnItemInTheFirstEmptySlotElseTheFirstInactiveOne()
 	{
