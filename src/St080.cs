@@ -10,7 +10,21 @@ public class St080 : StageBase
 	public GameObject _cover;
 	public GameObject[] _redLight, _blueLight;
 	public bool[] lightOn = new bool[4];
+	public GameObject[] _lightButtons = new GameObject[4];
 
+	/// <summary>
+	/// Each light button sends its tap to actionLightButton0 to 3 through its TouchUpCtrl.
+	/// </summary>
+	protected override void Start()
+	{
+		base.Start();
+		for(int i=0; i<_lightButtons.Length; i++) {
+			TouchUpCtrl aButton = _lightButtons[i].GetComponent<TouchUpCtrl>();
+			aButton._RecvObject = gameObject;
+			aButton._RecvMethod = "LightButton" + i;
+			aButton._ActionCamera = Camera.main;
+		}
+	}
 	public override bool clearFlg()
 	{
 		return _chars._wasOpen;

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class St097 : StageBase {
 	public St097BlockManager _St097BlockManager;
+	public GameObject _resetButton;
 
 	//==============define==============//
 	private bool m_tapResetBtn = false;
@@ -12,6 +13,14 @@ public class St097 : StageBase {
 	}
 
 	//======= UnityEvents =============//
+	protected override void Start () {
+		base.Start();
+		// The reset button sends its tap to actionStageReset through its TouchUpCtrl.
+		TouchUpCtrl aButton = _resetButton.GetComponent<TouchUpCtrl>();
+		aButton._RecvObject = gameObject;
+		aButton._RecvMethod = "StageReset";
+		aButton._ActionCamera = Camera.main;
+	}
 	protected override void Update () {
 		const bool CLEAR_FLG = true;
 		base.Update();
