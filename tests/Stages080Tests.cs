@@ -1,0 +1,94 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+/// Stages St080-St109, each played from the title on a save that starts the game at it. None can be
+/// cleared with the values their code holds (see each script); each test checks the state the input reached.
+public class Stages080Tests
+{
+	static string Play(string iScript, int iClearCount, params string[] iArgs)
+	{
+		string aData = GameRun.NewData();
+		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t" + iClearCount + "\n");
+		return GameRun.Play(GameRun.Script(iScript), iArgs.Concat(new[] { "--data", aData }).ToArray());
+	}
+
+	/// What the first show of iTarget printed.
+	static string Shown(string iOutput, string iTarget)
+	{
+		string aRest = iOutput.Substring(iOutput.IndexOf("> show " + iTarget) + 1);
+		return aRest.Contains("\n> ") ? aRest.Substring(0, aRest.IndexOf("\n> ")) : aRest;
+	}
+
+	/// The first sprite shown at or under the line of iName.
+	static string SpriteOf(string iShown, string iName)
+	{
+		string aRest = iShown.Substring(iShown.IndexOf(iName));
+		return aRest.Substring(aRest.IndexOf("sprite=")).Split(' ')[0];
+	}
+
+	[Fact]
+	public void St080WheelsReachHlpAndALightButtonTogglesItsLights()
+	{
+		string aOut = Play("st080.txt", 67);
+		string aShown = Shown(aOut, "St080(Clone)");
+		Assert.Contains("_charCtrls[0]._text (-2.20, 4.10) text=\"h\"", aShown);
+		Assert.Contains("text=\"l\"", aShown);
+		Assert.Contains("text=\"p\"", aShown);
+		// Five wheels in the code against three answer codes: the check overruns once the three match.
+		Assert.Contains("IndexOutOfRangeException: Index was outside the bounds of the array. at St080Chars.checkAnswer()", aOut);
+		Assert.Equal(2, aOut.Split("play se46").Length - 1);
+		Assert.Contains("_blueLight[1]", aShown);
+		Assert.DoesNotContain("_blueLight[2]", aShown);
+		Assert.DoesNotContain("_blueLight[3]", aShown);
+	}
+
+	[Theory]
+	[InlineData("st089.txt", 68)]
+	[InlineData("st093.txt", 69)]
+	[InlineData("st098.txt", 72)]
+	[InlineData("st107.txt", 74)]
+	[InlineData("st108.txt", 75)]
+	public void LeverStagesStepTheTappedLeversGauge(string iScript, int iStageNo)
+	{
+		string aOut = Play(iScript, iStageNo);
+		Assert.Contains("Start : Stage" + (iStageNo + 1).ToString("000"), aOut);
+		string aShown = Shown(aOut, "_lever");
+		Assert.Equal("sprite=level[3]", SpriteOf(aShown, "_gauge[2]"));
+		Assert.Single(aShown.Split("sprite=level[").Skip(1));
+	}
+
+	[Fact]
+	public void St094BallDraggedUpFallsBackToItsStartHeight()
+	{
+		string aOut = Play("st094.txt", 70);
+		Assert.Contains("\nSt094Ball (1.20, 5.50)", Shown(aOut, "St094Ball"));
+		Assert.Contains("\nSt094Ball (1.20, 3.50)", Shown(aOut.Substring(aOut.LastIndexOf("> show St094Ball")), "St094Ball"));
+	}
+
+	[Fact]
+	public void St097ResetButtonReloadsTheStage()
+	{
+		string aOut = Play("st097.txt", 71);
+		Assert.Equal(2, aOut.Split("Start : Stage072").Length - 1);
+		Assert.Contains("Start : Stage072", aOut.Substring(aOut.IndexOf("> tap _resetButton")));
+	}
+
+	[Fact]
+	public void St106ShowsItsHoleFromTheStartAndStaysUncleared()
+	{
+		string aOut = Play("st106.txt", 73);
+		string aShown = Shown(aOut, "St106(Clone)");
+		Assert.Contains("_clearHole", aShown);
+		Assert.DoesNotContain("_cover", aShown);
+		Assert.DoesNotContain("Clear : Stage074", aOut);
+	}
+
+	[Fact]
+	public void St109StepsItsGaugeAndLeavingTheLastStageLoadsTheEnding()
+	{
+		string aOut = Play("st109.txt", 76, "--set", "MainCtrl._isDebugMode=true");
+		Assert.Equal("sprite=level[3]", SpriteOf(Shown(aOut, "_lever"), "_gauge[2]"));
+		Assert.Contains("Sc05Ending", aOut.Substring(aOut.IndexOf("> gui Next")));
+	}
+}
