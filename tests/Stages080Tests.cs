@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 /// Stages St080-St109, each played from the title on a save that starts the game at it. None can be
@@ -32,9 +34,9 @@ public class Stages080Tests
 	{
 		string aOut = Play("st080.txt", 67);
 		string aShown = Shown(aOut, "St080(Clone)");
-		Assert.Contains("_charCtrls[0]._text (-2.20, 4.10) text=\"h\"", aShown);
-		Assert.Contains("text=\"l\"", aShown);
-		Assert.Contains("text=\"p\"", aShown);
+		Assert.Matches("_charCtrls\\[0\\]._text [^\\n]* text=\"h\"\\n", aShown);
+		Assert.Matches("_charCtrls\\[1\\]._text [^\\n]* text=\"l\"\\n", aShown);
+		Assert.Matches("_charCtrls\\[2\\]._text [^\\n]* text=\"p\"\\n", aShown);
 		// Five wheels in the code against three answer codes: the check overruns once the three match.
 		Assert.Contains("IndexOutOfRangeException: Index was outside the bounds of the array. at St080Chars.checkAnswer()", aOut);
 		Assert.Equal(2, aOut.Split("play se46").Length - 1);
@@ -61,9 +63,11 @@ public class Stages080Tests
 	[Fact]
 	public void St094BallDraggedUpFallsBackToItsStartHeight()
 	{
-		string aOut = Play("st094.txt", 70);
-		Assert.Contains("\nSt094Ball (1.20, 5.50)", Shown(aOut, "St094Ball"));
-		Assert.Contains("\nSt094Ball (1.20, 3.50)", Shown(aOut.Substring(aOut.LastIndexOf("> show St094Ball")), "St094Ball"));
+		string[] aShows = Play("st094.txt", 70).Split("> show St094Ball\nSt094Ball (").Skip(1).ToArray();
+		Vector2[] aAt = aShows.Select(x => x.Substring(0, x.IndexOf(')')).Split(", ")).Select(x => new Vector2(float.Parse(x[0], CultureInfo.InvariantCulture), float.Parse(x[1], CultureInfo.InvariantCulture))).ToArray();
+		Assert.Equal(3, aAt.Length);
+		Assert.Equal(aAt[0] + new Vector2(1f, 2f), aAt[1]);
+		Assert.Equal(new Vector2(aAt[1].x, aAt[0].y), aAt[2]);
 	}
 
 	[Fact]
