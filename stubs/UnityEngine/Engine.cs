@@ -577,12 +577,16 @@ namespace UnityEngine
 			Type t = FindGameType(iClass);
 			if (t != null) g.AddComponent(t);
 			else Debug.LogWarning("No class " + iClass + " for prefab " + iClass);
-			// The parts that the prefab held and its root names in no field: a class a line in its file.
+			// The parts that the prefab held and its root names in no field: a class a line in its file,
+			// under the named path of placeholders when the line gives one (a/b/Class).
 			foreach (string aLine in File.ReadAllLines(iFile))
 			{
-				Type aPart = aLine.Trim().Length > 0 ? FindGameType(aLine.Trim()) : null;
-				if (aPart != null) Placeholder(g.transform, aPart, aPart.Name);
-				else if (aLine.Trim().Length > 0) Debug.LogWarning("No class " + aLine.Trim() + " for a part of prefab " + iClass);
+				string aName = aLine.Trim();
+				int aSlash = aName.LastIndexOf('/');
+				Transform aParent = aSlash < 0 ? g.transform : g.transform.Find(aName.Substring(0, aSlash));
+				Type aPart = aName.Length > 0 && aParent != null ? FindGameType(aName.Substring(aSlash + 1)) : null;
+				if (aPart != null) Placeholder(aParent, aPart, aPart.Name);
+				else if (aName.Length > 0) Debug.LogWarning("No class " + aName + " for a part of prefab " + iClass);
 			}
 			return g;
 		}
