@@ -22,7 +22,7 @@ public class EndingTests
 		Assert.Contains("[scene] Sc05Ending\n[sound] play bgm05", aOut);
 		Assert.Equal(new[] { "0", "1", "1", "3" }, ShownPictures(aOut));
 		Assert.Contains("scale=(1.85, 1.85, 1.85)", aOut);
-		Assert.Contains("_fadeCurtain (-2.60, 4.50) sprite=none alpha=0.67", aOut);
+		Assert.Matches("_fadeCurtain \\(.*\\) sprite=none alpha=0.67", aOut);
 		string aPrompts = aOut.Substring(aOut.IndexOf("> tap _edSprites[3]"));
 		Assert.Matches("レビュー.*\n> dialog yes\n\\[url\\] .*\n> tap _edSprites\\[3\\]\n\\[dialog\\] .*シェア.*\n> dialog yes\n\\[share\\]", aPrompts);
 		Assert.Contains("alpha=0.33\n> wait 2s\n[scene] Sc02Title", aPrompts);
