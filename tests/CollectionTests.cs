@@ -6,8 +6,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// The collection scene's jobs, played from the title by tests/scripts/collection.txt (run once) with
-/// chara1 released in the save: St008's clear would release it, but its lock cover lived in the
-/// missing prefab, so the stage can't be cleared yet.
+/// chara1 released in the save; and a character released by a stage clear (St064's, played by its script).
 public class CollectionTests
 {
 	const string RELEASED = "chara1\tCHARACTER_RELEASED\tTrue\n";
@@ -41,6 +40,15 @@ public class CollectionTests
 	{
 		Match m = Regex.Match(iShown, @"_popup \((\S+), (\S+)\) scale=\((\S+),");
 		return new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture)).ToArray();
+	}
+
+	[Fact]
+	public void AStageClearReleasesItsCharacterIntoTheCollectionWithItsNewMark()
+	{
+		string aOut = GameRun.Play(GameRun.Script("st064.txt") + "tap _btnPause\ntap _pause/_btnTitle\nwait 2s\ntap _title_touch_start\n"
+			+ "wait 1s\nshow _collectionNew\ntap _collection\nwait 1s\nshow _page1/chara8\n", "--data", DataWith("\tCLEAR_COUNT\t63\n"));
+		Assert.Contains("_collectionNew (", Shown(aOut, -2));
+		Assert.Contains("sprite=chara8_thumbnail alpha=1.00\n  _new (-1.80, 4.30) sprite=none alpha=1.00\n", Shown(aOut, -1));
 	}
 
 	[Fact]
