@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+/// Stages St034–St050, each played in Sc03Main by its script under tests/scripts: cleared where the
+/// values in its code allow, else the state its input reached.
+public class Stages034Tests
+{
+	/// Plays tests/scripts/stNNN.txt, which goes from the title to Game Start: with NNN-1 stages
+	/// cleared in the save, that opens stage NNN.
+	static string Play(int iStage)
+	{
+		string aData = GameRun.NewData();
+		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t" + (iStage - 1) + "\n");
+		return GameRun.Play(GameRun.Script("st" + iStage.ToString("000") + ".txt"), "--data", aData);
+	}
+
+	/// What the last `show` printed.
+	static string Shown(string iOutput)
+	{
+		return iOutput.Split("\n> ").Last(x => x.StartsWith("show"));
+	}
+
+	/// The stage was cleared through its hole and Next Stage opened the one after it.
+	static void AssertCleared(string iOutput, int iStage)
+	{
+		Assert.Contains("Clear : Stage" + iStage.ToString("000"), iOutput);
+		Assert.Contains("Start : Stage" + (iStage + 1).ToString("000"), iOutput);
+	}
+
+	[Fact]
+	public void St034TappedSegmentsLightButTheAnswerIsNotTheirs()
+	{
+		string aShown = Shown(Play(34));
+		Assert.Contains("_digitalsOn[0]", aShown);
+		Assert.Contains("_digitalsOn[2]", aShown);
+		Assert.DoesNotContain("_digitalsOn[1]", aShown);
+	}
+
+	[Fact]
+	public void St035TheLowerButtonStepsTheLetterDownAndTheHintOpens()
+	{
+		string aShown = Shown(Play(35));
+		Assert.Contains("text=\"y\"", aShown);
+		Assert.Contains("_hint", aShown);
+		Assert.Contains("_cover", aShown);
+	}
+
+	[Fact]
+	public void St036TilesMatchingTheAnswerOpenTheHole()
+	{
+		string aOut = Play(36);
+		Assert.Contains("_item", Shown(aOut));
+		AssertCleared(aOut, 36);
+	}
+
+	[Fact]
+	public void St037AChickDraggedIntoItsClearAreaCountsItselfIn()
+	{
+		string aOut = Play(37);
+		Assert.Contains("\nin\n", aOut);
+		Assert.DoesNotContain("Clear : Stage037", aOut);
+	}
+
+	[Fact]
+	public void St038MarksSlidPastTheirMarginClear()
+	{
+		string aOut = Play(38);
+		Assert.DoesNotContain("huta", Shown(aOut));
+		AssertCleared(aOut, 38);
+	}
+
+	[Fact]
+	public void St039CornersAndCentreLightEveryPanelAndClear()
+	{
+		string aOut = Play(39);
+		Assert.DoesNotContain("hidden", Shown(aOut));
+		AssertCleared(aOut, 39);
+	}
+
+	[Fact]
+	public void St040APressedMosquitoHidesAndTheEmptyHolderClears()
+	{
+		string aOut = Play(40);
+		Assert.EndsWith("hidden", Shown(aOut).Split('\n')[1]);
+		AssertCleared(aOut, 40);
+	}
+
+	[Fact]
+	public void St041TheKeyIsTakenAndUsedAndTheOpenButtonClears()
+	{
+		string aOut = Play(41);
+		Assert.Contains("play se09", aOut.Substring(aOut.IndexOf("> tap St041KeyPanel")));
+		AssertCleared(aOut, 41);
+	}
+
+	[Fact]
+	public void St042AFlowerSlidesIntoTheGap()
+	{
+		string aShown = Shown(Play(42));
+		Assert.Contains("_flowers1[1] (-1.80, 4.10) sprite=_resFlws[2]", aShown);
+		Assert.Contains("_flowers2[1] (-1.00, 4.10) sprite=none", aShown);
+	}
+
+	[Fact]
+	public void St043AnEmptyBallHolderClears()
+	{
+		AssertCleared(Play(43), 43);
+	}
+
+	[Fact]
+	public void St044ALeverTappedThriceShowsLevelThree()
+	{
+		Assert.Contains("sprite=level[3]", Shown(Play(44)));
+	}
+}
