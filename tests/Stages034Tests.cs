@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 /// Stages St034–St050, each played in Sc03Main by its script under tests/scripts: cleared where the
@@ -113,5 +114,51 @@ public class Stages034Tests
 	public void St044ALeverTappedThriceShowsLevelThree()
 	{
 		Assert.Contains("sprite=level[3]", Shown(Play(44)));
+	}
+
+	[Fact]
+	public void St045TheItemShowsTheHintTiltTurnsGravityAndMuseClears()
+	{
+		string aOut = Play(45);
+		Assert.Contains("play se29", aOut.Substring(aOut.IndexOf("> tap _hintWall")));
+		Assert.Contains("_hintBar", Shown(aOut));
+		Assert.InRange(Physics.gravity.x, 1f, 98f);
+		AssertCleared(aOut, 45);
+	}
+
+	[Fact]
+	public void St046ALeverTappedTwiceShowsLevelTwo()
+	{
+		Assert.Contains("sprite=level[2]", Shown(Play(46)));
+	}
+
+	[Fact]
+	public void St047ATileFlipsItsRowAndColumnAndResetClearsThem()
+	{
+		string aOut = Play(47);
+		Assert.Contains("text=\"5\"", aOut.Substring(aOut.IndexOf("> show"), 60));
+		Assert.Contains("text=\"0\"", Shown(aOut));
+	}
+
+	[Fact]
+	public void St048TheDebugKeyTurnsEveryBlockAndClears()
+	{
+		AssertCleared(Play(48), 48);
+	}
+
+	[Fact]
+	public void St049ButtonsInOrderClearAndTheAttitudeTurnsGravity()
+	{
+		string aOut = Play(49);
+		Assert.NotEqual(0f, Physics.gravity.x);
+		AssertCleared(aOut, 49);
+	}
+
+	[Fact]
+	public void St050TheHintFadesInAndTwelveButtonsInOrderClear()
+	{
+		string aOut = Play(50);
+		Assert.Contains("St050Hint (0.60, 4.10) sprite=none alpha=1.00", aOut);
+		AssertCleared(aOut, 50);
 	}
 }
