@@ -81,10 +81,12 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St040APressedMosquitoHidesAndTheEmptyHolderClears()
+	public void St040APressedMosquitoHidesSmokeDestroysItAndTheEmptyHolderClears()
 	{
 		string aOut = Play(40);
-		Assert.EndsWith("hidden", Shown(aOut).Split('\n')[1]);
+		string aPressed = aOut.Substring(aOut.IndexOf("> show St040Mosquito"));
+		Assert.EndsWith("hidden", aPressed.Split('\n')[1]);
+		Assert.DoesNotContain("St040Mosquito", Shown(aOut));
 		AssertCleared(aOut, 40);
 	}
 
