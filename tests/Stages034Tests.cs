@@ -91,9 +91,10 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St041TheKeyIsTakenAndUsedAndTheOpenButtonClears()
+	public void St041TheScrewdriverAndTheKeyAreTakenAndUsedAndTheOpenButtonClears()
 	{
 		string aOut = Play(41);
+		Assert.Contains("play se11", aOut.Substring(aOut.IndexOf("> tap St041DriverPanel")));
 		Assert.Contains("play se09", aOut.Substring(aOut.IndexOf("> tap St041KeyPanel")));
 		AssertCleared(aOut, 41);
 	}
