@@ -108,9 +108,12 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St043AnEmptyBallHolderClears()
+	public void St043AHeldBallFollowsTheFingerAndAnEmptyBallHolderClears()
 	{
-		AssertCleared(Play(43), 43);
+		string aOut = Play(43);
+		string aBall = Shown(aOut).Split('\n')[1];
+		Assert.InRange(float.Parse(aBall.Split(", ")[1].TrimEnd(')'), System.Globalization.CultureInfo.InvariantCulture), 1f, 5f);
+		AssertCleared(aOut, 43);
 	}
 
 	[Fact]
