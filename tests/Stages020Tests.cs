@@ -127,6 +127,14 @@ public class Stages020Tests
 	}
 
 	[Fact]
+	public void St031RubbingTurnsTheRabbitsFaceAndTheKeyOpensTheLock()
+	{
+		string aOut = Play(31);
+		Assert.Contains("sprite=_faceReses[4]", Shown(aOut));
+		AssertCleared(31, aOut);
+	}
+
+	[Fact]
 	public void St032TheScrewdriverOpensTheLockedPanel()
 	{
 		string aOut = Play(32);
