@@ -229,7 +229,11 @@ namespace UnityEngine
 			if (iType == typeof(Collider)) iType = typeof(BoxCollider);
 			if (iType == typeof(Renderer)) iType = typeof(SpriteRenderer);
 			if (iType.IsAbstract || iType.IsInterface) return null;
-			return AddComponent(g, iType);
+			Component aNew = AddComponent(g, iType);
+			// The prefab held it from the start, so it has started already.
+			MonoBehaviour b = aNew as MonoBehaviour;
+			if (b != null && b.mAwoken && !b.mStarted && !b.mDestroyed) { b.mStarted = true; CallMessage(b, "Start", null); }
+			return aNew;
 		}
 
 		static void Awake(Component c)
