@@ -41,7 +41,6 @@ namespace UnityEngine
 	{
 		public bool isKinematic { get; set; }
 		public bool useGravity { get; set; } = true;
-		public Vector3 velocity { get; set; }
 		public void WakeUp() { }
 	}
 
@@ -49,8 +48,6 @@ namespace UnityEngine
 	{
 		internal GameObject mGameObject;
 		public GameObject gameObject { get { return mGameObject; } }
-		public Collider collider { get { return mGameObject.GetComponent<Collider>(); } }
-		public Transform transform { get { return mGameObject.transform; } }
 	}
 
 	public sealed class Animator : Behaviour
@@ -84,8 +81,6 @@ namespace UnityEngine
 		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(1f, 1f, 0f)); } }
 	}
 
-	public class Texture : Object { }
-	public sealed class Texture2D : Texture { }
 	public sealed class AudioClip : Object { }
 
 	public class TextAsset : Object

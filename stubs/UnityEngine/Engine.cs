@@ -501,7 +501,6 @@ namespace UnityEngine
 			GameObject g = new GameObject(iSource.name, false);
 			g.mActiveSelf = iSource.mActiveSelf;
 			g.layer = iSource.layer;
-			g.tag = iSource.tag;
 			g.mIsPlaceholder = iSource.mIsPlaceholder;
 			oMap[iSource] = g;
 			oMap[iSource.transform] = g.transform;

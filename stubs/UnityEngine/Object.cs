@@ -55,7 +55,6 @@ namespace UnityEngine
 		}
 
 		public int layer { get; set; }
-		public string tag { get; set; }
 		public Transform transform { get { return mTransform; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return mActiveSelf; } }
@@ -171,7 +170,6 @@ namespace UnityEngine
 
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get { return true; } }
 	}
 
 	[AttributeUsage(AttributeTargets.All)]

@@ -63,7 +63,6 @@ namespace UnityEngine
 		public static void OpenURL(string url) { Engine.Print("[url] " + url); }
 		/// The scene load: finishes the frame, then builds scene `name`.
 		public static void LoadLevel(string name) { Engine.sPendingScene = name; }
-		public static string loadedLevelName { get { return Engine.sSceneName; } }
 	}
 
 	public sealed class Debug
@@ -219,7 +218,6 @@ namespace UnityEngine
 					{
 						aBest = d;
 						hitInfo.mCollider = col;
-						hitInfo.mPoint = ray.origin + ray.direction * d;
 					}
 				}
 			}
