@@ -33,6 +33,33 @@ public static class GameRun
 		return aOut.ToString();
 	}
 
+	/// Plays iScript on a save that holds iClearCount cleared stages, so the title's Game Start
+	/// opens the stage after them.
+	public static string PlayFrom(int iClearCount, string iScript, params string[] iArgs)
+	{
+		string aData = NewData();
+		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t" + iClearCount + "\n");
+		string[] aArgs = new string[iArgs.Length + 2];
+		iArgs.CopyTo(aArgs, 0);
+		aArgs[iArgs.Length] = "--data";
+		aArgs[iArgs.Length + 1] = aData;
+		return Play(iScript, aArgs);
+	}
+
+	/// What the n-th `show` printed (from the end when n is negative).
+	public static string Shown(string iOutput, int n)
+	{
+		string[] aParts = Array.FindAll(iOutput.Split("\n> "), x => x.StartsWith("show"));
+		return aParts[n >= 0 ? n : aParts.Length + n];
+	}
+
+	/// The stage was cleared and Next Stage opened the one after it.
+	public static void AssertCleared(string iOutput, int iStage)
+	{
+		Assert.Contains("Clear : Stage" + iStage.ToString("000"), iOutput);
+		Assert.Contains("Start : Stage" + (iStage + 1).ToString("000"), iOutput);
+	}
+
 	/// A script kept under tests/scripts.
 	public static string Script(string iName)
 	{

@@ -11,20 +11,7 @@ public class Stages005Tests
 	/// cleared in the save, that opens stage NNN.
 	static string Play(int iStage)
 	{
-		string aData = GameRun.NewData();
-		Engine.Reset(aData);
-		Engine.GameAssembly = typeof(SceneBase).Assembly;
-		SaveData aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
-		aSave.set(DataKey.PUBLIC, "CLEAR_COUNT", iStage - 1);
-		aSave.save();
-		return GameRun.Play(GameRun.Script("st" + iStage.ToString("000") + ".txt"), "--data", aData);
-	}
-
-	/// What the n-th `show` printed (from the end when n is negative).
-	static string Shown(string iOutput, int n)
-	{
-		string[] aParts = iOutput.Split("\n> ").Where(x => x.StartsWith("show")).ToArray();
-		return aParts[n >= 0 ? n : aParts.Length + n];
+		return GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"));
 	}
 
 	static int Count(string iText, string iPart)
@@ -61,7 +48,7 @@ public class Stages005Tests
 	{
 		string aOut = Play(8);
 		Assert.Contains("play se09", aOut);
-		string aStage = Shown(aOut, -1);
+		string aStage = GameRun.Shown(aOut, -1);
 		Assert.DoesNotContain("St008Lock", aStage);
 		Assert.DoesNotContain("St008Switch", aStage);
 		Assert.DoesNotContain("_item003", aStage);
@@ -72,8 +59,8 @@ public class Stages005Tests
 	{
 		string aOut = Play(9);
 		Assert.Equal(2, Count(aOut, "actionLightButton"));
-		Assert.DoesNotContain("LigetButtonOff", Shown(aOut, -1));
-		Assert.Equal(5, Count(Shown(aOut, -1), "level["));
+		Assert.DoesNotContain("LigetButtonOff", GameRun.Shown(aOut, -1));
+		Assert.Equal(5, Count(GameRun.Shown(aOut, -1), "level["));
 	}
 
 	[Fact]
@@ -87,8 +74,8 @@ public class Stages005Tests
 	{
 		string aOut = Play(11);
 		Assert.Contains("play se17", aOut);
-		Assert.Matches(@"_glass \(\S+, \S+\) sprite=none alpha=1\.00 hidden", Shown(aOut, -1));
-		Assert.Contains("_animator", Shown(aOut, -1));
+		Assert.Matches(@"_glass \(\S+, \S+\) sprite=none alpha=1\.00 hidden", GameRun.Shown(aOut, -1));
+		Assert.Contains("_animator", GameRun.Shown(aOut, -1));
 	}
 
 	[Fact]
@@ -110,7 +97,7 @@ public class Stages005Tests
 	[Fact]
 	public void St014EachLeverTapFillsItsGauge()
 	{
-		Assert.Equal(5, Count(Shown(Play(14), -1), "level["));
+		Assert.Equal(5, Count(GameRun.Shown(Play(14), -1), "level["));
 	}
 
 	[Fact]
@@ -122,7 +109,7 @@ public class Stages005Tests
 	[Fact]
 	public void St016EachLeverTapStepsItsGaugeSprite()
 	{
-		string aShown = Shown(Play(16), -1);
+		string aShown = GameRun.Shown(Play(16), -1);
 		Assert.Equal(1, Count(aShown, "sprite=level[2]"));
 		Assert.Equal(1, Count(aShown, "sprite=level[1]"));
 	}
@@ -140,9 +127,9 @@ public class Stages005Tests
 	public void St018TheBallsHaltWhileTheStopButtonIsHeld()
 	{
 		string aOut = Play(18);
-		Assert.Equal(Shown(aOut, 0), Shown(aOut, 1));
-		Assert.NotEqual(Shown(aOut, 1), Shown(aOut, 2));
-		Assert.Contains("_cover", Shown(aOut, -1));
+		Assert.Equal(GameRun.Shown(aOut, 0), GameRun.Shown(aOut, 1));
+		Assert.NotEqual(GameRun.Shown(aOut, 1), GameRun.Shown(aOut, 2));
+		Assert.Contains("_cover", GameRun.Shown(aOut, -1));
 	}
 
 	[Fact]

@@ -9,30 +9,14 @@ public class Stages020Tests
 {
 	const string FromTitle = "wait 6s\ntap _title_touch_start\nwait 1s\ntap _gamestart\n";
 
-	/// A cleared stage's Next Stage button loads the next one.
-	static void AssertCleared(int iStage, string iOutput)
-	{
-		Assert.Contains("Clear : Stage" + iStage.ToString("000"), iOutput);
-		Assert.Contains("Start : Stage" + (iStage + 1).ToString("000"), iOutput);
-	}
 
 	static string Play(int iStage, params string[] iArgs)
 	{
-		string aData = GameRun.NewData();
-		Engine.Reset(aData);
-		SaveData aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
-		aSave.set(DataKey.PUBLIC, "CLEAR_COUNT", iStage - 1);
-		aSave.save();
-		string aOut = GameRun.Play(FromTitle + GameRun.Script("st" + iStage.ToString("000") + ".txt"), new[] { "--data", aData }.Concat(iArgs).ToArray());
+		string aOut = GameRun.PlayFrom(iStage - 1, FromTitle + GameRun.Script("st" + iStage.ToString("000") + ".txt"), iArgs);
 		Assert.Contains("Start : Stage" + iStage.ToString("000"), aOut);
 		return aOut;
 	}
 
-	/// What the last `show` printed.
-	static string Shown(string iOutput)
-	{
-		return iOutput.Split("\n> ").Last(x => x.StartsWith("show"));
-	}
 
 	static float Angle(string iName)
 	{
@@ -45,8 +29,8 @@ public class Stages020Tests
 		string aOut = Play(20, "--set", "St020LeftAllow.movePoint=-2", "--set", "St020RightAllow.movePoint=2");
 		Assert.Equal(150f, Angle("_levers[0]"), 1);
 		Assert.Equal(120f, Angle("_levers[1]"), 1);
-		Assert.Contains("St020LeftAllow (-2.00,", Shown(aOut));
-		Assert.Contains("St020RightAllow (2.00,", Shown(aOut));
+		Assert.Contains("St020LeftAllow (-2.00,", GameRun.Shown(aOut, -1));
+		Assert.Contains("St020RightAllow (2.00,", GameRun.Shown(aOut, -1));
 		Assert.Equal(19.6f, Physics.gravity.magnitude, 1);
 	}
 
@@ -63,14 +47,14 @@ public class Stages020Tests
 	public void St022CirclesInOrderClearAndThePanelStartsTheRabbits()
 	{
 		string aOut = Play(22);
-		Assert.Contains("sprite=_RabbitColor", Shown(aOut));
-		AssertCleared(22, aOut);
+		Assert.Contains("sprite=_RabbitColor", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 22);
 	}
 
 	[Fact]
 	public void St023TheHandleFromUnderTheWoodTurnsTheDialOpen()
 	{
-		AssertCleared(23, Play(23, "--set", "St023Wood._itemId=item006"));
+		GameRun.AssertCleared(Play(23, "--set", "St023Wood._itemId=item006"), 23);
 	}
 
 	[Fact]
@@ -78,36 +62,36 @@ public class Stages020Tests
 	{
 		string aOut = Play(24);
 		Assert.Contains("> show LigetButtonOff\nLigetButtonOff", aOut);
-		AssertCleared(24, aOut);
+		GameRun.AssertCleared(aOut, 24);
 	}
 
 	[Fact]
 	public void St025HelloLightsTheLampAndOpens()
 	{
 		string aOut = Play(25);
-		Assert.Contains("_clearLamp", Shown(aOut));
-		Assert.DoesNotContain("_cover", Shown(aOut));
-		AssertCleared(25, aOut);
+		Assert.Contains("_clearLamp", GameRun.Shown(aOut, -1));
+		Assert.DoesNotContain("_cover", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 25);
 	}
 
 	[Fact]
 	public void St026TheBallInTheHoleOpensTheClearHole()
 	{
-		AssertCleared(26, Play(26));
+		GameRun.AssertCleared(Play(26), 26);
 	}
 
 	[Fact]
 	public void St027TheButtonsOnTheirTargetsClear()
 	{
-		AssertCleared(27, Play(27));
+		GameRun.AssertCleared(Play(27), 27);
 	}
 
 	[Fact]
 	public void St028PlatesHeldInPairsWithTwoFingersLetTheButtonOpen()
 	{
 		string aOut = Play(28);
-		Assert.Contains("_curtain", Shown(aOut));
-		AssertCleared(28, aOut);
+		Assert.Contains("_curtain", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 28);
 	}
 
 	[Fact]
@@ -117,21 +101,21 @@ public class Stages020Tests
 		Assert.Equal(2, aOut.Split("play se28").Length - 1);
 		Assert.Equal(2, aOut.Split("play se54").Length - 1);
 		Assert.True(Engine.Find("St029Gyro/_St029Switch").GetComponent<St029Switch>()._wasTapped);
-		Assert.Contains("_handleOn", Shown(aOut).Split("St029Gyro2")[1]);
+		Assert.Contains("_handleOn", GameRun.Shown(aOut, -1).Split("St029Gyro2")[1]);
 	}
 
 	[Fact]
 	public void St030FlicksInOrderWithTheTVOnClear()
 	{
-		AssertCleared(30, Play(30));
+		GameRun.AssertCleared(Play(30), 30);
 	}
 
 	[Fact]
 	public void St031RubbingTurnsTheRabbitsFaceAndTheKeyOpensTheLock()
 	{
 		string aOut = Play(31);
-		Assert.Contains("sprite=_faceReses[4]", Shown(aOut));
-		AssertCleared(31, aOut);
+		Assert.Contains("sprite=_faceReses[4]", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 31);
 	}
 
 	[Fact]
@@ -139,7 +123,7 @@ public class Stages020Tests
 	{
 		string aOut = Play(32);
 		Assert.Contains("play se29", aOut);
-		Assert.DoesNotContain("_lockedPanel", Shown(aOut));
+		Assert.DoesNotContain("_lockedPanel", GameRun.Shown(aOut, -1));
 	}
 
 	[Fact]

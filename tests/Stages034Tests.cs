@@ -12,28 +12,14 @@ public class Stages034Tests
 	/// cleared in the save, that opens stage NNN.
 	static string Play(int iStage)
 	{
-		string aData = GameRun.NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t" + (iStage - 1) + "\n");
-		return GameRun.Play(GameRun.Script("st" + iStage.ToString("000") + ".txt"), "--data", aData);
+		return GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"));
 	}
 
-	/// What the last `show` printed.
-	static string Shown(string iOutput)
-	{
-		return iOutput.Split("\n> ").Last(x => x.StartsWith("show"));
-	}
-
-	/// The stage was cleared through its hole and Next Stage opened the one after it.
-	static void AssertCleared(string iOutput, int iStage)
-	{
-		Assert.Contains("Clear : Stage" + iStage.ToString("000"), iOutput);
-		Assert.Contains("Start : Stage" + (iStage + 1).ToString("000"), iOutput);
-	}
 
 	[Fact]
 	public void St034TappedSegmentsLightButTheAnswerIsNotTheirs()
 	{
-		string aShown = Shown(Play(34));
+		string aShown = GameRun.Shown(Play(34), -1);
 		Assert.Contains("_digitalsOn[0]", aShown);
 		Assert.Contains("_digitalsOn[2]", aShown);
 		Assert.DoesNotContain("_digitalsOn[1]", aShown);
@@ -42,7 +28,7 @@ public class Stages034Tests
 	[Fact]
 	public void St035TheLowerButtonStepsTheLetterDownAndTheHintOpens()
 	{
-		string aShown = Shown(Play(35));
+		string aShown = GameRun.Shown(Play(35), -1);
 		Assert.Contains("text=\"y\"", aShown);
 		Assert.Contains("_hint", aShown);
 		Assert.Contains("_cover", aShown);
@@ -52,8 +38,8 @@ public class Stages034Tests
 	public void St036TilesMatchingTheAnswerOpenTheHole()
 	{
 		string aOut = Play(36);
-		Assert.Contains("_item", Shown(aOut));
-		AssertCleared(aOut, 36);
+		Assert.Contains("_item", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 36);
 	}
 
 	[Fact]
@@ -68,16 +54,16 @@ public class Stages034Tests
 	public void St038MarksSlidPastTheirMarginClear()
 	{
 		string aOut = Play(38);
-		Assert.DoesNotContain("huta", Shown(aOut));
-		AssertCleared(aOut, 38);
+		Assert.DoesNotContain("huta", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 38);
 	}
 
 	[Fact]
 	public void St039CornersAndCentreLightEveryPanelAndClear()
 	{
 		string aOut = Play(39);
-		Assert.DoesNotContain("hidden", Shown(aOut));
-		AssertCleared(aOut, 39);
+		Assert.DoesNotContain("hidden", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 39);
 	}
 
 	[Fact]
@@ -86,8 +72,8 @@ public class Stages034Tests
 		string aOut = Play(40);
 		string aPressed = aOut.Substring(aOut.IndexOf("> show St040Mosquito"));
 		Assert.EndsWith("hidden", aPressed.Split('\n')[1]);
-		Assert.DoesNotContain("St040Mosquito", Shown(aOut));
-		AssertCleared(aOut, 40);
+		Assert.DoesNotContain("St040Mosquito", GameRun.Shown(aOut, -1));
+		GameRun.AssertCleared(aOut, 40);
 	}
 
 	[Fact]
@@ -96,13 +82,13 @@ public class Stages034Tests
 		string aOut = Play(41);
 		Assert.Contains("play se11", aOut.Substring(aOut.IndexOf("> tap St041DriverPanel")));
 		Assert.Contains("play se09", aOut.Substring(aOut.IndexOf("> tap St041KeyPanel")));
-		AssertCleared(aOut, 41);
+		GameRun.AssertCleared(aOut, 41);
 	}
 
 	[Fact]
 	public void St042AFlowerSlidesIntoTheGap()
 	{
-		string aShown = Shown(Play(42));
+		string aShown = GameRun.Shown(Play(42), -1);
 		Assert.Contains("_flowers1[1] (-1.80, 4.10) sprite=_resFlws[2]", aShown);
 		Assert.Contains("_flowers2[1] (-1.00, 4.10) sprite=none", aShown);
 	}
@@ -111,15 +97,15 @@ public class Stages034Tests
 	public void St043AHeldBallFollowsTheFingerAndAnEmptyBallHolderClears()
 	{
 		string aOut = Play(43);
-		string aBall = Shown(aOut).Split('\n')[1];
+		string aBall = GameRun.Shown(aOut, -1).Split('\n')[1];
 		Assert.InRange(float.Parse(aBall.Split(", ")[1].TrimEnd(')'), System.Globalization.CultureInfo.InvariantCulture), 1f, 5f);
-		AssertCleared(aOut, 43);
+		GameRun.AssertCleared(aOut, 43);
 	}
 
 	[Fact]
 	public void St044ALeverTappedThriceShowsLevelThree()
 	{
-		Assert.Contains("sprite=level[3]", Shown(Play(44)));
+		Assert.Contains("sprite=level[3]", GameRun.Shown(Play(44), -1));
 	}
 
 	[Fact]
@@ -127,15 +113,15 @@ public class Stages034Tests
 	{
 		string aOut = Play(45);
 		Assert.Contains("play se29", aOut.Substring(aOut.IndexOf("> tap _hintWall")));
-		Assert.Contains("_hintBar", Shown(aOut));
+		Assert.Contains("_hintBar", GameRun.Shown(aOut, -1));
 		Assert.InRange(Physics.gravity.x, 1f, 98f);
-		AssertCleared(aOut, 45);
+		GameRun.AssertCleared(aOut, 45);
 	}
 
 	[Fact]
 	public void St046ALeverTappedTwiceShowsLevelTwo()
 	{
-		Assert.Contains("sprite=level[2]", Shown(Play(46)));
+		Assert.Contains("sprite=level[2]", GameRun.Shown(Play(46), -1));
 	}
 
 	[Fact]
@@ -143,13 +129,13 @@ public class Stages034Tests
 	{
 		string aOut = Play(47);
 		Assert.Contains("text=\"5\"", aOut.Substring(aOut.IndexOf("> show"), 60));
-		Assert.Contains("text=\"0\"", Shown(aOut));
+		Assert.Contains("text=\"0\"", GameRun.Shown(aOut, -1));
 	}
 
 	[Fact]
 	public void St048TheDebugKeyTurnsEveryBlockAndClears()
 	{
-		AssertCleared(Play(48), 48);
+		GameRun.AssertCleared(Play(48), 48);
 	}
 
 	[Fact]
@@ -157,7 +143,7 @@ public class Stages034Tests
 	{
 		string aOut = Play(49);
 		Assert.NotEqual(0f, Physics.gravity.x);
-		AssertCleared(aOut, 49);
+		GameRun.AssertCleared(aOut, 49);
 	}
 
 	[Fact]
@@ -165,6 +151,6 @@ public class Stages034Tests
 	{
 		string aOut = Play(50);
 		Assert.Contains("St050Hint (0.60, 4.10) sprite=none alpha=1.00", aOut);
-		AssertCleared(aOut, 50);
+		GameRun.AssertCleared(aOut, 50);
 	}
 }

@@ -10,21 +10,9 @@ public class Stages051Tests
 	/// cleared in the save, that opens stage NNN.
 	static string Play(int iStage)
 	{
-		string aData = GameRun.NewData();
-		Engine.Reset(aData);
-		Engine.GameAssembly = typeof(SceneBase).Assembly;
-		SaveData aSave = SingletonMonoBehaviour<SaveData>.GetInstance();
-		aSave.set(DataKey.PUBLIC, "CLEAR_COUNT", iStage - 1);
-		aSave.save();
-		return GameRun.Play(GameRun.Script("st" + iStage.ToString("000") + ".txt"), "--data", aData);
+		return GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"));
 	}
 
-	/// What the n-th `show` printed (from the end when n is negative).
-	static string Shown(string iOutput, int n)
-	{
-		string[] aParts = iOutput.Split("\n> ").Where(x => x.StartsWith("show")).ToArray();
-		return aParts[n >= 0 ? n : aParts.Length + n];
-	}
 
 	/// The line that `show` printed for the object named iName.
 	static string Line(string iShown, string iName)
@@ -32,32 +20,27 @@ public class Stages051Tests
 		return iShown.Split('\n').Select(x => x.Trim()).First(x => x.StartsWith(iName + " ("));
 	}
 
-	static void Cleared(string iOutput, int iStage)
-	{
-		Assert.Contains("Clear : Stage" + iStage.ToString("000"), iOutput);
-		Assert.Contains("Start : Stage" + (iStage + 1).ToString("000"), iOutput);
-	}
 
 	[Fact]
 	public void St051LeverTapsStepTheirGauges()
 	{
 		string aOut = Play(51);
-		Assert.Contains("sprite=level[2]", Shown(aOut, 0));
-		Assert.Contains("sprite=level[3]", Shown(aOut, 1));
+		Assert.Contains("sprite=level[2]", GameRun.Shown(aOut, 0));
+		Assert.Contains("sprite=level[3]", GameRun.Shown(aOut, 1));
 	}
 
 	[Fact]
 	public void St052TheSwitchSetsTheFirstRoundsSpritesAndStartsTheFlash()
 	{
 		string aOut = Play(52);
-		Assert.Contains("sprite=_sprite1_2[0]", Shown(aOut, 0));
+		Assert.Contains("sprite=_sprite1_2[0]", GameRun.Shown(aOut, 0));
 		Assert.Contains("St052TV.answerCourse", aOut);
 	}
 
 	[Fact]
 	public void St053ClearsByItsHole()
 	{
-		Cleared(Play(53), 53);
+		GameRun.AssertCleared(Play(53), 53);
 	}
 
 	[Fact]
@@ -73,14 +56,14 @@ public class Stages051Tests
 	{
 		string aOut = Play(55);
 		Assert.Contains("play se52", aOut);
-		Assert.StartsWith("show _screens[0]\n_screens[0]", Shown(aOut, 0));
+		Assert.StartsWith("show _screens[0]\n_screens[0]", GameRun.Shown(aOut, 0));
 		Assert.Contains("St055TV.Update", aOut.Substring(aOut.IndexOf("> tap touchButton[0]")));
 	}
 
 	[Fact]
 	public void St056WheelsReadBSO()
 	{
-		string aShown = Shown(Play(56), 0);
+		string aShown = GameRun.Shown(Play(56), 0);
 		Assert.EndsWith("text=\"b\"", Line(aShown, "_charCtrls[0]._text"));
 		Assert.EndsWith("text=\"s\"", Line(aShown, "_charCtrls[1]._text"));
 		Assert.EndsWith("text=\"o\"", Line(aShown, "_charCtrls[2]._text"));
@@ -90,25 +73,25 @@ public class Stages051Tests
 	public void St057LeversGiveItem008WhichBlowsUpTheStatueAndClears()
 	{
 		string aOut = Play(57);
-		Assert.Contains("sprite=_statueSprite2", Shown(aOut, 0));
-		Cleared(aOut, 57);
+		Assert.Contains("sprite=_statueSprite2", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 57);
 	}
 
 	[Fact]
 	public void St058GaugesWrapAfter3()
 	{
 		string aOut = Play(58);
-		Assert.Contains("sprite=level[0]", Shown(aOut, 0));
-		Assert.Contains("sprite=level[1]", Shown(aOut, 1));
+		Assert.Contains("sprite=level[0]", GameRun.Shown(aOut, 0));
+		Assert.Contains("sprite=level[1]", GameRun.Shown(aOut, 1));
 	}
 
 	[Fact]
 	public void St059TheHeldLeverLowersTheShutterAndSpringsBackAndADialSteps()
 	{
 		string aOut = Play(59);
-		Assert.EndsWith(", -1.18)", Line(Shown(aOut, 0), "_lever"));
-		Assert.EndsWith("text=\"q\"", Line(Shown(aOut, 1), "_char"));
-		Assert.EndsWith(", 0.58)", Line(Shown(aOut, 2), "_lever"));
+		Assert.EndsWith(", -1.18)", Line(GameRun.Shown(aOut, 0), "_lever"));
+		Assert.EndsWith("text=\"q\"", Line(GameRun.Shown(aOut, 1), "_char"));
+		Assert.EndsWith(", 0.58)", Line(GameRun.Shown(aOut, 2), "_lever"));
 	}
 
 	[Fact]
@@ -123,7 +106,7 @@ public class Stages051Tests
 	[Fact]
 	public void St061WheelsReadCSP()
 	{
-		string aShown = Shown(Play(61), 0);
+		string aShown = GameRun.Shown(Play(61), 0);
 		Assert.EndsWith("text=\"c\"", Line(aShown, "_charCtrls[0]._text"));
 		Assert.EndsWith("text=\"s\"", Line(aShown, "_charCtrls[1]._text"));
 		Assert.EndsWith("text=\"p\"", Line(aShown, "_charCtrls[2]._text"));
@@ -132,32 +115,32 @@ public class Stages051Tests
 	[Fact]
 	public void St062LeverTapsStepItsGauge()
 	{
-		Assert.Contains("sprite=level[3]", Shown(Play(62), 0));
+		Assert.Contains("sprite=level[3]", GameRun.Shown(Play(62), 0));
 	}
 
 	[Fact]
 	public void St063LeverTapsStepItsGauge()
 	{
-		Assert.Contains("sprite=level[3]", Shown(Play(63), 0));
+		Assert.Contains("sprite=level[3]", GameRun.Shown(Play(63), 0));
 	}
 
 	[Fact]
 	public void St064TheBrushWipesPaintAndBothPhasesClear()
 	{
 		string aOut = Play(64);
-		Assert.Contains("alpha=0.99", Shown(aOut, 0));
-		Assert.Contains("text=\"0\"", Shown(aOut, 1));
+		Assert.Contains("alpha=0.99", GameRun.Shown(aOut, 0));
+		Assert.Contains("text=\"0\"", GameRun.Shown(aOut, 1));
 		Assert.Contains("play se03", aOut);
-		Cleared(aOut, 64);
+		GameRun.AssertCleared(aOut, 64);
 	}
 
 	[Fact]
 	public void St065ALongPressRaisesTheHintPillarAndTheReleaseShowsAHint()
 	{
 		string aOut = Play(65);
-		Assert.Contains("sprite=level[1]", Shown(aOut, 0));
-		Assert.EndsWith(", 0.49)", Line(Shown(aOut, 1), "hintPillar"));
-		Assert.EndsWith(", -1.00) sprite=hints[0] alpha=1.00", Line(Shown(aOut, 2), "hintPillar"));
+		Assert.Contains("sprite=level[1]", GameRun.Shown(aOut, 0));
+		Assert.EndsWith(", 0.49)", Line(GameRun.Shown(aOut, 1), "hintPillar"));
+		Assert.EndsWith(", -1.00) sprite=hints[0] alpha=1.00", Line(GameRun.Shown(aOut, 2), "hintPillar"));
 	}
 
 	[Fact]
@@ -165,15 +148,15 @@ public class Stages051Tests
 	{
 		string aOut = Play(66);
 		Assert.Equal(4, aOut.Split("play se06").Length - 1);
-		Cleared(aOut, 66);
+		GameRun.AssertCleared(aOut, 66);
 	}
 
 	[Fact]
 	public void St067APictureButtonBackAtItsTargetClears()
 	{
 		string aOut = Play(67);
-		Assert.EndsWith("hidden", Line(Shown(aOut, 0), "_renderers[0]"));
-		Assert.EndsWith("alpha=1.00", Line(Shown(aOut, 0), "_renderers[1]"));
+		Assert.EndsWith("hidden", Line(GameRun.Shown(aOut, 0), "_renderers[0]"));
+		Assert.EndsWith("alpha=1.00", Line(GameRun.Shown(aOut, 0), "_renderers[1]"));
 		Assert.Contains("Clear : Stage067", aOut);
 	}
 }

@@ -10,9 +10,7 @@ public class Stages080Tests
 {
 	static string Play(string iScript, int iClearCount, params string[] iArgs)
 	{
-		string aData = GameRun.NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t" + iClearCount + "\n");
-		return GameRun.Play(GameRun.Script(iScript), iArgs.Concat(new[] { "--data", aData }).ToArray());
+		return GameRun.PlayFrom(iClearCount, GameRun.Script(iScript), iArgs);
 	}
 
 	/// What the first show of iTarget printed.
