@@ -148,6 +148,8 @@ public class Stages005Tests
 	[Fact]
 	public void St019ABallFollowsTheFingerAndFallsBackToItsHeight()
 	{
-		Assert.Contains("St019Ball (-1.20, 3.90)", Play(19));
+		string aOut = Play(19);
+		Assert.StartsWith("show St019Ball\nSt019Ball (-0.40, 4.10)", Shown(aOut, 0));
+		Assert.StartsWith("show St019Ball\nSt019Ball (0.60, 4.10)", Shown(aOut, -1));
 	}
 }

@@ -57,11 +57,11 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St037AChickDraggedIntoItsClearAreaCountsItselfIn()
+	public void St037ChicksInTheirClearAreasCountThemselvesInAndAllSixClear()
 	{
 		string aOut = Play(37);
-		Assert.Contains("\nin\n", aOut);
-		Assert.DoesNotContain("Clear : Stage037", aOut);
+		Assert.Equal(6, aOut.Split("\nin\n").Length - 1);
+		AssertCleared(aOut, 37);
 	}
 
 	[Fact]

@@ -692,6 +692,10 @@ namespace UnityEngine
 			Type aComp = iType == typeof(GameObject) || iType == typeof(Transform) ? null : iType;
 			if (aComp == typeof(Collider)) aComp = typeof(BoxCollider);
 			if (aComp == typeof(Renderer)) aComp = typeof(SpriteRenderer);
+			// A prefab's field of a game class mostly points back at that class's object above it: the nearest one on the parent chain.
+			if (aComp != null && IsGameType(aComp))
+				for (Transform t = iOwner.transform.parent; t != null; t = t.parent)
+					foreach (Component c in t.gameObject.mComponents) if (aComp.IsInstanceOfType(c) && !c.mDestroyed) return c;
 			if (aComp != null && (aComp.IsAbstract || (IsGameType(aComp) && sFillDepth > 5))) return null;
 			GameObject g = new GameObject(iName, iOwner.gameObject.mIsAsset);
 			g.mIsPlaceholder = true;
