@@ -136,7 +136,7 @@ public class Stages005Tests
 	public void St019ABallFollowsTheFingerAndFallsBackToItsHeight()
 	{
 		string aOut = Play(19);
-		Assert.StartsWith("show St019Ball\nSt019Ball (-0.40, 4.10)", Shown(aOut, 0));
-		Assert.StartsWith("show St019Ball\nSt019Ball (0.60, 4.10)", Shown(aOut, -1));
+		Assert.StartsWith("show St019Ball\nSt019Ball (-0.40, 4.10)", GameRun.Shown(aOut, 0));
+		Assert.StartsWith("show St019Ball\nSt019Ball (0.60, 4.10)", GameRun.Shown(aOut, -1));
 	}
 }

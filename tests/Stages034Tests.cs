@@ -47,7 +47,7 @@ public class Stages034Tests
 	{
 		string aOut = Play(37);
 		Assert.Equal(6, aOut.Split("\nin\n").Length - 1);
-		AssertCleared(aOut, 37);
+		GameRun.AssertCleared(aOut, 37);
 	}
 
 	[Fact]
