@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -11,17 +10,10 @@ public class CollectionTests
 {
 	const string RELEASED = "chara1\tCHARACTER_RELEASED\tTrue\n";
 
-	static readonly Lazy<string> sData = new Lazy<string>(() => DataWith(RELEASED));
+	static readonly Lazy<string> sData = new Lazy<string>(() => GameRun.DataWith(RELEASED));
 	static readonly Lazy<string> sOut = new Lazy<string>(() => GameRun.Play(GameRun.Script("collection.txt"), "--data", sData.Value));
 	static readonly Lazy<string> sDebugOut = new Lazy<string>(() => GameRun.Play(GameRun.Script("collection_debug.txt"),
-		"--data", DataWith(RELEASED + "chara1\tCHARACTER_CONFIRMED\tTrue\n"), "--set", "MainCtrl._isDebugMode=true"));
-
-	static string DataWith(string iSaved)
-	{
-		string aData = GameRun.NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), iSaved);
-		return aData;
-	}
+		"--data", GameRun.DataWith(RELEASED + "chara1\tCHARACTER_CONFIRMED\tTrue\n"), "--set", "MainCtrl._isDebugMode=true"));
 
 	/// What the n-th `show` printed (from the end when n is negative).
 	static string Shown(string iOutput, int n)
@@ -46,7 +38,7 @@ public class CollectionTests
 	public void AStageClearReleasesItsCharacterIntoTheCollectionWithItsNewMark()
 	{
 		string aOut = GameRun.Play(GameRun.Script("st064.txt") + "tap _btnPause\ntap _pause/_btnTitle\nwait 2s\ntap _title_touch_start\n"
-			+ "wait 1s\nshow _collectionNew\ntap _collection\nwait 1s\nshow _page1/chara8\n", "--data", DataWith("\tCLEAR_COUNT\t63\n"));
+			+ "wait 1s\nshow _collectionNew\ntap _collection\nwait 1s\nshow _page1/chara8\n", "--data", GameRun.DataWith("\tCLEAR_COUNT\t63\n"));
 		Assert.Contains("_collectionNew (", Shown(aOut, -2));
 		Assert.Contains("sprite=chara8_thumbnail alpha=1.00\n  _new (-1.80, 4.30) sprite=none alpha=1.00\n", Shown(aOut, -1));
 	}

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,8 +30,7 @@ public class EndingTests
 	[Fact]
 	public void ADoneReviewSkipsTheReviewPromptAndTheShareIsTheLast()
 	{
-		string aData = GameRun.NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tIS_DID_REVIEW\tTrue\n");
+		string aData = GameRun.DataWith("\tIS_DID_REVIEW\tTrue\n");
 		Engine.Reset(aData);
 		Engine.Settings.Clear();
 		Engine.GameAssembly = typeof(SceneBase).Assembly;

@@ -33,12 +33,19 @@ public static class GameRun
 		return aOut.ToString();
 	}
 
+	/// A save folder holding iSaved as its save file (SaveData.txt: section TAB key TAB value a line).
+	public static string DataWith(string iSaved)
+	{
+		string aData = NewData();
+		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), iSaved);
+		return aData;
+	}
+
 	/// Plays iScript on a save that holds iClearCount cleared stages, so the title's Game Start
 	/// opens the stage after them.
 	public static string PlayFrom(int iClearCount, string iScript, params string[] iArgs)
 	{
-		string aData = NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t" + iClearCount + "\n");
+		string aData = DataWith("\tCLEAR_COUNT\t" + iClearCount + "\n");
 		string[] aArgs = new string[iArgs.Length + 2];
 		iArgs.CopyTo(aArgs, 0);
 		aArgs[iArgs.Length] = "--data";

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -45,8 +44,7 @@ public class SelectTests
 	[Fact]
 	public void FromTheTitleTheSelectShowsTheUnlockedIconsScrollsByTheStripStartsStage3AndGoesHome()
 	{
-		string aData = GameRun.NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), "\tCLEAR_COUNT\t3\n");
+		string aData = GameRun.DataWith("\tCLEAR_COUNT\t3\n");
 		string aOut = GameRun.Play(GameRun.Script("select.txt"), "--data", aData,
 			"--set", "SpriteScroller2._floatIndex=4", "--set", "SpriteScroller2._targetFloatIndex=4");
 		Assert.Contains("[scene] Sc04Select\n[sound] play bgm06 loop", aOut);

@@ -9,13 +9,6 @@ public class TitleTests
 {
 	const string MENU = "wait 6s\ntap _title_touch_start\nwait 2s\n";
 
-	static string DataWith(string iSaved)
-	{
-		string aData = GameRun.NewData();
-		File.WriteAllText(Path.Combine(aData, "SaveData.txt"), iSaved);
-		return aData;
-	}
-
 	static Sc02Title Title(string iData)
 	{
 		Engine.Reset(iData);
@@ -53,7 +46,7 @@ public class TitleTests
 	[Fact]
 	public void TheTouchStartTapFadesTheMenuInAndOnlyThenTheButtonsAnswer()
 	{
-		Sc02Title aTitle = Title(DataWith("\tCLEAR_COUNT\t12\n"));
+		Sc02Title aTitle = Title(GameRun.DataWith("\tCLEAR_COUNT\t12\n"));
 		Engine.Frame();
 		SpriteRenderer aLogoArt = new GameObject("art").AddComponent<SpriteRenderer>();
 		aLogoArt.transform.parent = aTitle._logo;
@@ -106,7 +99,7 @@ public class TitleTests
 	[Fact]
 	public void TheNewBadgeShowsWhileACharacterIsReleasedAndNotConfirmed()
 	{
-		string aData = DataWith("chara3\tCHARACTER_RELEASED\tTrue\n");
+		string aData = GameRun.DataWith("chara3\tCHARACTER_RELEASED\tTrue\n");
 		Assert.Contains("_collectionNew", GameRun.Play(MENU + "show SceneCtrl\n", "--data", aData));
 		SingletonMonoBehaviour<Characters>.GetInstance().confirm("chara3");
 		Assert.DoesNotContain("_collectionNew", GameRun.Play(MENU + "show SceneCtrl\n", "--data", aData));
@@ -135,7 +128,7 @@ public class TitleTests
 	static GameStrings Strings(string iLang, string iSaved)
 	{
 		Environment.SetEnvironmentVariable("LANG", iLang);
-		Title(DataWith(iSaved));
+		Title(GameRun.DataWith(iSaved));
 		return SingletonMonoBehaviour<GameStrings>.GetInstance();
 	}
 
