@@ -48,10 +48,10 @@ public class SelectTests
 		string aOut = GameRun.Play(GameRun.Script("select.txt"), "--data", aData,
 			"--set", "SpriteScroller2._floatIndex=4", "--set", "SpriteScroller2._targetFloatIndex=4");
 		Assert.Contains("[scene] Sc04Select\n[sound] play bgm06 loop", aOut);
-		Assert.Contains("St004 (-2.20, 7.00) sprite=stage04", aOut);
-		Assert.Contains("St005 (-2.20, 4.50) sprite=_defIcon", aOut);
+		Assert.Contains("St004 (-2.40, 7.00) sprite=stage04", aOut);
+		Assert.Contains("St005 (-2.40, 4.50) sprite=_defIcon", aOut);
 		Assert.Matches("> tap St005\n> wait 30\n> drag", aOut);
-		Assert.Matches("_topArrow [^\n]*alpha=1.00\n> show _bottomArrow\n_bottomArrow [^\n]*alpha=1.00\n> show _icons/St035\nSt035 \\(-2.20, [0-4]\\.", aOut);
+		Assert.Matches("_topArrow [^\n]*alpha=1.00\n> show _bottomArrow\n_bottomArrow [^\n]*alpha=1.00\n> show _icons/St035\nSt035 \\(-2.40, [0-4]\\.", aOut);
 		Assert.Matches("_topArrow [^\n]*hidden\n> show _bottomArrow\n_bottomArrow [^\n]*alpha=1.00\n> tap St003\n\\[scene\\] Sc03Main", aOut);
 		Assert.Contains("initialize St003", aOut);
 		Assert.Matches("> tap _btnHome\n\\[scene\\] Sc02Title", aOut);

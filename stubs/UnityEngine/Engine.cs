@@ -28,6 +28,10 @@ namespace UnityEngine
 		static Dictionary<string, MethodInfo> sMethods = new Dictionary<string, MethodInfo>();
 		static HashSet<int> sSlots = new HashSet<int>();
 		static int sFillDepth;
+		/// While a prefab's template is built: its root, its value lines, and the object fields that they give by a path.
+		static Transform sRoot;
+		static List<KeyValuePair<string, string>> sValues = new List<KeyValuePair<string, string>>();
+		static List<KeyValuePair<KeyValuePair<Component, FieldInfo>, string>> sPaths = new List<KeyValuePair<KeyValuePair<Component, FieldInfo>, string>>();
 		const int Columns = 27, Rows = 46;
 
 		// ---- host ----
@@ -354,6 +358,13 @@ namespace UnityEngine
 			aCamera.transform.position = new Vector3(0f, 0f, -10f);
 			aCamera.AddComponent<Camera>();
 			new GameObject("SceneCtrl").AddComponent(aType);
+			// The parts that the scene held beside it, a class a line in its placeholder file.
+			string aFile = Path.Combine(Resources.Root, "Scenes", aName + ".scene");
+			foreach (string aLine in File.Exists(aFile) ? File.ReadAllLines(aFile) : new string[0])
+			{
+				Type aPart = FindGameType(aLine.Trim());
+				if (aPart != null) new GameObject(aPart.Name).AddComponent(aPart);
+			}
 		}
 
 		internal static Type FindGameType(string iName)
@@ -576,22 +587,48 @@ namespace UnityEngine
 
 		internal static GameObject BuildTemplate(string iClass, string iFile)
 		{
+			string[] aLines = File.ReadAllLines(iFile).Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
+			// The prefab's serialized values, `Type.field=value` a line, go to its components of Type as they come into being.
+			sValues = aLines.Where(l => l.IndexOf(' ') < 0 && l.Contains('=')).Select(Pair).ToList();
 			GameObject g = new GameObject(iClass, true);
-			Type t = FindGameType(iClass);
-			if (t != null) g.AddComponent(t);
-			else Debug.LogWarning("No class " + iClass + " for prefab " + iClass);
-			// The parts that the prefab held and its root names in no field: a class a line in its file,
-			// under the named path of placeholders when the line gives one (a/b/Class).
-			foreach (string aLine in File.ReadAllLines(iFile))
+			sRoot = g.transform;
+			try
 			{
-				string aName = aLine.Trim();
-				int aSlash = aName.LastIndexOf('/');
-				Transform aParent = aSlash < 0 ? g.transform : g.transform.Find(aName.Substring(0, aSlash));
-				Type aPart = aName.Length > 0 && aParent != null ? FindGameType(aName.Substring(aSlash + 1)) : null;
-				if (aPart != null) Placeholder(aParent, aPart, aPart.Name);
-				else if (aName.Length > 0) Debug.LogWarning("No class " + aName + " for a part of prefab " + iClass);
+				Type t = FindGameType(iClass);
+				if (t != null) g.AddComponent(t);
+				else Debug.LogWarning("No class " + iClass + " for prefab " + iClass);
+				// The parts that the prefab held and its root names in no field: a class a line in its file,
+				// under the named path of placeholders when the line gives one (a/b/Class), with a value
+				// of its own when one follows (a/b/Class field=value).
+				foreach (string aLine in aLines.Where(l => l.IndexOf(' ') >= 0 || !l.Contains('=')))
+				{
+					string[] aPart = aLine.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+					string aName = aPart[0];
+					int aSlash = aName.LastIndexOf('/');
+					Transform aParent = aSlash < 0 ? g.transform : g.transform.Find(aName.Substring(0, aSlash));
+					Type aType = aParent != null ? FindGameType(aName.Substring(aSlash + 1)) : null;
+					if (aType == null) { Debug.LogWarning("No class " + aName + " for a part of prefab " + iClass); continue; }
+					if (aPart.Length > 1) sValues.Add(Pair(aType.Name + "." + aPart[1]));
+					Placeholder(aParent, aType, aType.Name);
+					if (aPart.Length > 1) sValues.RemoveAt(sValues.Count - 1);
+				}
+				// An object field's value is a path of names inside the prefab: the object there, or its component of the field's type.
+				foreach (var p in sPaths)
+				{
+					Transform aAt = g.transform.Find(p.Value);
+					Type ft = p.Key.Value.FieldType;
+					if (aAt == null) Debug.LogWarning("No " + p.Value + " in prefab " + iClass);
+					else p.Key.Value.SetValue(p.Key.Key, ft == typeof(GameObject) ? aAt.gameObject : ft == typeof(Transform) ? aAt : (object)aAt.gameObject.GetComponent(ft));
+				}
 			}
+			finally { sValues.Clear(); sPaths.Clear(); sRoot = null; }
 			return g;
+		}
+
+		static KeyValuePair<string, string> Pair(string iLine)
+		{
+			string[] aPair = iLine.Split(new[] { '=' }, 2);
+			return new KeyValuePair<string, string>(aPair[0].Trim(), aPair.Length > 1 ? aPair[1].Trim() : "true");
 		}
 
 		internal static TextAsset ReadText(string iPath)
@@ -612,7 +649,7 @@ namespace UnityEngine
 
 		static void ApplySettings(Component c)
 		{
-			foreach (var s in Settings)
+			foreach (var s in Settings.Concat(sValues).ToArray())
 			{
 				int aDot = s.Key.LastIndexOf('.');
 				if (aDot < 0) continue;
@@ -621,10 +658,30 @@ namespace UnityEngine
 				for (Type t = c.GetType(); t != null && !aMatch; t = t.BaseType) aMatch = t.Name == aType;
 				if (!aMatch) continue;
 				FieldInfo f = Fields(c.GetType()).FirstOrDefault(x => x.Name == aField);
+				if (f == null && aField == "position" && sRoot != null)
+				{
+					// Where the prefab put the part: it keeps that point instead of a placeholder's.
+					float[] p = (float[])Value(typeof(float[]), s.Value);
+					c.transform.localPosition = new Vector3(p[0], p[1], 0f);
+					sSlots.Remove(c.gameObject.mSlot);
+					c.gameObject.mSlot = -1;
+				}
 				if (f == null) continue;
-				Type ft = f.FieldType;
-				f.SetValue(c, ft.IsEnum ? Enum.Parse(ft, s.Value) : System.Convert.ChangeType(s.Value, ft, System.Globalization.CultureInfo.InvariantCulture));
+				if (!typeof(Object).IsAssignableFrom(f.FieldType)) f.SetValue(c, Value(f.FieldType, s.Value));
+				else if (sRoot != null) sPaths.Add(new KeyValuePair<KeyValuePair<Component, FieldInfo>, string>(new KeyValuePair<Component, FieldInfo>(c, f), s.Value));
 			}
+		}
+
+		/// A setting's value: a scalar, a comma list for an array of values, or a count for an array of objects.
+		internal static object Value(Type iType, string iText)
+		{
+			if (!iType.IsArray) return iType.IsEnum ? Enum.Parse(iType, iText) : System.Convert.ChangeType(iText, iType, System.Globalization.CultureInfo.InvariantCulture);
+			Type e = iType.GetElementType();
+			if (typeof(Object).IsAssignableFrom(e)) return Array.CreateInstance(e, int.Parse(iText));
+			string[] aItems = iText.Split(',');
+			Array a = Array.CreateInstance(e, aItems.Length);
+			for (int i = 0; i < aItems.Length; i++) a.SetValue(Value(e, aItems[i].Trim()), i);
+			return a;
 		}
 
 		/// Fills what the scene or prefab would have held: each serialized field of an engine type that
@@ -644,6 +701,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in Fields(iTarget.GetType()).ToArray())
 			{
 				if (!IsSerialized(f) || f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+				if (iTarget == c && sPaths.Any(p => p.Key.Key == c && p.Key.Value == f)) continue;
 				bool aHidden = f.IsDefined(typeof(HideInInspector), true);
 				Type ft = f.FieldType;
 				object v = f.GetValue(iTarget);

@@ -65,7 +65,12 @@ namespace UnityEngine
 		}
 
 		public int childCount { get { return mChildren.Count; } }
-		public Transform GetChild(int index) { return mChildren[index]; }
+		public Transform GetChild(int index)
+		{
+			// Under a placeholder, the children that the scene or prefab held are placeholders too, as with Find.
+			while (index >= mChildren.Count && gameObject.mIsPlaceholder) Engine.PlaceholderChild(this, "child" + mChildren.Count);
+			return mChildren[index];
+		}
 
 		/// A name, or a path of names separated by '/'.
 		public Transform Find(string name)
