@@ -62,10 +62,8 @@ public class Sc02Title : SceneBase {
 			if(tempVal != 2){
 				wasDownload = false;
 				_downloadMenu.SetActive(true);
-				// The scene's wiring, which no scene data holds here: the menu reports to the title,
-				// and its progress object carries the bar.
+				// The scene's wiring, which no scene data holds here: the menu reports to the title.
 				_downloadMenu.GetComponent<DownloadView>()._CallBackObj = gameObject;
-				_downloadMenu.GetComponent<DownloadView>()._Progress.GetComponent<Progress>();
 				_downloadMenu.GetComponent<DownloadView>().setValue(tempVal);
 				_title_touch_start.gameObject.SetActive(false);
 			}else{

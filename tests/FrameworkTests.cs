@@ -14,13 +14,16 @@ public class FrameworkTests
 	}
 
 	[Fact]
-	public void SplashMovesToTheTitleAfterFiveSeconds()
+	public void SplashHidesTheLogoAtTwoSecondsSlidesTheStarAwayAndMovesToTheTitleAtFive()
 	{
-		string aEarly = GameRun.Play("wait 290\n");
-		Assert.DoesNotContain("Sc02Title", aEarly);
-		string aLater = GameRun.Play("wait 6s\n");
-		Assert.Contains("[ad] banner", aLater);
-		Assert.Contains("Sc02Title", aLater);
+		string aOut = GameRun.Play("wait 119\nshow SplashManager\nwait 10\nshow SplashManager\nwait 160\nshow SceneCtrl\nwait 1s\n");
+		Assert.Contains("dalrimexLogo", GameRun.Shown(aOut, 0));
+		string aLater = GameRun.Shown(aOut, 1);
+		Assert.DoesNotContain("dalrimexLogo", aLater);
+		Assert.True(float.Parse(System.Text.RegularExpressions.Regex.Match(aLater, @"star \((-?[0-9.]+),").Groups[1].Value) < -4f);
+		Assert.DoesNotContain("Sc02Title", aOut.Substring(0, aOut.IndexOf("> show SceneCtrl")));
+		Assert.Contains("[ad] banner", aOut);
+		Assert.Contains("[scene] Sc02Title", aOut);
 	}
 
 	[Fact]

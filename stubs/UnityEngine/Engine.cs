@@ -358,12 +358,15 @@ namespace UnityEngine
 			aCamera.transform.position = new Vector3(0f, 0f, -10f);
 			aCamera.AddComponent<Camera>();
 			new GameObject("SceneCtrl").AddComponent(aType);
-			// The parts that the scene held beside it, a class a line in its placeholder file.
+			// The parts that the scene held, a class a line in its placeholder file: beside SceneCtrl, or on
+			// the object that a path of the scene's objects names (a/b/Class).
 			string aFile = Path.Combine(Resources.Root, "Scenes", aName + ".scene");
 			foreach (string aLine in File.Exists(aFile) ? File.ReadAllLines(aFile) : new string[0])
 			{
-				Type aPart = FindGameType(aLine.Trim());
-				if (aPart != null) new GameObject(aPart.Name).AddComponent(aPart);
+				int aSlash = aLine.Trim().LastIndexOf('/');
+				Type aPart = FindGameType(aLine.Trim().Substring(aSlash + 1));
+				GameObject aOn = aSlash < 0 ? new GameObject(aPart.Name) : Find(aLine.Trim().Substring(0, aSlash));
+				if (aOn != null && aOn.GetComponent(aPart) == null) aOn.AddComponent(aPart);
 			}
 		}
 
