@@ -34,10 +34,11 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St036TilesMatchingTheAnswerOpenTheHole()
+	public void St036TheHandleTurnedByItsItemLowersTheRopeAndTheTilesClear()
 	{
 		string aOut = Play(36);
-		Assert.Contains("_item", GameRun.Shown(aOut, -1));
+		Assert.Contains("play se19 loop\n> wait 2s\n[sound] stop se19", aOut);
+		Assert.Contains("_lightRope (2.00, 9.00)", GameRun.Shown(aOut, -1));
 		GameRun.AssertCleared(aOut, 36);
 	}
 
@@ -66,45 +67,46 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St040APressedMosquitoHidesSmokeDestroysItAndTheEmptyHolderClears()
+	public void St040TheMosquitoSmokedOutOfItsHolderClears()
 	{
 		string aOut = Play(40);
-		string aPressed = aOut.Substring(aOut.IndexOf("> show St040Mosquito"));
-		Assert.EndsWith("hidden", aPressed.Split('\n')[1]);
+		Assert.DoesNotContain("Clear", aOut.Substring(0, aOut.IndexOf("> down")));
 		Assert.DoesNotContain("St040Mosquito", GameRun.Shown(aOut, -1));
 		GameRun.AssertCleared(aOut, 40);
 	}
 
 	[Fact]
-	public void St041TheScrewdriverAndTheKeyAreTakenAndUsedAndTheOpenButtonClears()
+	public void St041AHeldButtonShowsItsMarkAndTheOpenButtonClears()
 	{
 		string aOut = Play(41);
-		Assert.Contains("play se11", aOut.Substring(aOut.IndexOf("> tap St041DriverPanel")));
-		Assert.Contains("play se09", aOut.Substring(aOut.IndexOf("> tap St041KeyPanel")));
+		Assert.Contains("child0", GameRun.Shown(aOut, 0));
+		Assert.DoesNotContain("child0", GameRun.Shown(aOut, 1));
 		GameRun.AssertCleared(aOut, 41);
 	}
 
 	[Fact]
-	public void St042AFlowerSlidesIntoTheGap()
+	public void St042AFlowerSlidIntoTheGapBesideTheAnswerMonitorsClears()
 	{
-		string aShown = GameRun.Shown(Play(42), -1);
-		Assert.Contains("_flowers1[1] (-1.80, 4.10) sprite=_resFlws[2]", aShown);
-		Assert.Contains("_flowers2[1] (-1.00, 4.10) sprite=none", aShown);
+		string aOut = Play(42);
+		Assert.Contains("_flowers1[1] (-1.80, 4.10) sprite=none", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 42);
 	}
 
 	[Fact]
-	public void St043AHeldBallFollowsTheFingerAndAnEmptyBallHolderClears()
+	public void St043TheRestingBallHoldsTheHoleAndOnceItIsScoredAndGoneItClears()
 	{
 		string aOut = Play(43);
-		string aBall = GameRun.Shown(aOut, -1).Split('\n')[1];
-		Assert.InRange(float.Parse(aBall.Split(", ")[1].TrimEnd(')'), System.Globalization.CultureInfo.InvariantCulture), 1f, 5f);
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		Assert.StartsWith("[sound] play se07", aOut.Substring(aOut.IndexOf("> drag")).Split('\n')[1]);
 		GameRun.AssertCleared(aOut, 43);
 	}
 
 	[Fact]
-	public void St044ALeverTappedThriceShowsLevelThree()
+	public void St044FourGaugesAtTheirTargetsClear()
 	{
-		Assert.Contains("sprite=level[3]", GameRun.Shown(Play(44), -1));
+		string aOut = Play(44);
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 44);
 	}
 
 	[Fact]
@@ -118,9 +120,11 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St046ALeverTappedTwiceShowsLevelTwo()
+	public void St046FourGaugesAtTheirTargetsClear()
 	{
-		Assert.Contains("sprite=level[2]", GameRun.Shown(Play(46), -1));
+		string aOut = Play(46);
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 46);
 	}
 
 	[Fact]
@@ -132,9 +136,11 @@ public class Stages034Tests
 	}
 
 	[Fact]
-	public void St048TheDebugKeyTurnsEveryBlockAndClears()
+	public void St048ABlockTurnedRoundToItsAnswerClears()
 	{
-		GameRun.AssertCleared(Play(48), 48);
+		string aOut = Play(48);
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 48);
 	}
 
 	[Fact]
