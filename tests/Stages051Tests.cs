@@ -22,11 +22,11 @@ public class Stages051Tests
 
 
 	[Fact]
-	public void St051LeverTapsStepTheirGauges()
+	public void St051FourGaugesAtTheirTargetsClear()
 	{
 		string aOut = Play(51);
-		Assert.Contains("sprite=level[2]", GameRun.Shown(aOut, 0));
-		Assert.Contains("sprite=level[3]", GameRun.Shown(aOut, 1));
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 51);
 	}
 
 	[Fact]
@@ -44,11 +44,12 @@ public class Stages051Tests
 	}
 
 	[Fact]
-	public void St054ThreeTapsOnLever0ReachTheFirstPose()
+	public void St054TheSecondPoseAfterTheFirstClears()
 	{
 		string aOut = Play(54);
-		Assert.Equal(3, aOut.Split("play se51").Length - 1);
-		Assert.Contains("St054Lever.checkClear", aOut.Substring(aOut.LastIndexOf("> tap buttons[0]")));
+		Assert.Contains("hints[1]", GameRun.Shown(aOut, 0));
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 54);
 	}
 
 	[Fact]
@@ -61,12 +62,11 @@ public class Stages051Tests
 	}
 
 	[Fact]
-	public void St056WheelsReadBSO()
+	public void St056WheelsReadingBsoClear()
 	{
-		string aShown = GameRun.Shown(Play(56), 0);
-		Assert.EndsWith("text=\"b\"", Line(aShown, "_charCtrls[0]._text"));
-		Assert.EndsWith("text=\"s\"", Line(aShown, "_charCtrls[1]._text"));
-		Assert.EndsWith("text=\"o\"", Line(aShown, "_charCtrls[2]._text"));
+		string aOut = Play(56);
+		Assert.DoesNotContain("Clear", aOut.Substring(0, aOut.LastIndexOf("> tap _charCtrls")));
+		GameRun.AssertCleared(aOut, 56);
 	}
 
 	[Fact]
@@ -104,18 +104,19 @@ public class Stages051Tests
 	}
 
 	[Fact]
-	public void St061WheelsReadCSP()
+	public void St061WheelsReadingCspClear()
 	{
-		string aShown = GameRun.Shown(Play(61), 0);
-		Assert.EndsWith("text=\"c\"", Line(aShown, "_charCtrls[0]._text"));
-		Assert.EndsWith("text=\"s\"", Line(aShown, "_charCtrls[1]._text"));
-		Assert.EndsWith("text=\"p\"", Line(aShown, "_charCtrls[2]._text"));
+		string aOut = Play(61);
+		Assert.DoesNotContain("Clear", aOut.Substring(0, aOut.LastIndexOf("> tap _charCtrls")));
+		GameRun.AssertCleared(aOut, 61);
 	}
 
 	[Fact]
-	public void St062LeverTapsStepItsGauge()
+	public void St062FourGaugesAtTheirTargetsClear()
 	{
-		Assert.Contains("sprite=level[3]", GameRun.Shown(Play(62), 0));
+		string aOut = Play(62);
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 62);
 	}
 
 	[Fact]
@@ -135,12 +136,12 @@ public class Stages051Tests
 	}
 
 	[Fact]
-	public void St065ALongPressRaisesTheHintPillarAndTheReleaseShowsAHint()
+	public void St065TheHintShowsAndFourGaugesAtTheirTargetsClear()
 	{
 		string aOut = Play(65);
-		Assert.Contains("sprite=level[1]", GameRun.Shown(aOut, 0));
-		Assert.EndsWith(", 0.49)", Line(GameRun.Shown(aOut, 1), "hintPillar"));
-		Assert.EndsWith(", -1.00) sprite=hints[0] alpha=1.00", Line(GameRun.Shown(aOut, 2), "hintPillar"));
+		Assert.Contains("hintPillar (0.80, -1.00) sprite=hints[0]", GameRun.Shown(aOut, 0));
+		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 65);
 	}
 
 	[Fact]
