@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// Stages St005–St019, each played in Sc03Main by its script under tests/scripts: cleared where the
+/// Stages St003–St019, each played in Sc03Main by its script under tests/scripts: cleared where the
 /// values in its code allow, else the state its input reached.
 public class Stages005Tests
 {
@@ -17,6 +17,14 @@ public class Stages005Tests
 	static int Count(string iText, string iPart)
 	{
 		return iText.Split(iPart).Length - 1;
+	}
+
+	[Fact]
+	public void St003TheCoverSlidLeftPastItsLineOpensTheHole()
+	{
+		string aOut = Play(3);
+		Assert.True(aOut.IndexOf("Clear : Stage003") > aOut.IndexOf("> drag _slideCover"));
+		GameRun.AssertCleared(aOut, 3);
 	}
 
 	[Fact]
@@ -44,23 +52,17 @@ public class Stages005Tests
 	}
 
 	[Fact]
-	public void St008TheKeyFromBehindTheBinOpensTheLock()
+	public void St008TheKeyFromBehindTheBinOpensTheLockAndItsCover()
 	{
 		string aOut = Play(8);
-		Assert.Contains("play se09", aOut);
-		string aStage = GameRun.Shown(aOut, -1);
-		Assert.DoesNotContain("St008Lock", aStage);
-		Assert.DoesNotContain("St008Switch", aStage);
-		Assert.DoesNotContain("_item003", aStage);
+		Assert.Contains("_huta", GameRun.Shown(aOut, 0));
+		GameRun.AssertCleared(aOut, 8);
 	}
 
 	[Fact]
-	public void St009TheLightButtonAnswersAndEachLeverTapFillsItsGauge()
+	public void St009FourGaugesSetTo6035Clear()
 	{
-		string aOut = Play(9);
-		Assert.Equal(2, Count(aOut, "actionLightButton"));
-		Assert.DoesNotContain("LigetButtonOff", GameRun.Shown(aOut, -1));
-		Assert.Equal(5, Count(GameRun.Shown(aOut, -1), "level["));
+		GameRun.AssertCleared(Play(9), 9);
 	}
 
 	[Fact]
@@ -70,12 +72,11 @@ public class Stages005Tests
 	}
 
 	[Fact]
-	public void St011TheCutIronBallFallsAndBreaksItsGlass()
+	public void St011TheCutIronBallBreaksTheStagesGlassAndClears()
 	{
 		string aOut = Play(11);
-		Assert.Contains("play se17", aOut);
-		Assert.Matches(@"_glass \(\S+, \S+\) sprite=none alpha=1\.00 hidden", GameRun.Shown(aOut, -1));
-		Assert.Contains("_animator", GameRun.Shown(aOut, -1));
+		Assert.True(aOut.IndexOf("Clear : Stage011") > aOut.IndexOf("play se17"));
+		GameRun.AssertCleared(aOut, 11);
 	}
 
 	[Fact]
@@ -95,9 +96,9 @@ public class Stages005Tests
 	}
 
 	[Fact]
-	public void St014EachLeverTapFillsItsGauge()
+	public void St014FourGaugesSetTo6035Clear()
 	{
-		Assert.Equal(5, Count(GameRun.Shown(Play(14), -1), "level["));
+		GameRun.AssertCleared(Play(14), 14);
 	}
 
 	[Fact]
