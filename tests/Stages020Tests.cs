@@ -24,14 +24,9 @@ public class Stages020Tests
 	}
 
 	[Fact]
-	public void St020LeversTurnATwelfthATapAndTiltsSlideTheArrows()
+	public void St020TwoLeversAtThreeAndTenClear()
 	{
-		string aOut = Play(20, "--set", "St020LeftAllow.movePoint=-2", "--set", "St020RightAllow.movePoint=2");
-		Assert.Equal(150f, Angle("_levers[0]"), 1);
-		Assert.Equal(120f, Angle("_levers[1]"), 1);
-		Assert.Contains("St020LeftAllow (-2.00,", GameRun.Shown(aOut, -1));
-		Assert.Contains("St020RightAllow (2.00,", GameRun.Shown(aOut, -1));
-		Assert.Equal(19.6f, Physics.gravity.magnitude, 1);
+		GameRun.AssertCleared(Play(20), 20);
 	}
 
 	[Fact]
@@ -54,7 +49,10 @@ public class Stages020Tests
 	[Fact]
 	public void St023TheHandleFromUnderTheWoodTurnsTheDialOpen()
 	{
-		GameRun.AssertCleared(Play(23, "--set", "St023Wood._itemId=item006"), 23);
+		string aOut = Play(23);
+		Assert.Contains("_lamps[0]", GameRun.Shown(aOut, 0));
+		Assert.DoesNotContain("_lamps[0]", GameRun.Shown(aOut, 1));
+		GameRun.AssertCleared(aOut, 23);
 	}
 
 	[Fact]
@@ -95,13 +93,11 @@ public class Stages020Tests
 	}
 
 	[Fact]
-	public void St029TiltsPutTheHandleOnTheSwitchAndFivePressesLightIt()
+	public void St029TiltsPutTheHandleOnTheStagesSwitchAndFivePressesClear()
 	{
 		string aOut = Play(29);
-		Assert.Equal(2, aOut.Split("play se28").Length - 1);
-		Assert.Equal(2, aOut.Split("play se54").Length - 1);
-		Assert.True(Engine.Find("St029Gyro/_St029Switch").GetComponent<St029Switch>()._wasTapped);
-		Assert.Contains("_handleOn", GameRun.Shown(aOut, -1).Split("St029Gyro2")[1]);
+		Assert.True(aOut.IndexOf("play se29") > aOut.IndexOf("play se54"));
+		GameRun.AssertCleared(aOut, 29);
 	}
 
 	[Fact]
