@@ -115,11 +115,11 @@ public class Stages020Tests
 	}
 
 	[Fact]
-	public void St032TheScrewdriverOpensTheLockedPanel()
+	public void St032TheScrewdriverOpensTheLockAndEveryPanelOnFaceTwoClears()
 	{
 		string aOut = Play(32);
-		Assert.Contains("play se29", aOut);
-		Assert.DoesNotContain("_lockedPanel", GameRun.Shown(aOut, -1));
+		Assert.True(aOut.IndexOf("play se29") > aOut.IndexOf("play se08"));
+		GameRun.AssertCleared(aOut, 32);
 	}
 
 	[Fact]

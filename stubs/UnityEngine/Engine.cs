@@ -672,9 +672,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// A setting's value: a scalar, a comma list for an array of values, or a count for an array of objects.
+		/// A setting's value: a scalar, a comma list for an array (or List) of values, or a count for an array (or List) of objects.
 		internal static object Value(Type iType, string iText)
 		{
+			if (iType.IsGenericType && iType.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(iType, Value(iType.GetGenericArguments()[0].MakeArrayType(), iText));
 			if (!iType.IsArray) return iType.IsEnum ? Enum.Parse(iType, iText) : System.Convert.ChangeType(iText, iType, System.Globalization.CultureInfo.InvariantCulture);
 			Type e = iType.GetElementType();
 			if (typeof(Object).IsAssignableFrom(e)) return Array.CreateInstance(e, int.Parse(iText));
@@ -720,7 +721,14 @@ namespace UnityEngine
 						else if (IsSerializableClass(e)) a.SetValue(FillInstance(c, a.GetValue(i) ?? Activator.CreateInstance(e), aName + "[" + i + "]."), i);
 					}
 				}
-				else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(iTarget, Activator.CreateInstance(ft));
+				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+				{
+					// As an array: a list the prefab sized (a count in its file) gets placeholders in its null slots.
+					IList l = (IList)(v ?? Activator.CreateInstance(ft));
+					f.SetValue(iTarget, l);
+					Type e = ft.GetGenericArguments()[0];
+					if (typeof(Object).IsAssignableFrom(e) && !aHidden) for (int i = 0; i < l.Count; i++) if (l[i] == null) l[i] = Placeholder(c, e, aName + "[" + i + "]");
+				}
 				else if (IsSerializableClass(ft)) f.SetValue(iTarget, FillInstance(c, v ?? Activator.CreateInstance(ft), aName + "."));
 			}
 		}
