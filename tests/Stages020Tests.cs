@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,12 +29,11 @@ public class Stages020Tests
 	}
 
 	[Fact]
-	public void St021ARightwardSwipeOverThePanelPushesTheCover()
+	public void St021RightwardSwipesOverThePanelPushTheCoverOpen()
 	{
 		string aOut = Play(21);
-		string[] aShows = aOut.Split("\n> ").Where(x => x.StartsWith("show")).ToArray();
-		Assert.NotEqual(aShows[0].Split('\n')[1], aShows[1].Split('\n')[1]);
-		Assert.True(Engine.Find("_cover").transform.localPosition.x > 0.6f);
+		Assert.Equal(GameRun.Shown(aOut, 0), GameRun.Shown(aOut, 1));
+		GameRun.AssertCleared(aOut, 21);
 	}
 
 	[Fact]

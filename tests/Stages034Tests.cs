@@ -149,7 +149,7 @@ public class Stages034Tests
 	public void St050TheHintFadesInAndTwelveButtonsInOrderClear()
 	{
 		string aOut = Play(50);
-		Assert.Contains("St050Hint (0.60, 4.10) sprite=none alpha=1.00", aOut);
+		Assert.Contains("St050Hint (0.60, 4.10) sprite=St050Hint alpha=1.00", aOut);
 		GameRun.AssertCleared(aOut, 50);
 	}
 }

@@ -234,6 +234,8 @@ namespace UnityEngine
 			if (iType == typeof(Renderer)) iType = typeof(SpriteRenderer);
 			if (iType.IsAbstract || iType.IsInterface) return null;
 			Component aNew = AddComponent(g, iType);
+			// The renderer that the prefab held had its art: blank here, as all art is.
+			if (aNew is SpriteRenderer) ((SpriteRenderer)aNew).sprite = new Sprite { name = g.name };
 			// The prefab held it from the start, so it has started already.
 			MonoBehaviour b = aNew as MonoBehaviour;
 			if (b != null && b.mAwoken && !b.mStarted && !b.mDestroyed) { b.mStarted = true; CallMessage(b, "Start", null); }
