@@ -234,6 +234,8 @@ namespace UnityEngine
 			if (iType == typeof(Renderer)) iType = typeof(SpriteRenderer);
 			if (iType.IsAbstract || iType.IsInterface) return null;
 			Component aNew = AddComponent(g, iType);
+			// The renderer that the prefab held had its art: blank here, as all art is.
+			if (aNew is SpriteRenderer) ((SpriteRenderer)aNew).sprite = new Sprite { name = g.name };
 			// The prefab held it from the start, so it has started already.
 			MonoBehaviour b = aNew as MonoBehaviour;
 			if (b != null && b.mAwoken && !b.mStarted && !b.mDestroyed) { b.mStarted = true; CallMessage(b, "Start", null); }
@@ -675,10 +677,11 @@ namespace UnityEngine
 			}
 		}
 
-		/// A setting's value: a scalar, a comma list for an array of values, or a count for an array of objects
-		/// (engine objects or instances of a [Serializable] class).
+		/// A setting's value: a scalar, a comma list for an array (or List) of values, or a count for an array (or
+		/// List) of objects (engine objects or instances of a [Serializable] class).
 		internal static object Value(Type iType, string iText)
 		{
+			if (iType.IsGenericType && iType.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(iType, Value(iType.GetGenericArguments()[0].MakeArrayType(), iText));
 			if (!iType.IsArray) return iType.IsEnum ? Enum.Parse(iType, iText) : System.Convert.ChangeType(iText, iType, System.Globalization.CultureInfo.InvariantCulture);
 			Type e = iType.GetElementType();
 			if (typeof(Object).IsAssignableFrom(e) || IsSerializableClass(e)) return Array.CreateInstance(e, int.Parse(iText));
@@ -724,7 +727,14 @@ namespace UnityEngine
 						else if (IsSerializableClass(e)) a.SetValue(FillInstance(c, a.GetValue(i) ?? Activator.CreateInstance(e), aName + "[" + i + "]."), i);
 					}
 				}
-				else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(iTarget, Activator.CreateInstance(ft));
+				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+				{
+					// As an array: a list the prefab sized (a count in its file) gets placeholders in its null slots.
+					IList l = (IList)(v ?? Activator.CreateInstance(ft));
+					f.SetValue(iTarget, l);
+					Type e = ft.GetGenericArguments()[0];
+					if (typeof(Object).IsAssignableFrom(e) && !aHidden) for (int i = 0; i < l.Count; i++) if (l[i] == null) l[i] = Placeholder(c, e, aName + "[" + i + "]");
+				}
 				else if (IsSerializableClass(ft)) f.SetValue(iTarget, FillInstance(c, v ?? Activator.CreateInstance(ft), aName + "."));
 			}
 		}
