@@ -6,12 +6,9 @@ using Xunit;
 /// allow, else the state its input reached.
 public class Stages020Tests
 {
-	const string FromTitle = "wait 6s\ntap _title_touch_start\nwait 1s\ntap _gamestart\n";
-
-
 	static string Play(int iStage, params string[] iArgs)
 	{
-		string aOut = GameRun.PlayFrom(iStage - 1, FromTitle + GameRun.Script("st" + iStage.ToString("000") + ".txt"), iArgs);
+		string aOut = GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"), iArgs);
 		Assert.Contains("Start : Stage" + iStage.ToString("000"), aOut);
 		return aOut;
 	}
