@@ -672,12 +672,13 @@ namespace UnityEngine
 			}
 		}
 
-		/// A setting's value: a scalar, a comma list for an array of values, or a count for an array of objects.
+		/// A setting's value: a scalar, a comma list for an array of values, or a count for an array of objects
+		/// (or of a [Serializable] class's instances).
 		internal static object Value(Type iType, string iText)
 		{
 			if (!iType.IsArray) return iType.IsEnum ? Enum.Parse(iType, iText) : System.Convert.ChangeType(iText, iType, System.Globalization.CultureInfo.InvariantCulture);
 			Type e = iType.GetElementType();
-			if (typeof(Object).IsAssignableFrom(e)) return Array.CreateInstance(e, int.Parse(iText));
+			if (typeof(Object).IsAssignableFrom(e) || IsSerializableClass(e)) return Array.CreateInstance(e, int.Parse(iText));
 			string[] aItems = iText.Split(',');
 			Array a = Array.CreateInstance(e, aItems.Length);
 			for (int i = 0; i < aItems.Length; i++) a.SetValue(Value(e, aItems[i].Trim()), i);
