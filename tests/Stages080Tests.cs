@@ -3,8 +3,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// Stages St080-St109, each played from the title on a save that starts the game at it. None can be
-/// cleared with the values their code holds (see each script); each test checks the state the input reached.
+/// Stages St080-St109, each played from the title on a save that starts the game at it. St093, St094 and
+/// St106 can't be cleared with the values their code holds (see each script); their tests check the state
+/// the input reached.
 public class Stages080Tests
 {
 	static string Play(string iScript, int iClearCount, params string[] iArgs)
@@ -27,32 +28,28 @@ public class Stages080Tests
 	}
 
 	[Fact]
-	public void St080WheelsReachHlpAndALightButtonTogglesItsLights()
+	public void St080ClearsOnceTheWheelsReadHlp()
 	{
 		string aOut = Play("st080.txt", 67);
-		string aShown = Shown(aOut, "St080(Clone)");
-		Assert.Matches("_charCtrls\\[0\\]._text [^\\n]* text=\"h\"\\n", aShown);
-		Assert.Matches("_charCtrls\\[1\\]._text [^\\n]* text=\"l\"\\n", aShown);
-		Assert.Matches("_charCtrls\\[2\\]._text [^\\n]* text=\"p\"\\n", aShown);
-		// Five wheels in the code against three answer codes: the check overruns once the three match.
-		Assert.Contains("IndexOutOfRangeException: Index was outside the bounds of the array. at St080Chars.checkAnswer()", aOut);
-		Assert.Equal(2, aOut.Split("play se46").Length - 1);
-		Assert.Contains("_blueLight[1]", aShown);
-		Assert.DoesNotContain("_blueLight[2]", aShown);
-		Assert.DoesNotContain("_blueLight[3]", aShown);
+		GameRun.AssertCleared(aOut, 68);
+		// The hole tapped before the answer did nothing.
+		Assert.True(aOut.IndexOf("Clear : Stage068") > aOut.LastIndexOf("> tap _charCtrls"));
 	}
 
 	[Theory]
 	[InlineData("st089.txt", 68)]
-	[InlineData("st093.txt", 69)]
 	[InlineData("st098.txt", 72)]
 	[InlineData("st107.txt", 74)]
 	[InlineData("st108.txt", 75)]
-	public void LeverStagesStepTheTappedLeversGauge(string iScript, int iStageNo)
+	public void LeverStagesClearWithTheirGaugesAt6035(string iScript, int iClearCount)
 	{
-		string aOut = Play(iScript, iStageNo);
-		Assert.Contains("Start : Stage" + (iStageNo + 1).ToString("000"), aOut);
-		string aShown = Shown(aOut, "_lever");
+		GameRun.AssertCleared(Play(iScript, iClearCount), iClearCount + 1);
+	}
+
+	[Fact]
+	public void St093LeverStepsItsGauge()
+	{
+		string aShown = Shown(Play("st093.txt", 69), "_lever");
 		Assert.Equal("sprite=level[3]", SpriteOf(aShown, "_gauge[2]"));
 		Assert.Single(aShown.Split("sprite=level[").Skip(1));
 	}
@@ -86,10 +83,10 @@ public class Stages080Tests
 	}
 
 	[Fact]
-	public void St109StepsItsGaugeAndLeavingTheLastStageLoadsTheEnding()
+	public void St109ClearsAndItsNextStageLoadsTheEnding()
 	{
-		string aOut = Play("st109.txt", 76, "--set", "MainCtrl._isDebugMode=true");
-		Assert.Equal("sprite=level[3]", SpriteOf(Shown(aOut, "_lever"), "_gauge[2]"));
-		Assert.Contains("Sc05Ending", aOut.Substring(aOut.IndexOf("> gui Next")));
+		string aOut = Play("st109.txt", 76);
+		Assert.Contains("Clear : Stage077", aOut);
+		Assert.Contains("[scene] Sc05Ending", aOut.Substring(aOut.IndexOf("> tap _btnNextStage")));
 	}
 }
