@@ -65,11 +65,13 @@ public class Stages080Tests
 	}
 
 	[Fact]
-	public void St097ResetButtonReloadsTheStage()
+	public void St097FlicksSolveTheBoard()
 	{
 		string aOut = Play("st097.txt", 71);
-		Assert.Equal(2, aOut.Split("Start : Stage072").Length - 1);
-		Assert.Contains("Start : Stage072", aOut.Substring(aOut.IndexOf("> tap _resetButton")));
+		GameRun.AssertCleared(aOut, 72);
+		// The first flick, into block 6, moved nothing.
+		string aFirst = aOut.Substring(aOut.IndexOf("> flick 1 0"));
+		Assert.DoesNotContain("tryChange", aFirst.Substring(0, aFirst.IndexOf("\n> flick")));
 	}
 
 	[Fact]
