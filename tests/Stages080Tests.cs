@@ -75,6 +75,13 @@ public class Stages080Tests
 	}
 
 	[Fact]
+	public void St097ResetButtonReloadsTheStage()
+	{
+		string aOut = GameRun.PlayFrom(71, "wait 6s\ntap _title_touch_start\nwait 1s\ntap _gamestart\nwait 1s\ntap _resetButton\nwait 2s\n");
+		Assert.Contains("Start : Stage072", aOut.Substring(aOut.IndexOf("> tap _resetButton")));
+	}
+
+	[Fact]
 	public void St106ShowsItsHoleFromTheStartAndStaysUncleared()
 	{
 		string aOut = Play("st106.txt", 73);
