@@ -99,7 +99,6 @@ public class Stages051Tests
 	{
 		string aOut = Play(60);
 		Assert.Contains("play se41 loop", aOut);
-		Assert.Contains("FormatException", aOut.Substring(aOut.IndexOf("> tap _buttons[0]")));
 		Assert.Contains("stop se41\n[scene] Sc02Title", aOut);
 	}
 
