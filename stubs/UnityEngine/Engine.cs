@@ -31,7 +31,7 @@ namespace UnityEngine
 		/// While a prefab's template is built: its root, its value lines, and the object fields that they give by a path.
 		static Transform sRoot;
 		static List<KeyValuePair<string, string>> sValues = new List<KeyValuePair<string, string>>();
-		static List<KeyValuePair<KeyValuePair<Component, FieldInfo>, string>> sPaths = new List<KeyValuePair<KeyValuePair<Component, FieldInfo>, string>>();
+		static List<(Component Owner, FieldInfo Field, string Path)> sPaths = new List<(Component Owner, FieldInfo Field, string Path)>();
 		const int Columns = 27, Rows = 46;
 
 		// ---- host ----
@@ -365,9 +365,10 @@ namespace UnityEngine
 			string aFile = Path.Combine(Resources.Root, "Scenes", aName + ".scene");
 			foreach (string aLine in File.Exists(aFile) ? File.ReadAllLines(aFile) : new string[0])
 			{
-				int aSlash = aLine.Trim().LastIndexOf('/');
-				Type aPart = FindGameType(aLine.Trim().Substring(aSlash + 1));
-				GameObject aOn = aSlash < 0 ? new GameObject(aPart.Name) : Find(aLine.Trim().Substring(0, aSlash));
+				string aPath = aLine.Trim();
+				int aSlash = aPath.LastIndexOf('/');
+				Type aPart = FindGameType(aPath.Substring(aSlash + 1));
+				GameObject aOn = aSlash < 0 ? new GameObject(aPart.Name) : Find(aPath.Substring(0, aSlash));
 				if (aOn != null && aOn.GetComponent(aPart) == null) aOn.AddComponent(aPart);
 			}
 		}
@@ -594,7 +595,8 @@ namespace UnityEngine
 		{
 			string[] aLines = File.ReadAllLines(iFile).Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
 			// The prefab's serialized values, `Type.field=value` a line, go to its components of Type as they come into being.
-			sValues = aLines.Where(l => l.IndexOf(' ') < 0 && l.Contains('=')).Select(Pair).ToList();
+			Func<string, bool> aIsValue = l => l.IndexOf(' ') < 0 && l.Contains('=');
+			sValues = aLines.Where(aIsValue).Select(Pair).ToList();
 			GameObject g = new GameObject(iClass, true);
 			sRoot = g.transform;
 			try
@@ -605,7 +607,7 @@ namespace UnityEngine
 				// The parts that the prefab held and its root names in no field: a class a line in its file,
 				// under the named path of placeholders when the line gives one (a/b/Class), with a value
 				// of its own when one follows (a/b/Class field=value).
-				foreach (string aLine in aLines.Where(l => l.IndexOf(' ') >= 0 || !l.Contains('=')))
+				foreach (string aLine in aLines.Where(l => !aIsValue(l)))
 				{
 					string[] aPart = aLine.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 					string aName = aPart[0];
@@ -620,10 +622,10 @@ namespace UnityEngine
 				// An object field's value is a path of names inside the prefab: the object there, or its component of the field's type.
 				foreach (var p in sPaths)
 				{
-					Transform aAt = g.transform.Find(p.Value);
-					Type ft = p.Key.Value.FieldType;
-					if (aAt == null) Debug.LogWarning("No " + p.Value + " in prefab " + iClass);
-					else p.Key.Value.SetValue(p.Key.Key, ft == typeof(GameObject) ? aAt.gameObject : ft == typeof(Transform) ? aAt : (object)aAt.gameObject.GetComponent(ft));
+					Transform aAt = g.transform.Find(p.Path);
+					Type ft = p.Field.FieldType;
+					if (aAt == null) Debug.LogWarning("No " + p.Path + " in prefab " + iClass);
+					else p.Field.SetValue(p.Owner, ft == typeof(GameObject) ? aAt.gameObject : ft == typeof(Transform) ? aAt : (object)aAt.gameObject.GetComponent(ft));
 				}
 			}
 			finally { sValues.Clear(); sPaths.Clear(); sRoot = null; }
@@ -673,7 +675,7 @@ namespace UnityEngine
 				}
 				if (f == null) continue;
 				if (!typeof(Object).IsAssignableFrom(f.FieldType)) f.SetValue(c, Value(f.FieldType, s.Value));
-				else if (sRoot != null) sPaths.Add(new KeyValuePair<KeyValuePair<Component, FieldInfo>, string>(new KeyValuePair<Component, FieldInfo>(c, f), s.Value));
+				else if (sRoot != null) sPaths.Add((c, f, s.Value));
 			}
 		}
 
@@ -708,7 +710,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in Fields(iTarget.GetType()).ToArray())
 			{
 				if (!IsSerialized(f) || f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
-				if (iTarget == c && sPaths.Any(p => p.Key.Key == c && p.Key.Value == f)) continue;
+				if (iTarget == c && sPaths.Any(p => p.Owner == c && p.Field == f)) continue;
 				bool aHidden = f.IsDefined(typeof(HideInInspector), true);
 				Type ft = f.FieldType;
 				object v = f.GetValue(iTarget);
