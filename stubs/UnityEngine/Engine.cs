@@ -443,6 +443,11 @@ namespace UnityEngine
 			sInvokes.Add(new KeyValuePair<MonoBehaviour, KeyValuePair<string, float>>(b, new KeyValuePair<string, float>(iName, Time.time + iDelay)));
 		}
 
+		internal static void CancelInvoke(MonoBehaviour b, string iName)
+		{
+			sInvokes.RemoveAll(i => i.Key == b && i.Value.Key == iName);
+		}
+
 		static void InvokePass()
 		{
 			foreach (var i in sInvokes.ToArray())
