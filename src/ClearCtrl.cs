@@ -124,6 +124,7 @@ public class ClearCtrl : MonoBehaviour
             Transform aTapped = mTouchManager.TappedTransform();
             if (aTapped == _btnNextStage)
             {
+                _buttons.SetActive(false);
                 mSceneCtrl.changeStage();
             }
             else if (aTapped == _btnSelect)
@@ -160,9 +161,7 @@ public class ClearCtrl : MonoBehaviour
         {
             aColor.a = 0.05f * aCounter;
             _curtain.color = aColor;
-            // Subtracting a negative delta grows the scale each frame: with default 1 and target
-            // 0.3, frame 19 gives 1 + 0.7/20*19 = 1.665; line 152 then snaps it to 0.3.
-            mTargetStage.localScale = aDefaultScale - ((aTargetScale - aDefaultScale) / 20) * aCounter;
+            mTargetStage.localScale = aDefaultScale + ((aTargetScale - aDefaultScale) / 20) * aCounter;
             aCounter += 1;
             yield return 0;
         }

@@ -24,7 +24,7 @@ public class MouseTouchSensor : TouchAndMouse
 			beganPosition		= mTyuGi;
 			mLatePosition		= mTyuGi;
 			position			= mTyuGi;
-			deltaPosition		= mLatePosition;
+			deltaPosition		= Vector2.zero;
 			movement			= Vector2.zero;
 			phase				= TouchPhase.Began;
 		}
@@ -32,6 +32,7 @@ public class MouseTouchSensor : TouchAndMouse
 			touchEndTime		= Time.realtimeSinceStartup;
 			touchDeltaTime		= touchEndTime - touchBeganTime;
 			moveDirection		= mTyuGi - beganPosition;
+			deltaPosition		= mTyuGi - mLatePosition;
 			movement			+= new Vector2( deltaPosition.x * Mathf.Sign( deltaPosition.x ), deltaPosition.y * Mathf.Sign( deltaPosition.y ) );
 			phase				= TouchPhase.Ended;
 		}

@@ -115,7 +115,7 @@ public class Sc03Main : SceneBase {
 	}
 	
 	void Update() {
-		// The clear panel only advances the stage after showClear has set mWasClear.
+		// The clear panel only advances the stage after showClear has set mWasClear, and only once.
 		if(mWasClear && pTouchManager.IsTapped(_clear.transform)) {
 			changeStage();
 		}
@@ -284,6 +284,7 @@ public class Sc03Main : SceneBase {
 	public void changeStage() {
 		// Advancing from the last index wraps to 0 and loads the ending scene instead of another
 		// stage.
+		mWasClear = false;
 		++_curStageNo;
 		if(_curStageNo >= pMainCtrl._stageCount)
 		{
@@ -322,8 +323,6 @@ public class Sc03Main : SceneBase {
 		
 		_btnPause.gameObject.SetActive(true);
 		_btnHint.gameObject.SetActive(true);
-		// Reset last so taps on the clear panel cannot start a second stage change while this one
-		// is loading.
 		mWasClear = false;
 		
 		yield return StartCoroutine(pMainCtrl.fadeInLight());

@@ -29,6 +29,7 @@ public class TouchSensor : TouchAndMouse
 		else if ( pTouch.phase == TouchPhase.Ended ) {
 			touchEndTime		= Time.realtimeSinceStartup;
 			touchDeltaTime		= touchEndTime - touchBeganTime;
+			deltaPosition		= pTouch.deltaPosition;
 			// x * Sign(x) is |x|, so movement sums absolute path length: deltas (3,-4) then (-2,1)
 			// give (5,5). moveDirection holds the net offset.
 			movement			+= new Vector2( deltaPosition.x * Mathf.Sign( deltaPosition.x ), deltaPosition.y * Mathf.Sign( deltaPosition.y ) );

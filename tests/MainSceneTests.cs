@@ -42,8 +42,10 @@ public class MainSceneTests
 		string aData = GameRun.NewData();
 		string aOut = GameRun.Play(GameRun.Script("main_scene.txt"), "--data", aData);
 		Assert.Contains("_jyro_caution", Shown(aOut, "St001(Clone)"));
+		Assert.Contains("St001(Clone) (0.00, 0.00) scale=(0.48", GameRun.Shown(aOut, 1));
 		Assert.Contains("[ad] interstitial", aOut.Substring(aOut.IndexOf("Clear : Stage001")));
 		Assert.Contains("Start : Stage002", aOut);
+		Assert.DoesNotContain("Start : Stage003", aOut);
 		Assert.Contains("Tap Item : ItemBox01", aOut);
 		Assert.Equal(5, aOut.Split("play se11").Length - 1);
 		Assert.DoesNotContain("_bgi", Shown(aOut, "St002(Clone)"));
