@@ -77,12 +77,13 @@ public class ItemWindow : MonoBehaviour
     // アイテムを追加する.
     public void addItem(string iItemId)
     {
-        // An item already in a slot is only shown white again; _active is not set back to true.
+        // An item already in a slot is shown white and made usable again.
         foreach (ItemBox itembox in _itemBoxes)
         {
             if (itembox._item != null && itembox._item.StringID == iItemId)
             {
                 itembox._renderer.color = Color.white;
+                itembox._active = true;
                 return;
             }
         }

@@ -52,10 +52,11 @@ public class Sc06Collection : SceneBase
 			pMainCtrl.loadScene( "Sc02Title" );
 		}
 
-		if ( pTouchManager.IsTapped() ) {
+		// While initializeAsync builds the grid, the array and its later slots are still null.
+		if ( pTouchManager.IsTapped() && mCharas != null ) {
 			for ( int i = 0; i < CHARA_CNT; i++ ) {
 				// Once a tapped slot is found the loop stops, even when the popup is not opened.
-				if ( pTouchManager.IsTapped( mCharas[ i ].transform ) ) {
+				if ( mCharas[ i ] != null && pTouchManager.IsTapped( mCharas[ i ].transform ) ) {
 					if ( mCharas[ i ]._character != null && mCharas[ i ]._character._wasReleased && !this._popup._isOpened ) {
 						this._popup.open( mCharas[ i ]._character, mCharas[ i ].transform.position );
 						if ( !mCharas[ i ]._character._wasConfirmed ) {

@@ -82,21 +82,25 @@ public class WebViewCtrl : MonoBehaviour
     /// <param name="iCommand">I command.</param>
     void doCallBack(String iCommand) {
         Debug.Log("iCommand : " + iCommand);
-        // All three known commands hide the view the same way. Any other message is only logged.
+        // All three known commands hide the view the same way and tell the caller. Any other message is
+        // only logged.
         switch (iCommand) {
             case "close":
                 this.isShowingWebView = false;
                 webViewObject.SetVisibility(false);
+                if (mCallBack != null) mCallBack();
                 break;
                 
             case "openStore" :
                 this.isShowingWebView = false;
                 webViewObject.SetVisibility(false);
+                if (mCallBack != null) mCallBack();
                 break;
 
             case "moreGames" :
                 this.isShowingWebView = false;
                 webViewObject.SetVisibility(false);
+                if (mCallBack != null) mCallBack();
                 break;
 
             default:

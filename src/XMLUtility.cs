@@ -3,6 +3,7 @@ using System;
 using System.Xml;
 using System.Reflection;
 using System.ComponentModel;
+using System.Globalization;
 
 public static class XMLUtility
 {
@@ -54,8 +55,8 @@ public static class XMLUtility
 		{
 			if( iNode.InnerText != string.Empty )
 			{
-				// Parsing follows the current culture's number format.
-				result = TypeDescriptor.GetConverter( iType ).ConvertFrom( iNode.InnerText );
+				// Numbers are read as the data writes them, with a decimal point, in any culture.
+				result = TypeDescriptor.GetConverter( iType ).ConvertFrom( null, CultureInfo.InvariantCulture, iNode.InnerText );
 			}
 		}
 		else if( iType == typeof(string) )

@@ -46,6 +46,7 @@ public class CollectionTests
 	[Fact]
 	public void TheGridShowsTheReleasedCharacterWithItsNewMarkAndTheOthersLocked()
 	{
+		Assert.DoesNotContain("[exception]", sOut.Value);
 		string aGrid = Shown(sOut.Value, 1);
 		Assert.Contains("chara1 (-3.20, 7.90)\n    _renderer (-0.80, 4.50) sprite=chara1_thumbnail alpha=1.00\n    _new (-0.60, 4.50) sprite=none alpha=1.00\n", aGrid);
 		Assert.Contains("chara5 (-1.20, 5.30)", aGrid);

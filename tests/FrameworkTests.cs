@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +41,20 @@ public class FrameworkTests
 		Assert.Equal(3, aSave.get(DataKey.PUBLIC, "KEY", 0));
 		Assert.Equal(7, aSave.get("chara1", "KEY", 0));
 		Assert.Equal(-1, aSave.get("chara2", "KEY", -1));
+	}
+
+	public class Sized { public float Size; }
+	public class SizedList { public Sized[] List; }
+
+	[Fact]
+	public void XmlImportReadsADecimalPointWhereTheCultureWritesAComma()
+	{
+		CultureInfo aCulture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		SizedList aList = new SizedList();
+		try { XMLUtility.Import(aList, "<List><Element><Size>1.5</Size></Element></List>"); }
+		finally { CultureInfo.CurrentCulture = aCulture; }
+		Assert.Equal(1.5f, aList.List[0].Size);
 	}
 
 	static void Slide(GameObject iFrom, Vector2 iBy, int iFrames)

@@ -64,16 +64,16 @@ public class MainSceneTests
 		foreach (string aId in new[] { "item001", "item002", "item004", "item005", "item006", "item007" }) aWindow.addItem(aId);
 		aWindow.releaseItem("item002");
 		aWindow.releaseItem("item005");
+		aWindow.releaseItem("item006");
 		aWindow.addItem("item002");
 		Assert.Equal(Color.white, aWindow._itemBoxes[1]._renderer.color);
-		Assert.False(aWindow._itemBoxes[1]._active);
 		aWindow.addItem("item008");
-		Assert.Equal("item008", aWindow._itemBoxes[1]._item.StringID);
-		Assert.Equal("item005", aWindow._itemBoxes[3]._item.StringID);
-		Tap("ItemBox04");
+		Assert.Equal("item008", aWindow._itemBoxes[3]._item.StringID);
+		Assert.Equal("item006", aWindow._itemBoxes[4]._item.StringID);
+		Tap("ItemBox05");
 		Assert.Null(aWindow.getSelectItem());
 		Tap("ItemBox02");
-		Assert.Equal("item008", aWindow.getSelectItem().StringID);
+		Assert.Equal("item002", aWindow.getSelectItem().StringID);
 	}
 
 	[Fact]
