@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Gauges cycle only 0..2, yet targets include 6, 3 and 5.
+/// Four levers each cycle a gauge 0..6; cleared when every gauge matches _trueLevels.
 /// </summary>
 public class St016Lever : MonoBehaviour
 {
@@ -43,8 +43,8 @@ public class St016Lever : MonoBehaviour
             {
                 SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
                 _gaugeLevels[i] += 1;
-                // Wraps after 2, so three taps bring a gauge back to where it started.
-                if(_gaugeLevels[i] > 2)
+                // Wraps after 6, so seven taps bring a gauge back to where it started.
+                if(_gaugeLevels[i] > 6)
                 {
                     _gaugeLevels[i] = 0;
                 }

@@ -16,7 +16,7 @@ public class St058Gauge : MonoBehaviour
     /// <param name="levelValue">Level value.</param>
     public void levelChange(int levelValue)
     {
-        // levelValue must index into level; St058Lever passes 0 to 3.
+        // levelValue must index into level; St058Lever passes 0 to 6.
         _button.sprite = level[levelValue];
     }
 }

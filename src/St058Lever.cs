@@ -6,7 +6,7 @@ using UnityEngine;
 public class St058Lever : MonoBehaviour
 {
     /// <summary>
-    /// Values above 3 can never be reached because gauges wrap at 3.
+    /// Every target lies within the gauges' 0 to 6.
     /// </summary>
     public int[] _trueLevels = {6, 0, 3, 5}; //正解の値
     public int[] _gaugeLevels = new int[4]; //現在のゲージの状態
@@ -57,8 +57,8 @@ public class St058Lever : MonoBehaviour
             {
                 SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK); 
                 _gaugeLevels[i]++;
-                // Gauge cycles 0 to 3.
-                if (_gaugeLevels[i] > 3)
+                // Gauge cycles 0 to 6.
+                if (_gaugeLevels[i] > 6)
                 {
                     _gaugeLevels[i] = 0;
                 }

@@ -55,8 +55,8 @@ public class St063Lever : MonoBehaviour
                 SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
 
                 ++_gaugeLevels[i];
-                // Cycles 0 to 5, so each gauge needs 6 sprites.
-                if (_gaugeLevels[i] > 5)
+                // Cycles 0 to 6, so each gauge needs 7 sprites.
+                if (_gaugeLevels[i] > 6)
                 {
                     _gaugeLevels[i] = 0;
                 }

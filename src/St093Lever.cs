@@ -30,9 +30,9 @@ public class St093Lever : MonoBehaviour {
 			if(tapped == _levers[i]) {
 				SoundManager.GetInstance().PlaySE(SE.TAP_FRAME);
 				_gaugeLevels[i]++;
-				// The highest level is _levers.Length+1. With 4 levers, levels run 0 to 5, then
+				// The highest level is _levers.Length+2. With 4 levers, levels run 0 to 6, then
 				// wrap to 0.
-				if(_gaugeLevels[i] > _levers.Length +1) {
+				if(_gaugeLevels[i] > _levers.Length +2) {
 					_gaugeLevels[i] = 0;
 				}
 				_gauge[i].levelChange(_gaugeLevels[i]);

@@ -14,11 +14,6 @@ public class Stages005Tests
 		return GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"));
 	}
 
-	static int Count(string iText, string iPart)
-	{
-		return iText.Split(iPart).Length - 1;
-	}
-
 	[Fact]
 	public void St003TheCoverSlidLeftPastItsLineOpensTheHole()
 	{
@@ -108,11 +103,9 @@ public class Stages005Tests
 	}
 
 	[Fact]
-	public void St016EachLeverTapStepsItsGaugeSprite()
+	public void St016FourGaugesSetTo6035Clear()
 	{
-		string aShown = GameRun.Shown(Play(16), -1);
-		Assert.Equal(1, Count(aShown, "sprite=level[2]"));
-		Assert.Equal(1, Count(aShown, "sprite=level[1]"));
+		GameRun.AssertCleared(Play(16), 16);
 	}
 
 	[Fact]

@@ -78,11 +78,9 @@ public class Stages051Tests
 	}
 
 	[Fact]
-	public void St058GaugesWrapAfter3()
+	public void St058FourGaugesAtTheirTargetsClear()
 	{
-		string aOut = Play(58);
-		Assert.Contains("sprite=level[0]", GameRun.Shown(aOut, 0));
-		Assert.Contains("sprite=level[1]", GameRun.Shown(aOut, 1));
+		GameRun.AssertCleared(Play(58), 58);
 	}
 
 	[Fact]
@@ -119,9 +117,9 @@ public class Stages051Tests
 	}
 
 	[Fact]
-	public void St063LeverTapsStepItsGauge()
+	public void St063FourGaugesAtTheirTargetsClear()
 	{
-		Assert.Contains("sprite=level[3]", GameRun.Shown(Play(63), 0));
+		GameRun.AssertCleared(Play(63), 63);
 	}
 
 	[Fact]

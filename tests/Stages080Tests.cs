@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// Stages St080-St109, each played from the title on a save that starts the game at it. St093, St094 and
-/// St106 can't be cleared with the values their code holds (see each script); their tests check the state
+/// Stages St080-St109, each played from the title on a save that starts the game at it. St094 and St106
+/// can't be cleared with the values their code holds (see each script); their tests check the state
 /// the input reached.
 public class Stages080Tests
 {
@@ -20,13 +20,6 @@ public class Stages080Tests
 		return aRest.Contains("\n> ") ? aRest.Substring(0, aRest.IndexOf("\n> ")) : aRest;
 	}
 
-	/// The first sprite shown at or under the line of iName.
-	static string SpriteOf(string iShown, string iName)
-	{
-		string aRest = iShown.Substring(iShown.IndexOf(iName));
-		return aRest.Substring(aRest.IndexOf("sprite=")).Split(' ')[0];
-	}
-
 	[Fact]
 	public void St080ClearsOnceTheWheelsReadHlp()
 	{
@@ -38,20 +31,13 @@ public class Stages080Tests
 
 	[Theory]
 	[InlineData("st089.txt", 68)]
+	[InlineData("st093.txt", 69)]
 	[InlineData("st098.txt", 72)]
 	[InlineData("st107.txt", 74)]
 	[InlineData("st108.txt", 75)]
 	public void LeverStagesClearWithTheirGaugesAt6035(string iScript, int iClearCount)
 	{
 		GameRun.AssertCleared(Play(iScript, iClearCount), iClearCount + 1);
-	}
-
-	[Fact]
-	public void St093LeverStepsItsGauge()
-	{
-		string aShown = Shown(Play("st093.txt", 69), "_lever");
-		Assert.Equal("sprite=level[3]", SpriteOf(aShown, "_gauge[2]"));
-		Assert.Single(aShown.Split("sprite=level[").Skip(1));
 	}
 
 	[Fact]
