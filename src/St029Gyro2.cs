@@ -23,7 +23,7 @@ public class St029Gyro2 : MonoBehaviour
 			Quaternion qi = Quaternion.Euler (90, 0,0) * new Quaternion (-q.x, -q.y, q.z, q.w); // remap for smartphone
 			transform.localRotation = qi;
 		// Keeps only the z rotation, so the checks below read a single turn angle.
-		transform.localRotation= new Quaternion(0,0,qi.x, qi.w);
+		transform.localRotation= new Quaternion(0,0,qi.z, qi.w);
 
 		if(handleOn==false)
 		{

@@ -91,7 +91,8 @@ public class Stages020Tests
 	public void St029TiltsPutTheHandleOnTheStagesSwitchAndFivePressesClear()
 	{
 		string aOut = Play(29);
-		Assert.True(aOut.IndexOf("play se29") > aOut.IndexOf("play se54"));
+		// St029Gyro2 showed its handle and put it on the switch (se54 each) before the cover opened.
+		Assert.Equal(3, aOut.Substring(0, aOut.IndexOf("play se29")).Split("play se54").Length);
 		GameRun.AssertCleared(aOut, 29);
 	}
 
