@@ -113,6 +113,8 @@ public class St066TV : MonoBehaviour
             SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(10);
 
             courseCount = 0;
+            CancelInvoke("touchOff");
+            touchOff();
             mIsTVOn = true;
             _switchOn.SetActive(true);
             mTouchButton = false;
