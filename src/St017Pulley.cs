@@ -82,9 +82,9 @@ public class St017Pulley : MonoBehaviour {
 				if(mDeltaAngle < -180f){
 					mDeltaAngle = (360f + mDeltaAngle) % 360f;
 				}
-				// A jump above 180 becomes 360 minus it, so it is added as a positive step.
+				// A jump above 180 is a small step back, e.g. 5 to 350 gives 345, which becomes -15.
 				if(mDeltaAngle > 180f){
-					mDeltaAngle = (360f - mDeltaAngle) % 360f;
+					mDeltaAngle = mDeltaAngle - 360f;
 				}
 				mRotate += mDeltaAngle;
 				mPrevPos = mCurPos;

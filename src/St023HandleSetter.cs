@@ -116,7 +116,7 @@ public class St023HandleSetter : MonoBehaviour
 						mDeltaAngle = (360+mDeltaAngle)%360;
 
 					if(mDeltaAngle > 180)
-						mDeltaAngle = (360-mDeltaAngle)%360;
+						mDeltaAngle = mDeltaAngle-360;
 
 					// Only positive deltas are applied, so the handle never turns back.
 					if(mDeltaAngle > 0)

@@ -52,7 +52,7 @@ public class St040Smoke : MonoBehaviour {
 			    mTouchManager.IsTouched(mTransform, Camera.main, mFingerId, -1)){
 				mIsHold			= true;
 				mDiff			= s2w(mTouchManager.TouchPosition(mFingerId)).x - mTransform.localPosition.x;
-				mPrevMovement	= 0;
+				mPrevMovement	= mTransform.localPosition.x;
 				mCurMovement	= mTransform.localPosition.x;
 				// Starting at 0.09, a movement of just over 0.01 plays the first slide sound.
 				mPlaySeCnt		= 0.09f;

@@ -16,7 +16,7 @@ public class St048BlockPanel : MonoBehaviour {
     }
     
     void Update() {
-        if(Input.GetKeyDown(KeyCode.A)) {
+        if(MainCtrl.GetInstance()._isDebugMode && Input.GetKeyDown(KeyCode.A)) {
             foreach(St048Block _block in mBlocks)
                 _block.changeToTrue();
             checkClear();

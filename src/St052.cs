@@ -214,6 +214,7 @@ public class St052TV : MonoBehaviour
 					// A mistake needs a fresh switch press, which replays the sequence from the
 					// start.
 					mIsTVOn = false;
+					mTouchButton = false;
 					setScreen();
 				}
 			}

@@ -144,7 +144,8 @@ public class St055TV : MonoBehaviour
 						if (mClearCnt == _answerCtrl.Length) {																	// クリアしたならば
 							// クリア音再生
 							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
-							
+							// The last image stays shown.
+							CancelInvoke("screenOff");
 							_wasOpen = true;
 						}
 					}

@@ -88,7 +88,7 @@ public class St057Lever : MonoBehaviour
         if (isClearSE == true)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.PUZZLE_ERROR);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

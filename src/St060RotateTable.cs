@@ -75,8 +75,9 @@ public class St060RotateTable : MonoBehaviour
 			{
 				if (w2v(v).x > 1.2f)
 				{
-					var prevI = (i + mChildren.Length - 1) % mChildren.Length;
-					v.x = mChildren[prevI].position.x + _space;
+					// A child past 1.2 goes in front of its successor, at the left end.
+					var nextI = (i + 1) % mChildren.Length;
+					v.x = mChildren[nextI].position.x - _space;
 				}
 			}
 			mChildren[i].position = v;

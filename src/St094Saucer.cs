@@ -25,11 +25,10 @@ public class St094Saucer : MonoBehaviour
 	}
 	public bool addBall(St094Ball iBall)
 	{
-		// The ball is reparented even when the saucer is full and the add is refused.
-		iBall.transform.parent = transform;
-		// The capacity is one ball: a second ball gets false and is not counted.
+		// The capacity is one ball: a second ball gets false, is not counted and keeps its parent.
 		if(mBallList.Count < 1)
 		{
+			iBall.transform.parent = transform;
 			mBallList.Add(iBall);
 			_weight += iBall._weight;
 			_scale.checkTrue();
