@@ -12,7 +12,7 @@ namespace UnityEngine
 		Vector3 mLocalScale = Vector3.one;
 
 		public Vector3 localPosition { get { return mLocalPosition; } set { mLocalPosition = value; } }
-		/// As in Unity, a rotation set is normalized (a quaternion of length 0 is kept as given).
+		/// As in Unity, a rotation set, local or world, is normalized (a quaternion of length 0 is kept as given).
 		public Quaternion localRotation
 		{
 			get { return mLocalRotation; }
@@ -29,7 +29,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return mParent == null ? mLocalRotation : mParent.rotation * mLocalRotation; }
-			set { mLocalRotation = mParent == null ? value : Quaternion.Inverse(mParent.rotation) * value; }
+			set { localRotation = mParent == null ? value : Quaternion.Inverse(mParent.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
