@@ -54,25 +54,25 @@ namespace Player
 
 		class PlayerError : Exception { public PlayerError(string iMessage) : base(iMessage) { } }
 
-		static void Execute(string[] a)
+		static void Execute(string[] iWords)
 		{
 			int aArg = 1;
 			int aFinger = 0;
-			if (a.Length > 1 && a[1].StartsWith("#")) { aFinger = int.Parse(a[1].Substring(1)); aArg = 2; }
-			switch (a[0])
+			if (iWords.Length > 1 && iWords[1].StartsWith("#")) { aFinger = int.Parse(iWords[1].Substring(1)); aArg = 2; }
+			switch (iWords[0])
 			{
 			case "tap":
-				Engine.FingerDown(0, Point(Need(a, 1)));
+				Engine.FingerDown(0, Point(Need(iWords, 1)));
 				Engine.Frame();
 				Engine.FingerUp(0);
 				Engine.Frame();
 				break;
 			case "down":
-				Engine.FingerDown(aFinger, Point(Need(a, aArg)));
+				Engine.FingerDown(aFinger, Point(Need(iWords, aArg)));
 				Engine.Frame();
 				break;
 			case "move":
-				Engine.FingerMove(aFinger, a.Length > aArg + 1 ? Offset(Current(aFinger), a[aArg], a[aArg + 1]) : Point(Need(a, aArg)));
+				Engine.FingerMove(aFinger, iWords.Length > aArg + 1 ? Offset(Current(aFinger), iWords[aArg], iWords[aArg + 1]) : Point(Need(iWords, aArg)));
 				Engine.Frame();
 				break;
 			case "up":
@@ -81,49 +81,49 @@ namespace Player
 				break;
 			case "drag":
 			{
-				Vector2 aFrom = Point(Need(a, 1));
-				Vector2 aTo = Offset(aFrom, Need(a, 2), Need(a, 3));
-				Slide(aFrom, aTo, a.Length > 4 ? int.Parse(a[4]) : DragFrames);
+				Vector2 aFrom = Point(Need(iWords, 1));
+				Vector2 aTo = Offset(aFrom, Need(iWords, 2), Need(iWords, 3));
+				Slide(aFrom, aTo, iWords.Length > 4 ? int.Parse(iWords[4]) : DragFrames);
 				break;
 			}
 			case "flick":
 			{
 				Vector2 aFrom = new Vector2(Screen.width / 2f, Screen.height / 2f);
-				Slide(aFrom, Offset(aFrom, Need(a, 1), Need(a, 2)), 3);
+				Slide(aFrom, Offset(aFrom, Need(iWords, 1), Need(iWords, 2)), 3);
 				break;
 			}
 			case "tilt":
-				Engine.Tilt(new Vector3(Number(Need(a, 1)), Number(Need(a, 2)), Number(Need(a, 3))));
+				Engine.Tilt(new Vector3(Number(Need(iWords, 1)), Number(Need(iWords, 2)), Number(Need(iWords, 3))));
 				Engine.Frame();
 				break;
 			case "key":
-				Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), Need(a, 1), true));
+				Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), Need(iWords, 1), true));
 				Engine.Frame();
 				break;
 			case "gui":
-				Engine.Gui(string.Join(" ", a, 1, a.Length - 1));
+				Engine.Gui(string.Join(" ", iWords, 1, iWords.Length - 1));
 				Engine.Frame();
 				break;
 			case "collide":
-				Engine.Contact(Target(Need(a, 1)), Target(Need(a, 2)), a.Length > 3 && a[3] == "exit");
+				Engine.Contact(Target(Need(iWords, 1)), Target(Need(iWords, 2)), iWords.Length > 3 && iWords[3] == "exit");
 				Engine.Frame();
 				break;
 			case "dialog":
-				if (!DialogManager.Answer(Need(a, 1) == "yes")) throw new PlayerError("no dialog is waiting");
+				if (!DialogManager.Answer(Need(iWords, 1) == "yes")) throw new PlayerError("no dialog is waiting");
 				Engine.Frame();
 				break;
 			case "wait":
 			{
-				string w = Need(a, 1);
+				string w = Need(iWords, 1);
 				int aFrames = w.EndsWith("s") ? (int)Math.Round(Number(w.TrimEnd('s')) * 60f) : int.Parse(w);
 				for (int i = 0; i < aFrames; i++) Engine.Frame();
 				break;
 			}
 			case "show":
-				Console.Out.WriteLine(Engine.Describe(a.Length > 1 ? Target(a[1]) : null));
+				Console.Out.WriteLine(Engine.Describe(iWords.Length > 1 ? Target(iWords[1]) : null));
 				break;
 			default:
-				throw new PlayerError("unknown command " + a[0]);
+				throw new PlayerError("unknown command " + iWords[0]);
 			}
 		}
 
@@ -140,10 +140,10 @@ namespace Player
 			Engine.Frame();
 		}
 
-		static string Need(string[] a, int i)
+		static string Need(string[] iWords, int i)
 		{
-			if (i >= a.Length) throw new PlayerError(a[0] + ": missing argument");
-			return a[i];
+			if (i >= iWords.Length) throw new PlayerError(iWords[0] + ": missing argument");
+			return iWords[i];
 		}
 
 		static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
