@@ -236,8 +236,7 @@ namespace UnityEngine
 			if (iCol is SphereCollider)
 			{
 				float r = ((SphereCollider)iCol).radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y));
-				Vector2 dd = new Vector2(p.x - aWorld.x, p.y - aWorld.y);
-				return dd.magnitude <= r;
+				return new Vector2(p.x - aWorld.x, p.y - aWorld.y).magnitude <= r;
 			}
 			Vector3 aSize = iCol is BoxCollider ? ((BoxCollider)iCol).size : Vector3.one;
 			Vector3 aLocal = Quaternion.Inverse(t.rotation) * (p - aWorld);
