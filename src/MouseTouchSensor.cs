@@ -15,15 +15,15 @@ public class MouseTouchSensor : TouchAndMouse
 	public override void SetTouch (int iFingerID)
 	{
 		// iFingerID is used as a mouse button index here (0 is the left button).
-		Vector2 mTyuGi = new Vector2( Input.mousePosition.x, Input.mousePosition.y );
+		Vector2 aMousePosition = new Vector2( Input.mousePosition.x, Input.mousePosition.y );
 		
 		if ( Input.GetMouseButtonDown( iFingerID ) ) {
 			touchBeganTime		= Time.realtimeSinceStartup;
 			touchEndTime		= touchBeganTime;
 			touchDeltaTime		= 0.0f;
-			beganPosition		= mTyuGi;
-			mLatePosition		= mTyuGi;
-			position			= mTyuGi;
+			beganPosition		= aMousePosition;
+			mLatePosition		= aMousePosition;
+			position			= aMousePosition;
 			deltaPosition		= Vector2.zero;
 			movement			= Vector2.zero;
 			phase				= TouchPhase.Began;
@@ -31,17 +31,17 @@ public class MouseTouchSensor : TouchAndMouse
 		else if ( Input.GetMouseButtonUp( iFingerID ) ) {
 			touchEndTime		= Time.realtimeSinceStartup;
 			touchDeltaTime		= touchEndTime - touchBeganTime;
-			moveDirection		= mTyuGi - beganPosition;
-			deltaPosition		= mTyuGi - mLatePosition;
+			moveDirection		= aMousePosition - beganPosition;
+			deltaPosition		= aMousePosition - mLatePosition;
 			movement			+= new Vector2( deltaPosition.x * Mathf.Sign( deltaPosition.x ), deltaPosition.y * Mathf.Sign( deltaPosition.y ) );
 			phase				= TouchPhase.Ended;
 		}
 		else if ( Input.GetMouseButton( iFingerID ) ) {
-			position		= mTyuGi;
+			position		= aMousePosition;
 			// Positions (100,50) then (103,46) give delta (3,-4), which adds (3,4) to movement.
-			deltaPosition	= mTyuGi - mLatePosition;
-			mLatePosition	= mTyuGi;
-			moveDirection	= mTyuGi - beganPosition;
+			deltaPosition	= aMousePosition - mLatePosition;
+			mLatePosition	= aMousePosition;
+			moveDirection	= aMousePosition - beganPosition;
 			movement		+= new Vector2( deltaPosition.x * Mathf.Sign( deltaPosition.x ), deltaPosition.y * Mathf.Sign( deltaPosition.y ) );
 			phase			= TouchPhase.Moved;
 		}
