@@ -37,10 +37,7 @@ public class GameStrings : XMLSingleton<GameStrings>, ISaveLoad
 			return;
 		}
 
-		string section = SAVE_KEY;
-		string key = KEY_LANGUAGE;
-
-		string getValue  = iSaveData.get(section, key, string.Empty);
+		string getValue  = iSaveData.get(SAVE_KEY, KEY_LANGUAGE, string.Empty);
 		// An empty value means nothing was saved, so the device language decides.
 		if(getValue != string.Empty)
 		{
