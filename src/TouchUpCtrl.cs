@@ -32,7 +32,7 @@ public class TouchUpCtrl : TouchCtrl {
                 //当たってるオブジェクトが自分ならば押下開始として記録する
                 if( (gameObject == pObject) && (gameObject.name == pObject.name) ) {
                     mFlgButtonDown = true;
-                    mBgnObject = pObject.gameObject;
+                    mBgnObject = pObject;
                 }
             }
 
