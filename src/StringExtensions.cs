@@ -47,7 +47,7 @@ public static class StringExtensions
 	public static string removeTimeZone(this string iSelf)
 	{
 		// Replaces every T and Z in the string, not only the date separator and UTC marker.
-		string ret = iSelf.ToString().Replace("T", " ").Replace("Z", string.Empty);
+		string ret = iSelf.Replace("T", " ").Replace("Z", string.Empty);
 		// Only a '+' offset is cut off; a '-' offset stays in the result.
 		string[] retSp = ret.Split('+');
 		if (retSp.Length > 1)
