@@ -32,7 +32,7 @@ public class ItemWindow : MonoBehaviour
         //選択枠を生成
         for(int i = 0; i < ITEM_COUNT; i++)
         {
-            GameObject newObj = Instantiate(_itemBoxRes) as GameObject;
+            GameObject newObj = Instantiate(_itemBoxRes);
             
             newObj.name = "ItemBox" + (i + 1).ToString("00");
             // The clones go under the template's parent, so the template must have one.

@@ -36,7 +36,7 @@ public class Sc03Main : SceneBase {
 		// stage name.
 		_curStageNo = Mathf.Clamp(pMainCtrl._startStageNo, 0, pMainCtrl._stageCount-1);
 		GameObject original = Resources.Load<GameObject>("Stages/"+mStageList._stageNames[_curStageNo]);
-		GameObject instant = Instantiate(original) as GameObject;
+		GameObject instant = Instantiate(original);
 		_curStage = instant.GetComponent<StageBase>();
 		
 		
@@ -305,7 +305,7 @@ public class Sc03Main : SceneBase {
 		_curStageNo = Mathf.Clamp(_curStageNo, 0, pMainCtrl._stageCount-1);
 		
 		GameObject aResource = Resources.Load<GameObject>("Stages/"+mStageList._stageNames[_curStageNo]);
-		GameObject aInstant = Instantiate(aResource) as GameObject;
+		GameObject aInstant = Instantiate(aResource);
 		_curStage = aInstant.GetComponent<StageBase>();
 		
 		setupItemBox();

@@ -76,12 +76,12 @@ public class Sc04Select : SceneBase {
 			//ドットの配置(ステージセレクト)
 			aPos = v2w(new Vector3(0.85f + (i % 2) * 0.075f, 0.85f - (0.7f / pMainCtrl._stageCount) * i, 8f));
 			
-			aDot = Instantiate(_dotOffRes) as GameObject;
+			aDot = Instantiate(_dotOffRes);
 			aDot.transform.position = aPos;
 			aDot.transform.parent = _dots;
 			aDot.transform.localScale = Vector3.one;
 			
-			aDot = Instantiate(_dotOnRes) as GameObject;
+			aDot = Instantiate(_dotOnRes);
 			// The "on" dot sits a tiny step nearer the camera than the "off" dot so it draws on
 			// top of it.
 			aDot.transform.position = aPos + Vector3.forward * -0.00001f;
@@ -133,7 +133,7 @@ public class Sc04Select : SceneBase {
 				Vector3 aPos = s2v(pTouchManager.TouchPosition(mFingerId));
 				// Maps the finger height onto a stage index: y 0.85 gives 0 and y 0.15 gives the
 				// stage count, so higher on screen means earlier stages.
-				_icons._targetFloatIndex = pMainCtrl._stageCount - ((float)pMainCtrl._stageCount / 0.7f * (aPos.y - 0.15f));
+				_icons._targetFloatIndex = pMainCtrl._stageCount - (pMainCtrl._stageCount / 0.7f * (aPos.y - 0.15f));
 			}
 		}
 		_topArrow.enabled = _icons._floatIndex > _icons._leftLimit + 0.2f;

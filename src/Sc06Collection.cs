@@ -29,7 +29,7 @@ public class Sc06Collection : SceneBase
 		mCharacters = SingletonMonoBehaviour<Characters>.GetInstance();
 		this.mCharas = new CollectionChara[ CHARA_CNT ];
 		for ( int aIndex = 0; aIndex < CHARA_CNT; aIndex++ ) {
-			GameObject aInstant = GameObject.Instantiate( _baseRes ) as GameObject;
+			GameObject aInstant = GameObject.Instantiate( _baseRes );
 			aInstant.transform.parent = this._page1;
 			// Places the characters in a 3 by 3 grid. For example, index 4 is at x = -2 + 1*2 = 0
 			// and y = 3.4 - 1*2.6 = 0.8.

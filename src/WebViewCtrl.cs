@@ -55,7 +55,7 @@ public class WebViewCtrl : MonoBehaviour
         // The view is created and loaded only on the first open. Later calls just show it again,
         // and their iUrl is not loaded.
         if (this.gameObject.GetComponent<WebViewObject>() == null) {
-            webViewObject = (WebViewObject)this.gameObject.AddComponent<WebViewObject>();
+            webViewObject = this.gameObject.AddComponent<WebViewObject>();
             // Messages sent from the page arrive here and are passed to doCallBack.
             webViewObject.Init((msg) => {
                 Debug.Log(string.Format("Call from web view :{0}", msg));
