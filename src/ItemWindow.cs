@@ -44,7 +44,7 @@ public class ItemWindow : MonoBehaviour
         _selector.SetActive(false);
         
         // Destroy is deferred to the end of the frame, after the clones exist.
-        Destroy(_itemBoxRes.gameObject);
+        Destroy(_itemBoxRes);
     }
     
     private void Start()

@@ -74,7 +74,7 @@ public class Sc03Main : SceneBase {
 	
 	IEnumerator initializeAsync() {
 		_fadeCurtain.gameObject.SetActive(true);
-		_fadeCurtain.GetComponent<SpriteRenderer>().color = Color.black;
+		_fadeCurtain.color = Color.black;
 		
 		AnalyticsWrapper.analyticsTrackView("Start : Stage"+ (_curStageNo+1).ToString("000"));
 		
