@@ -27,7 +27,7 @@ public class Sc04Select : SceneBase {
 		_icons.gameObject.SetActive(false);
 		
 		mIcons = new GameObject[pMainCtrl._stageCount];
-		for(int i=0; i<pMainCtrl._stageCount && i<pMainCtrl._stageCount; ++i) {
+		for(int i=0; i<pMainCtrl._stageCount; ++i) {
 			GameObject aInstant = new GameObject("St"+(i+1).ToString("000"));
 			// Stage i unlocks when i is at most CLEAR_COUNT, so with a count of 5 icons 0 to 5
 			// show art and are tappable.
