@@ -12,17 +12,13 @@ public class ItemBox : MonoBehaviour
     
     public void set(Item iItem, bool iActive)
     {
-        Sprite aSprite = null;
-        
         _item = iItem;
         _active = iActive;
         
         if (_item != null)
         {
             // Loaded from Resources; a missing file leaves the slot with a null sprite.
-            aSprite = Resources.Load<Sprite>("NoDL_Textures/00_item/" + _item.FileName);
-            
-            _renderer.sprite = aSprite;
+            _renderer.sprite = Resources.Load<Sprite>("NoDL_Textures/00_item/" + _item.FileName);
             if (_active)
             {
                 _renderer.color = Color.white;

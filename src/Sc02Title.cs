@@ -79,11 +79,10 @@ public class Sc02Title : SceneBase {
 		startPositionBg	 	= _title_BG.localPosition;
 		startScaleBg = _title_BG.localScale;
 
-		float time = 15f;
 		// The background starts low and scrolls linearly for 15 seconds back to its placed
 		// position.
 		_title_BG.localPosition = new Vector3(startPositionBg.x, -4.32f, startPositionBg.z);
-		iTween.MoveTo (_title_BG.gameObject, iTween.Hash ("y", startPositionBg.y, "time", time, "islocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (_title_BG.gameObject, iTween.Hash ("y", startPositionBg.y, "time", 15f, "islocal", true, "easetype", iTween.EaseType.linear));
 
 		_collectionNew.SetActive (false);
 		// Shows the "new" badge if any character is released but not yet confirmed.
