@@ -212,38 +212,38 @@ public class Sc03Main : SceneBase {
 	}
 	
 	public void addHintValue(bool isMovie = true){
-		int aTemp = 3;
+		int aHintCredit = 3;
 		// Both branches give the same amounts, so the stage number has no effect: a rewarded video
 		// grants 3 credits and an interstitial grants 1.
 		if(_curStageNo - 1 >= 16)
 		{
 			if(isMovie)
 			{
-				aTemp = 3;
+				aHintCredit = 3;
 			}
 			else
 			{
-				aTemp = 1;
+				aHintCredit = 1;
 			}
 		}
 		else
 		{
 			if(isMovie)
 			{
-				aTemp = 3;
+				aHintCredit = 3;
 			}
 			else
 			{
-				aTemp = 1;
+				aHintCredit = 1;
 			}
 		}
 		
-		mHintManager.addHintCredit(aTemp);
+		mHintManager.addHintCredit(aHintCredit);
 	}
 	
 	void onHintAdvertisementDialog()
 	{
-		// Shows the amount the hint manager reports, not the aTemp value passed to addHintValue.
+		// Shows the amount the hint manager reports, not the aHintCredit value passed to addHintValue.
 		int aAddPoint = mHintManager.getAddHintValue();
 		
 		DialogManager dlgManager = DialogManager.Instance;
