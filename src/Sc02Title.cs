@@ -56,15 +56,15 @@ public class Sc02Title : SceneBase {
 		base.Start ();
 
 		if (pMainCtrl._useAssetBundle) {
-			int tempVal = pSaveData.get(DataKey.PUBLIC, "WAS_DOWNLOAD", 0);
+			int downloadState = pSaveData.get(DataKey.PUBLIC, "WAS_DOWNLOAD", 0);
 			// 2 marks a finished download (see FinishDownloading). Any other value shows the
 			// download menu and hides the touch-start prompt.
-			if(tempVal != 2){
+			if(downloadState != 2){
 				wasDownload = false;
 				_downloadMenu.SetActive(true);
 				// The scene's wiring, which no scene data holds here: the menu reports to the title.
 				_downloadMenu.GetComponent<DownloadView>()._CallBackObj = gameObject;
-				_downloadMenu.GetComponent<DownloadView>().setValue(tempVal);
+				_downloadMenu.GetComponent<DownloadView>().setValue(downloadState);
 				_title_touch_start.gameObject.SetActive(false);
 			}else{
 				wasDownload = true;
