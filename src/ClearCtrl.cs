@@ -38,7 +38,7 @@ public class ClearCtrl : MonoBehaviour
     /// Stage indexes (zero-based) that get a prompt; even positions in this array open the review
     /// dialog, odd positions the share dialog.
     /// </summary>
-    private int[] dialogNoReview = new int[]
+    private int[] dialogStageNos = new int[]
     {
         20, // Stage21 レビュー
         40, // Stage41 FBシェア
@@ -190,7 +190,7 @@ public class ClearCtrl : MonoBehaviour
             
             // Kept so a failed load of the "_a" image restores the previous sprite and skips "_b"
             // and "_c".
-            Sprite aWkSprite = _characters[0].GetComponent<SpriteRenderer>().sprite;
+            Sprite aPrevSprite = _characters[0].GetComponent<SpriteRenderer>().sprite;
             yield return StartCoroutine(SingletonMonoBehaviour<MainCtrl>.GetInstance().loadSprite(aFilePath + "_a", _characters[0].GetComponent<SpriteRenderer>()));
             if (_characters[0].GetComponent<SpriteRenderer>().sprite != null)
             {
@@ -199,7 +199,7 @@ public class ClearCtrl : MonoBehaviour
             }
             else
             {
-                _characters[0].GetComponent<SpriteRenderer>().sprite = aWkSprite;
+                _characters[0].GetComponent<SpriteRenderer>().sprite = aPrevSprite;
             }
             
         }
@@ -395,15 +395,15 @@ public class ClearCtrl : MonoBehaviour
     // エフェクト表示切り替え
     private void setClearEffect(int iNo)
     {
-        for (int aLabelNo = 0; aLabelNo < _clearEffects.Length; aLabelNo ++)
+        for (int aEffectNo = 0; aEffectNo < _clearEffects.Length; aEffectNo ++)
         {
-            if (aLabelNo == iNo)
+            if (aEffectNo == iNo)
             {
-                _clearEffects[aLabelNo].gameObject.SetActive(true);
+                _clearEffects[aEffectNo].gameObject.SetActive(true);
             }
             else
             {
-                _clearEffects[aLabelNo].gameObject.SetActive(false);
+                _clearEffects[aEffectNo].gameObject.SetActive(false);
             }
         }
     }
@@ -413,9 +413,9 @@ public class ClearCtrl : MonoBehaviour
     private void showReviewShareDialog()
     {
         // A stage matches at most one entry, but the loop checks all of them.
-        for (int aNo = 0; aNo < dialogNoReview.Length; aNo ++)
+        for (int aNo = 0; aNo < dialogStageNos.Length; aNo ++)
         {
-            if (mSceneCtrl._curStageNo == dialogNoReview[aNo])
+            if (mSceneCtrl._curStageNo == dialogStageNos[aNo])
             {
                 if (aNo % 2 == 0)
                 {
