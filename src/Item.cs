@@ -54,9 +54,9 @@ public class Item
     }
 
     // 未所持判定
-    public void setLocked(bool iIs)
+    public void setUnLock(bool iIsUnLock)
     {
-        mIsUnLock = iIs;
+        mIsUnLock = iIsUnLock;
     }
     
     // 解除アイテム?
