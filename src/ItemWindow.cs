@@ -132,9 +132,9 @@ public class ItemWindow : MonoBehaviour
     // アイテムの初期化
     public void reset()
     {
-        foreach (ItemBox item in _itemBoxes)
+        foreach (ItemBox itembox in _itemBoxes)
         {
-            item.set(null, false);
+            itembox.set(null, false);
             mSelectNo = -1;
             _selector.SetActive(false);
         }
