@@ -6,26 +6,26 @@ using UnityEngine;
 public class Progress : MonoBehaviour
 {
 		public GameObject bar;
-		Transform t;
+		Transform barContent;
 	
 		float gaugeMax = 1f;
 		float gaugeNow;
 		float leftTime;
 	
-		bool flg;
+		bool isStarted;
 		float percentage;
 
 		// Use this for initialization
 		void Start ()
 		{
-				t = bar.transform.FindChild ("barContent");
-				t.localScale = new Vector3 (0, t.localScale.y, t.localScale.z);
+				barContent = bar.transform.FindChild ("barContent");
+				barContent.localScale = new Vector3 (0, barContent.localScale.y, barContent.localScale.z);
 		}
 	
 		// Update is called once per frame
 		void Update ()
 		{
-				if (flg) {
+				if (isStarted) {
 						StartProgress ();
 				}
 
@@ -34,7 +34,7 @@ public class Progress : MonoBehaviour
 
 		void GetPercentage ()
 		{
-				percentage = t.localScale.x * 100;
+				percentage = barContent.localScale.x * 100;
 		}
 
 		void StartProgress ()
@@ -44,28 +44,28 @@ public class Progress : MonoBehaviour
 				float stopTime = 2f;
 
 				// Holds at 0.99 until FinishDownloading eases it to 1.
-				if (t.localScale.x >= gaugeStop) {
+				if (barContent.localScale.x >= gaugeStop) {
 						return;
-				} else if (t.localScale.x < gaugeNG) {
+				} else if (barContent.localScale.x < gaugeNG) {
 						// Below 0.05, eases to 0.06 over two seconds; otherwise toward 0.99 over
 						// leftTime.
-						iTween.ScaleUpdate (t.gameObject, iTween.Hash ("x", gaugeNG + 0.01f, "time", stopTime, "easetype", iTween.EaseType.easeInQuad));
+						iTween.ScaleUpdate (barContent.gameObject, iTween.Hash ("x", gaugeNG + 0.01f, "time", stopTime, "easetype", iTween.EaseType.easeInQuad));
 				} else {
-						iTween.ScaleUpdate (t.gameObject, iTween.Hash ("x", gaugeStop, "time", leftTime, "easetype", iTween.EaseType.easeInQuad));
+						iTween.ScaleUpdate (barContent.gameObject, iTween.Hash ("x", gaugeStop, "time", leftTime, "easetype", iTween.EaseType.easeInQuad));
 				}
 		}
 
 		void FinishDownloading ()
 		{
-				iTween.ScaleTo (t.gameObject, iTween.Hash ("x", gaugeMax, "time", leftTime, "easetype", iTween.EaseType.easeInQuad));
+				iTween.ScaleTo (barContent.gameObject, iTween.Hash ("x", gaugeMax, "time", leftTime, "easetype", iTween.EaseType.easeInQuad));
 		}
 
 		void StartDownloading ()
 		{
-				// flg stays true, so every later frame keeps easing the bar.
-				flg = true;
+				// isStarted stays true, so every later frame keeps easing the bar.
+				isStarted = true;
 
-				t.localScale = new Vector3 (0, t.localScale.y, t.localScale.z);
+				barContent.localScale = new Vector3 (0, barContent.localScale.y, barContent.localScale.z);
 		}
 
 		void SetTime (float value)
