@@ -32,7 +32,7 @@ public class ItemWindow : MonoBehaviour
         //選択枠を生成
         for(int i = 0; i < ITEM_COUNT; i++)
         {
-            GameObject newObj = Instantiate(_itemBoxRes) as GameObject;
+            GameObject newObj = Instantiate(_itemBoxRes);
             
             newObj.name = "ItemBox" + (i + 1).ToString("00");
             // The clones go under the template's parent, so the template must have one.
@@ -44,7 +44,7 @@ public class ItemWindow : MonoBehaviour
         _selector.SetActive(false);
         
         // Destroy is deferred to the end of the frame, after the clones exist.
-        Destroy(_itemBoxRes.gameObject);
+        Destroy(_itemBoxRes);
     }
     
     private void Start()
@@ -132,9 +132,9 @@ public class ItemWindow : MonoBehaviour
     // アイテムの初期化
     public void reset()
     {
-        foreach (ItemBox item in _itemBoxes)
+        foreach (ItemBox itembox in _itemBoxes)
         {
-            item.set(null, false);
+            itembox.set(null, false);
             mSelectNo = -1;
             _selector.SetActive(false);
         }

@@ -56,15 +56,15 @@ public class Sc02Title : SceneBase {
 		base.Start ();
 
 		if (pMainCtrl._useAssetBundle) {
-			int tempVal = pSaveData.get(DataKey.PUBLIC, "WAS_DOWNLOAD", 0);
+			int downloadState = pSaveData.get(DataKey.PUBLIC, "WAS_DOWNLOAD", 0);
 			// 2 marks a finished download (see FinishDownloading). Any other value shows the
 			// download menu and hides the touch-start prompt.
-			if(tempVal != 2){
+			if(downloadState != 2){
 				wasDownload = false;
 				_downloadMenu.SetActive(true);
 				// The scene's wiring, which no scene data holds here: the menu reports to the title.
 				_downloadMenu.GetComponent<DownloadView>()._CallBackObj = gameObject;
-				_downloadMenu.GetComponent<DownloadView>().setValue(tempVal);
+				_downloadMenu.GetComponent<DownloadView>().setValue(downloadState);
 				_title_touch_start.gameObject.SetActive(false);
 			}else{
 				wasDownload = true;
@@ -79,11 +79,10 @@ public class Sc02Title : SceneBase {
 		startPositionBg	 	= _title_BG.localPosition;
 		startScaleBg = _title_BG.localScale;
 
-		float time = 15f;
 		// The background starts low and scrolls linearly for 15 seconds back to its placed
 		// position.
 		_title_BG.localPosition = new Vector3(startPositionBg.x, -4.32f, startPositionBg.z);
-		iTween.MoveTo (_title_BG.gameObject, iTween.Hash ("y", startPositionBg.y, "time", time, "islocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (_title_BG.gameObject, iTween.Hash ("y", startPositionBg.y, "time", 15f, "islocal", true, "easetype", iTween.EaseType.linear));
 
 		_collectionNew.SetActive (false);
 		// Shows the "new" badge if any character is released but not yet confirmed.

@@ -36,7 +36,7 @@ public class Sc03Main : SceneBase {
 		// stage name.
 		_curStageNo = Mathf.Clamp(pMainCtrl._startStageNo, 0, pMainCtrl._stageCount-1);
 		GameObject original = Resources.Load<GameObject>("Stages/"+mStageList._stageNames[_curStageNo]);
-		GameObject instant = Instantiate(original) as GameObject;
+		GameObject instant = Instantiate(original);
 		_curStage = instant.GetComponent<StageBase>();
 		
 		
@@ -74,7 +74,7 @@ public class Sc03Main : SceneBase {
 	
 	IEnumerator initializeAsync() {
 		_fadeCurtain.gameObject.SetActive(true);
-		_fadeCurtain.GetComponent<SpriteRenderer>().color = Color.black;
+		_fadeCurtain.color = Color.black;
 		
 		AnalyticsWrapper.analyticsTrackView("Start : Stage"+ (_curStageNo+1).ToString("000"));
 		
@@ -212,38 +212,38 @@ public class Sc03Main : SceneBase {
 	}
 	
 	public void addHintValue(bool isMovie = true){
-		int aTemp = 3;
+		int aHintCredit = 3;
 		// Both branches give the same amounts, so the stage number has no effect: a rewarded video
 		// grants 3 credits and an interstitial grants 1.
 		if(_curStageNo - 1 >= 16)
 		{
 			if(isMovie)
 			{
-				aTemp = 3;
+				aHintCredit = 3;
 			}
 			else
 			{
-				aTemp = 1;
+				aHintCredit = 1;
 			}
 		}
 		else
 		{
 			if(isMovie)
 			{
-				aTemp = 3;
+				aHintCredit = 3;
 			}
 			else
 			{
-				aTemp = 1;
+				aHintCredit = 1;
 			}
 		}
 		
-		mHintManager.addHintCredit(aTemp);
+		mHintManager.addHintCredit(aHintCredit);
 	}
 	
 	void onHintAdvertisementDialog()
 	{
-		// Shows the amount the hint manager reports, not the aTemp value passed to addHintValue.
+		// Shows the amount the hint manager reports, not the aHintCredit value passed to addHintValue.
 		int aAddPoint = mHintManager.getAddHintValue();
 		
 		DialogManager dlgManager = DialogManager.Instance;
@@ -305,7 +305,7 @@ public class Sc03Main : SceneBase {
 		_curStageNo = Mathf.Clamp(_curStageNo, 0, pMainCtrl._stageCount-1);
 		
 		GameObject aResource = Resources.Load<GameObject>("Stages/"+mStageList._stageNames[_curStageNo]);
-		GameObject aInstant = Instantiate(aResource) as GameObject;
+		GameObject aInstant = Instantiate(aResource);
 		_curStage = aInstant.GetComponent<StageBase>();
 		
 		setupItemBox();
