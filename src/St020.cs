@@ -15,10 +15,9 @@ public class St020 : StageBase {
 
 	// Update is called once per frame
 	protected override void Update () {
-		bool trueVal = true;
 		base.Update();
 		// The clear hole shows only while both levers match their targets.
-		_clearHole.SetActive(clearFlg() == trueVal);
+		_clearHole.SetActive(clearFlg());
 	}
 	public override IEnumerator initializeAsync(){
 		yield return StartCoroutine(base.initializeAsync());

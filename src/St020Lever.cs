@@ -26,7 +26,6 @@ public class St020Lever : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool trueVal = true;
 		Transform tapped = mTouchManager.TappedTransform();
 		if(tapped == null){ return; }
 
@@ -38,7 +37,7 @@ public class St020Lever : MonoBehaviour {
 				Vector3 ang = _levers[i].eulerAngles;
 				ang.z = -30*mAngles[i];
 				_levers[i].eulerAngles = ang;
-				_cover.SetActive(checkClear() != trueVal);
+				_cover.SetActive(!checkClear());
 			}
 		}
 	}

@@ -10,8 +10,7 @@ public class St022 : StageBase {
 
 	// Update is called once per frame
 	protected override void Update () {
-		bool trueVal = true;
 		base.Update();
-		_cover.SetActive(clearFlg() != trueVal);
+		_cover.SetActive(!clearFlg());
 	}
 }

@@ -17,9 +17,8 @@ public class St025 : StageBase
 
 	protected override void Update()
 	{
-		bool flag = true;
 		base.Update();
 		_cover.SetActive( !clearFlg() );
-		_clearLamp.SetActive( clearFlg() == flag);
+		_clearLamp.SetActive( clearFlg());
 	}
 }

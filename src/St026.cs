@@ -26,10 +26,9 @@ public class St026 : StageBase
 
 	protected override void Update()
 	{
-		bool flag = true;
 		base.Update();
 		// Shows the clear hole once the ball hole event has fired.
-		_clearHole.SetActive( clearFlg() == flag );
+		_clearHole.SetActive( clearFlg() );
 	}
 
 	protected override void OnDestroy()

@@ -14,8 +14,7 @@ public class St027 : StageBase
 
 	protected override void Update()
 	{
-		bool flag = true;
 		base.Update();
-		_clearHole.SetActive( clearFlg() == flag);
+		_clearHole.SetActive( clearFlg());
 	}
 }

@@ -25,9 +25,8 @@ public class St029 : StageBase
 	}
 	protected override void Update()
 	{
-		bool flag = true;
 		base.Update();
-		_clearHole.SetActive( clearFlg() == flag );
+		_clearHole.SetActive( clearFlg() );
 	}
 
 	protected override void OnDestroy()

@@ -22,10 +22,9 @@ public class St033 : StageBase {
 	
 	// Update is called once per frame
 	protected override void Update () {
-		bool wkClearFlg = true;
 		base.Update();
 		// The exit hole shows only while the levers are solved.
-		_clearHole.SetActive(clearFlg() == wkClearFlg);
+		_clearHole.SetActive(clearFlg());
 		// The rabbit reacts to the first tap only, then keeps the new sprite.
 		if (!_wasTapRabbit && pTouchManager.IsTapped(_rabbit.transform)) {
 			SoundManager.GetInstance().PlaySE(30);

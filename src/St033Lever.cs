@@ -41,7 +41,6 @@ public class St033Lever : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool wkClearFlg = true;
 		Transform wkTapTr = mTouchManager.TappedTransform();
 		if (wkTapTr == null) return;
 
@@ -54,7 +53,7 @@ public class St033Lever : MonoBehaviour {
 				Vector3 wkAngle = _levers[i].eulerAngles;
 				wkAngle.z = -90 * mAngles[i];
 				_levers[i].eulerAngles = wkAngle;
-				_cover.SetActive(!(checkClear() == wkClearFlg));
+				_cover.SetActive(!checkClear());
 			}
 		}
 	}

@@ -12,9 +12,8 @@ public class St036 : StageBase {
 	/// The exit hole and cover follow the tile answer each frame.
 	/// </summary>
 	protected override void Update() {
-		bool wkClearFlg = true;
 		base.Update();
-		_clearHole.SetActive(clearFlg() == wkClearFlg);
+		_clearHole.SetActive(clearFlg());
 		_cover.SetActive(!clearFlg());
 	}
 }

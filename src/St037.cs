@@ -8,9 +8,8 @@ public class St037 : StageBase {
 	}
 
 	protected override void Update() {
-		bool wkClearFlg = true;
 		base.Update();
 		// The exit hole shows only while every chick is in the clear area.
-		_clearHole.SetActive(clearFlg() == wkClearFlg);
+		_clearHole.SetActive(clearFlg());
 	}
 }

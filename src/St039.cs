@@ -9,11 +9,9 @@ public class St039 : StageBase {
 	}
 	
 	protected override void Update(){
-		bool Flg;
-		Flg = true;
 		base.Update ();
 		// The clear hole is shown only while the panels report solved.
-		_clearHole.SetActive ((clearFlg()==Flg));
+		_clearHole.SetActive (clearFlg());
     }
 	
 }
