@@ -51,7 +51,7 @@ public class St020Lever : MonoBehaviour {
 		}
 		if(isClearSE){
 			isClearSE = false;
-			SoundManager.GetInstance().PlaySE(3);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}

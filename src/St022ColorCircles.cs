@@ -40,7 +40,7 @@ public class St022ColorCircles : MonoBehaviour {
 				_wasClear = true;
 				if(isClearSE){
 					isClearSE = false;
-					SoundManager.GetInstance().PlaySE(3);
+					SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 				}
 			break;
 		}
@@ -49,10 +49,10 @@ public class St022ColorCircles : MonoBehaviour {
 		for(int i=0; i<_circles.Length; ++i){
 			if(mTouchManager.IsTapped(_circles[i])){
 				if(i == iTrueIndex){
-					SoundManager.GetInstance().PlaySE(1);
+					SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					mTapCnt++;
 				} else {
-					SoundManager.GetInstance().PlaySE(1);
+					SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					mTapCnt = 0;
 				}
 				// Only the first tapped circle counts in a frame.

@@ -81,7 +81,7 @@ public class St023Dial : MonoBehaviour {
 		// Solved after all four stages; the sound plays only on the change to solved.
 		_wasOpen = (mClearCnt == mTrueCnts.Length);
 		if(_wasOpen && !wasOpen){
-			SoundManager.GetInstance().PlaySE(3);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 	}
 }

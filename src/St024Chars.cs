@@ -55,7 +55,7 @@ public class St024Chars : MonoBehaviour
 		//前のフレームで失敗してたらフラグを倒してSE再生
 		if (isClearSE) {
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE (3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE (SoundManager.SEID.CLEAR);
 		}
 		//回答が全て正しかったらクリア
 		_wasOpen = true;
@@ -84,7 +84,7 @@ public class St024Chars : MonoBehaviour
 			{
 
 				//ボタン押下時のSE
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
 				_charCnt++;
 
@@ -98,7 +98,7 @@ public class St024Chars : MonoBehaviour
 			else if(iTapped == _btnDown)
 			{
 				//ボタン押下時のSE
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
 				_charCnt--;
 

@@ -51,7 +51,7 @@ public class St025Chars : MonoBehaviour
 
 		//回答が全て正しかったらクリア
 
-		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		_wasOpen = true;
 	}
 
@@ -76,7 +76,7 @@ public class St025Chars : MonoBehaviour
 			if(iTapped == _btnUp)
 			{
 				//ボタン押下時のSE
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
 				_charCnt++;
 
@@ -89,7 +89,7 @@ public class St025Chars : MonoBehaviour
 			else if(iTapped == _btnDown)
 			{
 				//ボタン押下時のSE
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
 				_charCnt--;
 

@@ -41,7 +41,7 @@ public class St026 : StageBase
 	/// </summary>
 	public void bollHoleClear()
 	{
-		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		bollHole = true;
 	}
 }

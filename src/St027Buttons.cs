@@ -47,7 +47,7 @@ public class St027Buttons : MonoBehaviour
 								num = 0;
 							_buttons[i].setSprite(_sprites[num], num);
 							//SE再生
-							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 							checkClear();
 						}
 					}
@@ -69,7 +69,7 @@ public class St027Buttons : MonoBehaviour
 		}
 
 		//SE再生
-		SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (3);
+		SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLEAR);
 		_wasOpen = true;
 	}
 }

@@ -61,7 +61,7 @@ public class St028Button : MonoBehaviour
 			{
 				mIsTouched = true;
 				//タップしたSE
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 				//タッチ開始時SE再生
 				SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (27);
 			}

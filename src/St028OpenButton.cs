@@ -27,7 +27,7 @@ public class St028OpenButton : MonoBehaviour
 
 				if(mTouchManager.IsTapped(mTransform))
 				{//SE再生
-					SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (3);
+					SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLEAR);
 					_wasOpen = true;
 				}
 			}

@@ -43,7 +43,7 @@ public class St029Switch : MonoBehaviour
 		if (!_wasTapped && !isCover) {
 			if(mTouchManager.IsTapped(mTransform))
 			{//SE再生
-				SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLICK);
 				
 				// buttonLight needs at least five entries, as taps go up to the fifth.
 				buttonLight[tapCaunt].SetActive(true);
@@ -51,7 +51,7 @@ public class St029Switch : MonoBehaviour
 				tapCaunt ++;
 				if(tapCaunt == 5){
 					//SE再生
-					SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (3);
+					SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLEAR);
 					_wasTapped = true;
 				}
 				

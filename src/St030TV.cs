@@ -70,7 +70,7 @@ public class St030TV : MonoBehaviour
 						
 						if(mClearCnt >= _screens.Length)
 						{
-							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 							_wasOpen = true;
 							setScreen(-1);
 						}

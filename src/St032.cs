@@ -24,7 +24,7 @@ public class St032 : StageBase {
 		// Plays the solved sound once each time the cover goes away, and re-arms when it returns.
 		if (!mWkFlg && !_cover.activeSelf) {
 			mWkFlg = true;
-			pSoundManager.PlaySE(3);
+			pSoundManager.PlaySE(SoundManager.SEID.CLEAR);
 		}
 		else if (_cover.activeSelf) {
 			mWkFlg = false;

@@ -20,7 +20,7 @@ public class St032GetItemDriver : MonoBehaviour {
 	void Update () {
 		if (mTouchManager.IsTapped(mTransform)) {
 			FindObjectOfType<Sc03Main>().addItem(_itemId);
-			SoundManager.GetInstance().PlaySE(8);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
 			gameObject.SetActive(false);
 		}
 	}

@@ -35,7 +35,7 @@ public class St032Panel : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (mTouchManager.IsTapped(mTransform)) {
-			SoundManager.GetInstance().PlaySE(1);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 			// Taps cycle the faces and wrap back to 0 after the last.
 			mPanelNo++;
 			if (mPanelNo >= _list.Count) mPanelNo = 0;

@@ -46,7 +46,7 @@ public class St033Lever : MonoBehaviour {
 
 		for (int i = 0; i < _levers.Length; i++) {
 			if (wkTapTr == _levers[i]) {
-				SoundManager.GetInstance().PlaySE(13);
+				SoundManager.GetInstance().PlaySE(SE.LEVER);
 				mAngles[i]++;
 				// Four taps bring a lever back to its start.
 				if (mAngles[i] == 4) mAngles[i] = 0;
@@ -68,7 +68,7 @@ public class St033Lever : MonoBehaviour {
 		}
 		if (isClearSE) {
 			isClearSE = false;
-			SoundManager.GetInstance().PlaySE(3);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}

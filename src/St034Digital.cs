@@ -25,7 +25,7 @@ public class St034Digital : MonoBehaviour {
 			for (int i = 0; i < _digitals.Length; i++) {
 				if (wkTapTr == _digitals[i]) {
 					_digitalsOn[i].SetActive(!_digitalsOn[i].activeSelf);
-					SoundManager.GetInstance().PlaySE(1);
+					SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					checkAnswer();
 				}
 			}
@@ -48,6 +48,6 @@ public class St034Digital : MonoBehaviour {
 		}
 		// Matching count alone is not enough; extra lit segments fail the second test.
 		_wasOpen = wkCnt == _answerDigitalsOn.Length && wkCnt == wkDigitalCnt;
-		if (_wasOpen) SoundManager.GetInstance().PlaySE(3);
+		if (_wasOpen) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 	}
 }

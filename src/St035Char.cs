@@ -30,14 +30,14 @@ public class St035Char : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (mTouchManager.IsTapped(_btnUpper)) {
-			SoundManager.GetInstance().PlaySE(1);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 			mCharCnt++;
 			// Wraps z forward to a, and a back to z below.
 			if (mCharCnt >= (START_CHAR_OFFSET + CHAR_CNT_MAX)) mCharCnt = START_CHAR_OFFSET;
 			_text.text = ((char)mCharCnt).ToString();
 		}
 		else if (mTouchManager.IsTapped(_btnLower)) {
-			SoundManager.GetInstance().PlaySE(1);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 			mCharCnt--;
 			if (mCharCnt < START_CHAR_OFFSET) mCharCnt = START_CHAR_OFFSET + CHAR_CNT_MAX - 1;
 			_text.text = ((char)mCharCnt).ToString();

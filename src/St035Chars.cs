@@ -11,7 +11,7 @@ public class St035Chars : MonoBehaviour {
 		// Plays the solved sound only on the frame the answer first becomes right.
 		get {
 			mWkFlg1 = checkAnswer();
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(3);
+			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 			mWkFlg2 = mWkFlg1;
 			return checkAnswer();
 		}

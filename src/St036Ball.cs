@@ -39,7 +39,7 @@ public class St036Ball : MonoBehaviour {
 			mIsUp = !mIsUp;
 		}
 		else if (!mWasGetItem && mTouchManager.IsTapped(_item)) {
-			SoundManager.GetInstance().PlaySE(8);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
 			mSceneCtrl.addItem(_itemId);
 			_item.gameObject.SetActive(false);
 			mWasGetItem = true;

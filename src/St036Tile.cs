@@ -17,7 +17,7 @@ public class St036Tile : MonoBehaviour {
 	void Update () {
 		// Tiles lock once the answer is met.
 		if (!_tiles._wasOpen && mTouchManager.IsTapped(mTransform)) {
-			SoundManager.GetInstance().PlaySE(1);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 			_black.enabled = !_black.enabled;
 		}
 	}

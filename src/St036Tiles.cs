@@ -9,7 +9,7 @@ public class St036Tiles : MonoBehaviour {
 	public bool _wasOpen {
 		get {
 			mWkFlg1 = checkAnswer();
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(3);
+			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 			mWkFlg2 = mWkFlg1;
 			return mWkFlg1;
 		}

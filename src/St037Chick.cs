@@ -82,7 +82,7 @@ public class St037Chick : MonoBehaviour {
 			mFromPos = mTransform.localPosition;
 			_chicks.addChicks();
 			_chicks.addChicks();
-			SoundManager.GetInstance().PlaySE(7);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.ERROR);
 			mIsMoveToOrigin = true;
 			mIsHold = false;
 		}

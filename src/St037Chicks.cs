@@ -13,7 +13,7 @@ public class St037Chicks : MonoBehaviour {
 	public bool _wasOpen {
 		get {
 			mWkFlg1 = mClearCnt >= _chickList.Count;
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(3);
+			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 
 			mWkFlg2 = mWkFlg1;
 			return mWkFlg1;

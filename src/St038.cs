@@ -26,7 +26,7 @@ public class St038 : StageBase {
 			// moving a mark back re-arms it.
 			if (isClearSE == true) {
 				isClearSE = false;
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE (3);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE (SoundManager.SEID.CLEAR);
 			}
 
 			return true;

@@ -31,7 +31,7 @@ public class St039Panels : MonoBehaviour {
 					bool exit = false;
 					for(int sx = 0; sx < mPanels[sy].Length;sx++){
 						if(mTapped==mPanels[sy][sx]){
-							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 							exit=true;
 							change(sx,sy);
 							checkClear();
@@ -80,7 +80,7 @@ public class St039Panels : MonoBehaviour {
 				}
 			}
 		}
-		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		_wasOpen = true;
 	}
 }
