@@ -9,7 +9,7 @@ public class St032 : StageBase {
 
 	private int[] _openNos = new int[]{2, 2, 2, 2, 2, 2, 2, 2, 2};
 
-	private bool mWkFlg;
+	private bool mWasPlayedClearSe;
 
 	/// <summary>
 	/// Clear needs the lock opened and every panel showing index 2.
@@ -22,12 +22,12 @@ public class St032 : StageBase {
 		base.Update();
 		_cover.SetActive(!clearFlg());
 		// Plays the solved sound once each time the cover goes away, and re-arms when it returns.
-		if (!mWkFlg && !_cover.activeSelf) {
-			mWkFlg = true;
+		if (!mWasPlayedClearSe && !_cover.activeSelf) {
+			mWasPlayedClearSe = true;
 			pSoundManager.PlaySE(SoundManager.SEID.CLEAR);
 		}
 		else if (_cover.activeSelf) {
-			mWkFlg = false;
+			mWasPlayedClearSe = false;
 		}
 	}
 }

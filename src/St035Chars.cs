@@ -4,15 +4,15 @@ public class St035Chars : MonoBehaviour {
 	public St035Char[] _chars = new St035Char[3];
 	public string[] _answers = new string[3];
 
-	private bool mWkFlg1, mWkFlg2;
+	private bool mIsOpen, mPrevIsOpen;
 
 	[HideInInspector]
 	public bool _wasOpen {
 		// Plays the solved sound only on the frame the answer first becomes right.
 		get {
-			mWkFlg1 = checkAnswer();
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
-			mWkFlg2 = mWkFlg1;
+			mIsOpen = checkAnswer();
+			if (mIsOpen && !mPrevIsOpen) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
+			mPrevIsOpen = mIsOpen;
 			return checkAnswer();
 		}
 	}

@@ -4,14 +4,14 @@ public class St036Tiles : MonoBehaviour {
 	public St036Tile[] _tiles;
 	public SpriteRenderer[] _answers = new SpriteRenderer[4];
 
-	private bool mWkFlg1, mWkFlg2;
+	private bool mIsOpen, mPrevIsOpen;
 
 	public bool _wasOpen {
 		get {
-			mWkFlg1 = checkAnswer();
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
-			mWkFlg2 = mWkFlg1;
-			return mWkFlg1;
+			mIsOpen = checkAnswer();
+			if (mIsOpen && !mPrevIsOpen) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
+			mPrevIsOpen = mIsOpen;
+			return mIsOpen;
 		}
 	}
 
@@ -22,14 +22,14 @@ public class St036Tiles : MonoBehaviour {
 	private bool checkAnswer() {
 		for (int i = 0; i < _tiles.Length; i++) {
 			if (_tiles[i]._black.enabled) {
-				bool wkIs = false;
+				bool wkIsAnswer = false;
 				for (int j = 0; j < _answers.Length; j++) {
 					if (_tiles[i]._black == _answers[j]) {
-						wkIs = true;
+						wkIsAnswer = true;
 						break;
 					}
 				}
-				if (!wkIs) return false;
+				if (!wkIsAnswer) return false;
 			}
 			else {
 				for (int j = 0; j < _answers.Length; j++) {

@@ -12,15 +12,15 @@ public class St037Chicks : MonoBehaviour {
 	/// </summary>
 	public bool _wasOpen {
 		get {
-			mWkFlg1 = mClearCnt >= _chickList.Count;
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
+			mIsOpen = mClearCnt >= _chickList.Count;
+			if (mIsOpen && !mPrevIsOpen) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 
-			mWkFlg2 = mWkFlg1;
-			return mWkFlg1;
+			mPrevIsOpen = mIsOpen;
+			return mIsOpen;
 		}
 	}
 	
-	private bool mWkFlg1, mWkFlg2;
+	private bool mIsOpen, mPrevIsOpen;
 
 	private int mClearCnt;
 
