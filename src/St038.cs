@@ -11,7 +11,6 @@ public class St038 : StageBase {
 	public GameObject huta;
 	bool isClearSE = true;
 
-	//step1
 	public override bool clearFlg(){
 		//all markが中央に来ているかどうか
 		if (_St038SlideMark [0]._wasOpened == true &&
