@@ -76,7 +76,7 @@ public class St021Slider : MonoBehaviour {
 				mSliders[i] = _slider.gameObject;
 			} else {
 				// Two copies are made around the original, giving three tiles for a loop.
-				mSliders[i] = Instantiate(_slider.gameObject) as GameObject;
+				mSliders[i] = Instantiate(_slider.gameObject);
 				mSliders[i].transform.parent = _slider.parent;
 				mSliders[i].transform.localScale = _slider.localScale;
 				mSliders[i].transform.localPosition = _slider.localPosition;

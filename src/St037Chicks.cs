@@ -37,7 +37,7 @@ public class St037Chicks : MonoBehaviour {
 		Vector3 wkDefPos = new Vector3(Random.Range(1.95f, 3.0f), Random.Range(-2.0f, -0.73f), 0);
 
 		// Copies the first chick under the same parent.
-		GameObject wkObj = GameObject.Instantiate(_chicks[0].gameObject) as GameObject;
+		GameObject wkObj = GameObject.Instantiate(_chicks[0].gameObject);
 		wkObj.transform.parent = _chicks[0].transform.parent;
 		wkObj.transform.localPosition = new Vector3(6.26f, -1.77f, 0);
 
