@@ -41,20 +41,19 @@ public class St033Lever : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool wkClearFlg = true;
 		Transform wkTapTr = mTouchManager.TappedTransform();
 		if (wkTapTr == null) return;
 
 		for (int i = 0; i < _levers.Length; i++) {
 			if (wkTapTr == _levers[i]) {
-				SoundManager.GetInstance().PlaySE(13);
+				SoundManager.GetInstance().PlaySE(SE.LEVER);
 				mAngles[i]++;
 				// Four taps bring a lever back to its start.
 				if (mAngles[i] == 4) mAngles[i] = 0;
 				Vector3 wkAngle = _levers[i].eulerAngles;
 				wkAngle.z = -90 * mAngles[i];
 				_levers[i].eulerAngles = wkAngle;
-				_cover.SetActive(!(checkClear() == wkClearFlg));
+				_cover.SetActive(!checkClear());
 			}
 		}
 	}
@@ -69,7 +68,7 @@ public class St033Lever : MonoBehaviour {
 		}
 		if (isClearSE) {
 			isClearSE = false;
-			SoundManager.GetInstance().PlaySE(3);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}

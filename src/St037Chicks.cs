@@ -12,15 +12,15 @@ public class St037Chicks : MonoBehaviour {
 	/// </summary>
 	public bool _wasOpen {
 		get {
-			mWkFlg1 = mClearCnt >= _chickList.Count;
-			if (mWkFlg1 && !mWkFlg2) SoundManager.GetInstance().PlaySE(3);
+			mIsOpen = mClearCnt >= _chickList.Count;
+			if (mIsOpen && !mPrevIsOpen) SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 
-			mWkFlg2 = mWkFlg1;
-			return mWkFlg1;
+			mPrevIsOpen = mIsOpen;
+			return mIsOpen;
 		}
 	}
 	
-	private bool mWkFlg1, mWkFlg2;
+	private bool mIsOpen, mPrevIsOpen;
 
 	private int mClearCnt;
 
@@ -37,7 +37,7 @@ public class St037Chicks : MonoBehaviour {
 		Vector3 wkDefPos = new Vector3(Random.Range(1.95f, 3.0f), Random.Range(-2.0f, -0.73f), 0);
 
 		// Copies the first chick under the same parent.
-		GameObject wkObj = GameObject.Instantiate(_chicks[0].gameObject) as GameObject;
+		GameObject wkObj = GameObject.Instantiate(_chicks[0].gameObject);
 		wkObj.transform.parent = _chicks[0].transform.parent;
 		wkObj.transform.localPosition = new Vector3(6.26f, -1.77f, 0);
 

@@ -11,7 +11,6 @@ public class St038 : StageBase {
 	public GameObject huta;
 	bool isClearSE = true;
 
-	//step1
 	public override bool clearFlg(){
 		//all markが中央に来ているかどうか
 		if (_St038SlideMark [0]._wasOpened == true &&
@@ -26,7 +25,7 @@ public class St038 : StageBase {
 			// moving a mark back re-arms it.
 			if (isClearSE == true) {
 				isClearSE = false;
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE (3);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE (SoundManager.SEID.CLEAR);
 			}
 
 			return true;
