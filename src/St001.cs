@@ -33,7 +33,6 @@ public class St001 : StageBase
 
 	protected override void Update()
 	{
-		bool aTrue = true;
 		base.Update();
 
 		if ( !this.wasPlay && pTouchManager.IsTapped( _jyro_caution ) ) {
@@ -45,7 +44,7 @@ public class St001 : StageBase
 			this._jyro_caution.gameObject.SetActive( false );
 		}
 
-		_clearHole.SetActive( this.clearFlg() == aTrue );
+		_clearHole.SetActive( this.clearFlg() );
 	}
 
 	public override IEnumerator initializeAsync()

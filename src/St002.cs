@@ -27,10 +27,9 @@ public class St002 : StageBase
 
 	protected override void Update()
 	{
-		bool aTrue = true;
 		base.Update();
 		// The clear hole appears only while the stage reports cleared.
-		_clearHole.SetActive( this.clearFlg() == aTrue );
+		_clearHole.SetActive( this.clearFlg() );
 	}
 
 	protected override void OnDestroy()

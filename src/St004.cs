@@ -21,9 +21,8 @@ public class St004 : StageBase
 
 	protected override void Update()
 	{
-		bool aTrue = true;
 		base.Update();
-		_clearHole.SetActive( this.clearFlg() == aTrue );
+		_clearHole.SetActive( this.clearFlg() );
 	}
 
 	public override IEnumerator initializeAsync()

@@ -36,8 +36,6 @@ public class St006Lever : MonoBehaviour
 	
 	void Update ()
 	{
-		bool aTrue = true;
-
 		Transform aTransform = mTouchManager.TappedTransform();
 		if ( aTransform == null ) { return; }
 		for ( int i = 0; i < _levers.Length; i++ ) {
@@ -52,7 +50,7 @@ public class St006Lever : MonoBehaviour
 				angle.z = -45.0f * this.mAngles[ i ];
 				_levers[ i ].eulerAngles = angle;
 				// The cover is hidden only while the arrangement is correct.
-				_cover.SetActive( !(this.checkClear() == aTrue ) );
+				_cover.SetActive( !this.checkClear() );
 
 				if ( this.checkClear() ) {
 					this._wasClear = true;

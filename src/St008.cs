@@ -44,7 +44,6 @@ public class St008 : StageBase
     //フレーム毎の更新
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
         // The flag keeps the pickup from firing twice even if the object is re-enabled.
@@ -60,7 +59,7 @@ public class St008 : StageBase
         }
 
         // Runs every frame, so the hole follows the cover both ways.
-        _clearHole.SetActive(clearFlg() == clear);
+        _clearHole.SetActive(clearFlg());
     }
 
     protected override void OnDestroy()

@@ -39,10 +39,9 @@ public class St009 : StageBase
     //フレーム毎の更新
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
-        _clearHole.SetActive(clearFlg() == clear);
+        _clearHole.SetActive(clearFlg());
 
     }
 

@@ -29,7 +29,6 @@ public class St009Lever : MonoBehaviour {
 	/// Levers only react to taps, so frames without a tap return early.
 	/// </summary>
 	void Update () {
-        bool clear = true;
         Transform tapObj = mTouchManager.TappedTransform();
 
         if(tapObj == null)
@@ -50,7 +49,7 @@ public class St009Lever : MonoBehaviour {
                 }
                 _gauge[i].levelChange(_gaugeLevels[i]);
 
-                _cover.SetActive(checkClear() == clear ? false : true);
+                _cover.SetActive(!checkClear());
             }
         }
 

@@ -26,11 +26,10 @@ public class St010 : StageBase
     //フレーム毎の更新
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
         // Set every frame from the button panel's flag.
-        _clearHole.SetActive(clearFlg() == clear);
+        _clearHole.SetActive(clearFlg());
     }
 
     // 初期化

@@ -15,9 +15,8 @@ public class St013 : StageBase
     }
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
-        _cover.SetActive(clearFlg() == clear ? false : true);
+        _cover.SetActive(!clearFlg());
     }
 }

@@ -30,11 +30,10 @@ public class St014 : StageBase
     //フレーム毎の更新
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
         // Set every frame from the lever state.
-        _clearHole.SetActive(clearFlg() == clear);
+        _clearHole.SetActive(clearFlg());
 
     }
 

@@ -29,7 +29,6 @@ public class St014Lever : MonoBehaviour
 
     void Update()
     {
-        bool clear = true;
         Transform tapObj = mTouchManager.TappedTransform();
 
         if (tapObj == null)
@@ -50,7 +49,7 @@ public class St014Lever : MonoBehaviour
                 }
                 _gauge[i].levelChange(_gaugeLevels[i]);
 
-                _cover.SetActive(checkClear() == clear ? false : true);
+                _cover.SetActive(!checkClear());
             }
         }
 

@@ -33,10 +33,9 @@ public class St015 : StageBase
     //フレーム毎の更新
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
-        _clearHole.SetActive(clearFlg() == clear);
+        _clearHole.SetActive(clearFlg());
 
     }
 

@@ -32,7 +32,6 @@ public class St015Lever : MonoBehaviour
 
     void Update()
     {
-        bool clear = true;
         Transform tapObj = mTouchManager.TappedTransform();
 
         if (tapObj == null)
@@ -58,7 +57,7 @@ public class St015Lever : MonoBehaviour
                 angle.z = -45 * mAngles[i];
                 _levers[i].eulerAngles = angle;
 
-                _cover.SetActive(checkClear() == clear ? false : true);
+                _cover.SetActive(!checkClear());
             }
         }
 

@@ -10,9 +10,8 @@ public class St019 : StageBase {
 	
 	// Update is called once per frame
 	protected override void Update () {
-		bool trueVal = true;
 		base.Update();
 		// The cover hides only once the scale is balanced.
-		_cover.SetActive(clearFlg() != trueVal);
+		_cover.SetActive(!clearFlg());
 	}
 }
