@@ -42,21 +42,21 @@ public class St001BtnNums : MonoBehaviour
 			// A lit button is ignored, so each button is queued at most once per attempt.
 			if ( !_red01.activeSelf && mTouchManager.IsTapped( _btn01 ) )
 			{
-				mSoundManager.PlaySE( 1 );
+				mSoundManager.PlaySE( SoundManager.SEID.CLICK );
 			 	_red01.SetActive( true );
 				mBtnQueue.Enqueue( _btn01 );
 				checkClear();
 			}
 			else if ( !_red02.activeSelf && mTouchManager.IsTapped( _btn02 ) )
 			{
-				mSoundManager.PlaySE( 1 );
+				mSoundManager.PlaySE( SoundManager.SEID.CLICK );
 			 	_red02.SetActive( true );
 				mBtnQueue.Enqueue( _btn02 );
 				checkClear();
 			}
 			else if ( !_red03.activeSelf && mTouchManager.IsTapped( _btn03 ) )
 			{
-				mSoundManager.PlaySE( 1 );
+				mSoundManager.PlaySE( SoundManager.SEID.CLICK );
 			 	_red03.SetActive( true );
 				mBtnQueue.Enqueue( _btn03 );
 				checkClear();
@@ -74,7 +74,7 @@ public class St001BtnNums : MonoBehaviour
 			{
 				// The clear sound plays only the first time the puzzle is solved.
 				if (!_wasClear) {
-					mSoundManager.PlaySE( 3 );
+					mSoundManager.PlaySE( SoundManager.SEID.CLEAR );
 				}
 				_wasClear = true;
 			}

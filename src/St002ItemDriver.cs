@@ -23,7 +23,7 @@ public class St002ItemDriver : MonoBehaviour
 	{
 		if ( mTouchManager.IsTapped( mTransform ) ) {
 			mSceneCtrl.addItem( _itemId );
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 8 );
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SoundManager.SEID.ITEMGET );
 			Destroy( gameObject );
 		}
 	}

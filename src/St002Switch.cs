@@ -22,7 +22,7 @@ public class St002Switch : MonoBehaviour
 	{
 		if ( !_wasTapped && mTouchManager.IsTapped( mTransform ) ) {
 			_wasTapped = true;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 3 ); 
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SoundManager.SEID.CLEAR ); 
 			_on.SetActive(true);
 		}
 	}

@@ -44,7 +44,7 @@ public class St004Wood : MonoBehaviour
 				}
 			}
 		} else if ( _key != null && mTouchManager.IsTapped( _key.transform ) ) {
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 8 ); 
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SoundManager.SEID.ITEMGET ); 
 			mWasGetKey = true;
 			mSceneCtrl.addItem( _itemId );
 			_key.SetActive( false );

@@ -40,7 +40,7 @@ public class St006Lever : MonoBehaviour
 		if ( aTransform == null ) { return; }
 		for ( int i = 0; i < _levers.Length; i++ ) {
 			if ( aTransform == _levers[ i ] ) {
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 13 );
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SE.LEVER );
 				this.mAngles[ i ]++;
 				// Wraps from step 7 back to 0, so the values stay within 0 to 7.
 				if ( this.mAngles[ i ] == 8 ) {
@@ -54,7 +54,7 @@ public class St006Lever : MonoBehaviour
 
 				if ( this.checkClear() ) {
 					this._wasClear = true;
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 3 );
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SoundManager.SEID.CLEAR );
 				} else {
 					// Turning any lever away from the solution clears the flag again.
 					_wasClear = false;

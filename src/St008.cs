@@ -54,7 +54,7 @@ public class St008 : StageBase
                 _wasGetItem003 = true;
                 _item003.gameObject.SetActive(false);
                 pSceneCtrl.addItem("item002");
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(8);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
             }
         }
 

@@ -43,28 +43,28 @@ public class St010BtnNums : MonoBehaviour
             _red01.SetActive(true);
             mBtnQueue.Enqueue(_btn01);
             checkClear();
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
         }
         else if (_red02.activeSelf == false && mTouchManager.IsTapped(_btn02))
         {
             _red02.SetActive(true);
             mBtnQueue.Enqueue(_btn02);
             checkClear();
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
         }
         else if (_red03.activeSelf == false && mTouchManager.IsTapped(_btn03))
         {
             _red03.SetActive(true);
             mBtnQueue.Enqueue(_btn03);
             checkClear();
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
         }
         else if (_red04.activeSelf == false && mTouchManager.IsTapped(_btn04))
         {
             _red04.SetActive(true);
             mBtnQueue.Enqueue(_btn04);
             checkClear();
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
         }
     }
 
@@ -79,7 +79,7 @@ public class St010BtnNums : MonoBehaviour
                 mBtnQueue.Dequeue() == _btn03 && mBtnQueue.Dequeue() == _btn04)
             {
                 _wasClear = true;
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
             }
             else
             {

@@ -25,7 +25,7 @@ public class St011GetScissor : MonoBehaviour
     {
         if(mTouchManager.IsTapped(mTransform))
         {
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(8);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
             mSceneCtrl.addItem(_itemId);
             Destroy(gameObject);
         }

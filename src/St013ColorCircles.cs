@@ -44,7 +44,7 @@ public class St013ColorCircles : MonoBehaviour
             {
                 if(mTouchManager.IsTapped(_circles[i]))
                 {
-                    SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                    SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                     // The current circle cycles through every sprite, wrapping to zero.
                     if(mClearCnt == i)
                     {
@@ -103,7 +103,7 @@ public class St013ColorCircles : MonoBehaviour
             }
         }
 
-        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         _wasClear = true;
     }
 }

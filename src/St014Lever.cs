@@ -40,7 +40,7 @@ public class St014Lever : MonoBehaviour
         {
             if (tapObj == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 _gaugeLevels[i] += 1;
                 // Seven taps bring a gauge back to its start.
                 if (_gaugeLevels[i] > 6)
@@ -73,7 +73,7 @@ public class St014Lever : MonoBehaviour
         if (isClearSE == true)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
         return true;
     }

@@ -43,7 +43,7 @@ public class St015Lever : MonoBehaviour
         {
             if (tapObj == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 mAngles[i] += mVecs[i];
 
                 // Reversing at 0 and 2 makes the sequence from 0 go 1, 2, 1, 0, 1, so each value
@@ -78,7 +78,7 @@ public class St015Lever : MonoBehaviour
         if (isClearSE == true)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
         return true;
     }

@@ -22,12 +22,12 @@ public class St018BallStopper : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(mTouchManager.IsTapped(_stopBtn)){
-			SoundManager.GetInstance().PlaySE(1);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 			// One tap freezes all four balls at once; checkAnswer fails unless mTgtCnt is 4.
 			mTgtCnt = 4;
 			if(checkAnswer()){
 				if(_wasOpen == false){
-					SoundManager.GetInstance().PlaySE(3);
+					SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 					_wasOpen = true;
 				}
 			}

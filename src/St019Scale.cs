@@ -32,7 +32,7 @@ public class St019Scale : MonoBehaviour {
 		// only.
 		_wasOpen = (_saucer_l._weight + _saucer_r._weight != 0 && _saucer_l._weight == 8 && _saucer_r._weight == 8);
 		if(_wasOpen && !wasOpen){
-			SoundManager.GetInstance().PlaySE(3);
+			SoundManager.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 	}
 }
