@@ -20,7 +20,7 @@ public class St001 : StageBase
 		
 		// On the first play a caution panel is shown and the buttons ignore taps until the panel
 		// is tapped.
-		if ( SingletonMonoBehaviour<SaveData>.GetInstance().get( "", "WAS_PLAY_STAGE001", 0 ) == 0 ) {
+		if ( SingletonMonoBehaviour<SaveData>.GetInstance().get( "", Consts.SaveKey.WAS_PLAY_STAGE001, 0 ) == 0 ) {
 			this.wasPlay = false;
 			this._btnNums.touchFlg = false;
 			this._jyro_caution.gameObject.SetActive( true );
@@ -37,7 +37,7 @@ public class St001 : StageBase
 
 		if ( !this.wasPlay && pTouchManager.IsTapped( _jyro_caution ) ) {
 			// The flag is saved at once, so later visits skip the caution panel.
-			SingletonMonoBehaviour<SaveData>.GetInstance().set( "", "WAS_PLAY_STAGE001", 1 );
+			SingletonMonoBehaviour<SaveData>.GetInstance().set( "", Consts.SaveKey.WAS_PLAY_STAGE001, 1 );
 			SingletonMonoBehaviour<SaveData>.GetInstance().save();
 			this.wasPlay = true;
 			this._btnNums.touchFlg = true;
