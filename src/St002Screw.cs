@@ -14,7 +14,7 @@ public class St002Screw : MonoBehaviour
 	Sc03Main mSceneCtrl;
 	TouchManager mTouchManager;
 
-	int		aCnt;
+	int		mScrewCnt;
 
 	void Start()
 	{
@@ -38,13 +38,13 @@ public class St002Screw : MonoBehaviour
 					// Turning the collider off stops a screw from being tapped and counted twice.
 					_screws[ i ].GetComponent<SphereCollider>().enabled = false; 
 					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 11 );
-					aCnt ++;
+					mScrewCnt ++;
 					break;
 				}
 			}
 		}
 		// With an empty screw array this is true on the first frame that the item is selected.
-		if ( aCnt == _screws.Length ) {
+		if ( mScrewCnt == _screws.Length ) {
 			_opened.SetActive( true );
 			this.gameObject.SetActive(false);
 		}
