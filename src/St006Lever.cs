@@ -36,13 +36,11 @@ public class St006Lever : MonoBehaviour
 	
 	void Update ()
 	{
-		bool aTrue = true;
-
 		Transform aTransform = mTouchManager.TappedTransform();
 		if ( aTransform == null ) { return; }
 		for ( int i = 0; i < _levers.Length; i++ ) {
 			if ( aTransform == _levers[ i ] ) {
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 13 );
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SE.LEVER );
 				this.mAngles[ i ]++;
 				// Wraps from step 7 back to 0, so the values stay within 0 to 7.
 				if ( this.mAngles[ i ] == 8 ) {
@@ -52,11 +50,11 @@ public class St006Lever : MonoBehaviour
 				angle.z = -45.0f * this.mAngles[ i ];
 				_levers[ i ].eulerAngles = angle;
 				// The cover is hidden only while the arrangement is correct.
-				_cover.SetActive( !(this.checkClear() == aTrue ) );
+				_cover.SetActive( !this.checkClear() );
 
 				if ( this.checkClear() ) {
 					this._wasClear = true;
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( 3 );
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE( SoundManager.SEID.CLEAR );
 				} else {
 					// Turning any lever away from the solution clears the flag again.
 					_wasClear = false;

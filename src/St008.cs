@@ -44,7 +44,6 @@ public class St008 : StageBase
     //フレーム毎の更新
     protected override void Update()
     {
-        bool clear = true;
         base.Update();
 
         // The flag keeps the pickup from firing twice even if the object is re-enabled.
@@ -55,12 +54,12 @@ public class St008 : StageBase
                 _wasGetItem003 = true;
                 _item003.gameObject.SetActive(false);
                 pSceneCtrl.addItem("item002");
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(8);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
             }
         }
 
         // Runs every frame, so the hole follows the cover both ways.
-        _clearHole.SetActive(clearFlg() == clear);
+        _clearHole.SetActive(clearFlg());
     }
 
     protected override void OnDestroy()

@@ -29,7 +29,6 @@ public class St009Lever : MonoBehaviour {
 	/// Levers only react to taps, so frames without a tap return early.
 	/// </summary>
 	void Update () {
-        bool clear = true;
         Transform tapObj = mTouchManager.TappedTransform();
 
         if(tapObj == null)
@@ -41,7 +40,7 @@ public class St009Lever : MonoBehaviour {
         {
             if(tapObj == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 _gaugeLevels[i] += 1;
                 // Wraps after 6, so seven taps bring a gauge back to where it started.
                 if (_gaugeLevels[i] > 6)
@@ -50,7 +49,7 @@ public class St009Lever : MonoBehaviour {
                 }
                 _gauge[i].levelChange(_gaugeLevels[i]);
 
-                _cover.SetActive(checkClear() == clear ? false : true);
+                _cover.SetActive(!checkClear());
             }
         }
 
@@ -74,7 +73,7 @@ public class St009Lever : MonoBehaviour {
         if (isClearSE == true)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
         return true;
     }
