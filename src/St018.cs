@@ -5,7 +5,7 @@ public class St018 : StageBase {
 	public GameObject		_cover;
 
 	public override bool clearFlg(){
-		// The cover hides only while the ball stopper is unsolved.
+		// The cover shows only while the ball stopper is unsolved.
 		return _ballStopper._wasOpen;
 	}
 	
