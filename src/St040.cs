@@ -17,7 +17,7 @@ public class St040 : StageBase {
 	/// </summary>
 	public override bool clearFlg(){
 		mWkFlg1 = _mosquitos.childCount == 0;
-		if(mWkFlg1 && !mWkFlg2)	pSoundManager.PlaySE(3);
+		if(mWkFlg1 && !mWkFlg2)	pSoundManager.PlaySE(SoundManager.SEID.CLEAR);
 		mWkFlg2 = mWkFlg1;
 		return mWkFlg1;
 	}

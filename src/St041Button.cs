@@ -21,7 +21,7 @@ public class St041Button : MonoBehaviour {
 			mTouched.SetActive(true);
 			if(isTapSE){
 				isTapSE=false;
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 			}
 		}else{
 			mTouched.SetActive(false);

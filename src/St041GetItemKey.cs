@@ -17,7 +17,7 @@ public class St041GetItemKey : MonoBehaviour {
 		// Each tap adds the item and hides the key, so it is collected only once.
 		if (mTouchManager.IsTapped(mTransform)) {
 			FindObjectOfType<Sc03Main>().addItem (_itemId);
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(8);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
 			gameObject.SetActive (false);
 		}
 	}

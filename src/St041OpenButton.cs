@@ -17,7 +17,7 @@ public class St041OpenButton : MonoBehaviour {
 		// Opens once; later taps do nothing.
 		if (!_wasOpen && mTouchManager.IsTapped(mTransform)){
 			_wasOpen = true;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 	}
 }

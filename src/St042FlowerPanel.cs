@@ -90,7 +90,7 @@ public class St042FlowerPanel : MonoBehaviour {
 						// check and tap sound follow a move.
 						if (_flowers [sy] [sx].transform == watcher && _flowers [sy] [sx]._renderer.sprite != null && tryChange(sy,sx)) {
 							checkClear ();
-							SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (1);
+							SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLICK);
 						}
 					}
 				}
@@ -143,7 +143,7 @@ public class St042FlowerPanel : MonoBehaviour {
 		}
 		if (isClearSE == true) {
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLEAR);
 		}
 		_wasOpen = true;
 	}

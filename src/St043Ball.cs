@@ -82,7 +82,7 @@ public class St043Ball : MonoBehaviour {
             // up to two balls.
             if(_signal._sigRed.activeSelf != _isRed) {
                 _flickBalls.add();
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(7);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ERROR);
             } else {
                 SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(36);
             }

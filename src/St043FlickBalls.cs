@@ -17,7 +17,7 @@ public class St043FlickBalls : MonoBehaviour {
             }
             if(isClearSE) {
                 isClearSE = false;
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
             }
             return true;
         }

@@ -32,7 +32,7 @@ public class St045 : StageBase {
             _wasGetItem008 = true;
             _item008.gameObject.SetActive(false);
             pSceneCtrl.addItem(itemId);
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(8);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
         }
 
         // Reacts only while itemId is the selected item. Using it consumes the item and shows the

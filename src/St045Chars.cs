@@ -26,14 +26,14 @@ public class St045Chars : MonoBehaviour {
         /// </summary>
         public void checkTapped(Transform iTapped) {
             if(iTapped == _btnUp) {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 _charCnt++;
                 if(_charCnt >= START_CHAR_OFFSET + CHAR_CNT_MAX) {
                     _charCnt = START_CHAR_OFFSET;
                 }
                 _text.text = ((char)_charCnt).ToString();
             } else if(iTapped == _btnDown) {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 _charCnt--;
                 if(_charCnt < START_CHAR_OFFSET) {
                     _charCnt = START_CHAR_OFFSET + CHAR_CNT_MAX - 1;
@@ -79,7 +79,7 @@ public class St045Chars : MonoBehaviour {
         // The clear sound plays once per change into the solved state.
         if(isClearSE) {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         _wasOpen = true;

@@ -35,7 +35,7 @@ public class St046Lever : MonoBehaviour {
 
         for(int _cnt = 0; _cnt < _levers.Length; _cnt++) {
             if(_tappedObj == _levers[_cnt]) {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 _gaugeLevels[_cnt]++;
                 // Each tap steps 0 to 8, then 8 wraps to 0.
                 if(_gaugeLevels[_cnt] > 8)
@@ -60,7 +60,7 @@ public class St046Lever : MonoBehaviour {
         }
         if(isClearSE) {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

@@ -53,7 +53,7 @@ public class St047Nums : MonoBehaviour {
         // _wasOpen makes the clear sound play only once per stage instance.
         if(int.Parse(_total1.text) * 10 + int.Parse(_total2.text) == _answer && !_wasOpen) {
             _wasOpen = true;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
         mTapped = mTouchManager.TappedTransform();
         // Once solved, tile taps and reset are ignored.
@@ -62,7 +62,7 @@ public class St047Nums : MonoBehaviour {
        
         if(mTapped == _reset) {
             
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
             reset();
             return;
         }
@@ -72,7 +72,7 @@ public class St047Nums : MonoBehaviour {
             for (int _y = 0; _y < mNums.GetLength(1); _y++) {
                 if(mTapped == mNums[_x, _y].transform) {
                     
-                    SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                    SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                     mNums[_x, _y].change();
                     // Each direction recurses to the grid edge. Any tap toggles five tiles, e.g.
                     // (0,0) also flips (1,0), (2,0), (0,1), (0,2).

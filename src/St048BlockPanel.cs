@@ -31,7 +31,7 @@ public class St048BlockPanel : MonoBehaviour {
             // Hits only layer 20. Whatever is hit must carry a St048Block.
             Transform _tapped = mTouchManager.TappedTransform(mFingerId,1<<20);
             if(_tapped != null) {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 
                 St048Block _block = _tapped.GetComponent<St048Block>();
                 if(_block._type != 3) {
@@ -58,7 +58,7 @@ public class St048BlockPanel : MonoBehaviour {
         foreach(St048Block _block in mBlocks) {
             _block.changeToTrue();
         }
-        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         _wasOpen = true;
     }
 }

@@ -26,7 +26,7 @@ public class St049Buttons : MonoBehaviour {
             if(_tapped != null) {
                 for(int _cnt = 0; _cnt < _buttons.Length; _cnt++) {
                     if(_tapped == _buttons[_cnt].transform) {
-                        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                         // A wrong tap resets progress to zero and does not count as a new first
                         // press. After 1 and 4, tapping 1 leaves progress at 0. Taps off the
                         // buttons change nothing.
@@ -34,7 +34,7 @@ public class St049Buttons : MonoBehaviour {
                             mClearCnt++;
                             if(mClearCnt >= _trueNos.Length) {
                                 _wasOpen = true;
-                                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+                                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
                                 break;
                             }
                         } else {

@@ -33,7 +33,7 @@ public class St059NumButton : MonoBehaviour
         {
             if (mTouchManager.IsTapped(_btnUpper))
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++mCharCode;
                 // Wraps past 'z' back to 'a', so the dial cycles 26 letters.
@@ -47,7 +47,7 @@ public class St059NumButton : MonoBehaviour
         
             else if (mTouchManager.IsTapped(_btnLower))
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 --mCharCode;
                 if (mCharCode < 'a')
