@@ -39,17 +39,17 @@ public class St043Ball : MonoBehaviour {
         // does not jump to the finger.
         if(!mIsHold && mTouchManager.EqualPhase(TouchPhase.Began, out mFingerId) && mTouchManager.IsTouched(mTransform,Camera.main, mFingerId)) {
             mIsHold = true;
-            mDiff = s2w((Vector3)mTouchManager.TouchPosition(mFingerId)) - mTransform.position;
-            mPrevPos = (Vector3)mTouchManager.TouchPosition(mFingerId);
+            mDiff = s2w(mTouchManager.TouchPosition(mFingerId)) - mTransform.position;
+            mPrevPos = mTouchManager.TouchPosition(mFingerId);
         }
 
         if(mIsHold) {
             if(mTouchManager.EqualPhase(TouchPhase.Ended,mFingerId)) {
                 mIsHold = false;
             } else {
-                mCurPos = (Vector3)mTouchManager.TouchPosition(mFingerId);
+                mCurPos = mTouchManager.TouchPosition(mFingerId);
                 Vector3 _pos = mTransform.position;
-                _pos = s2w((Vector3)mTouchManager.TouchPosition(mFingerId)) - mDiff;
+                _pos = s2w(mTouchManager.TouchPosition(mFingerId)) - mDiff;
                 // Dragging always restores the depth recorded in Start.
                 _pos.z = mDefPos.z;
                 mTransform.position = _pos;

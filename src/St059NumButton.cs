@@ -24,7 +24,7 @@ public class St059NumButton : MonoBehaviour
         _char.text = _defChar;
         // The dial's code starts from the first character of _defChar, so _defChar must not be
         // empty.
-        mCharCode = (int)_defChar[0];		
+        mCharCode = _defChar[0];		
 	}
 
 	void Update()
