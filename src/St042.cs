@@ -9,11 +9,9 @@ public class St042 : StageBase {
 	}
 	
 	protected override void Update(){
-		bool Flg;
-		Flg = true;
 		base.Update ();
 		// The clear hole is shown only while the flower panel reports solved.
-		_clearHole.SetActive ((clearFlg()==Flg));
+		_clearHole.SetActive (clearFlg());
     }
 	
 }

@@ -9,11 +9,9 @@ public class St043 : StageBase {
 	}
 	
 	protected override void Update(){
-		bool Flg;
-		Flg = true;
 		base.Update ();
 		// The clear hole is shown only while the flick balls report solved.
-		_clearHole.SetActive ((clearFlg()==Flg));
+		_clearHole.SetActive (clearFlg());
     }
 	
 }
