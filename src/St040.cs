@@ -8,18 +8,18 @@ public class St040 : StageBase {
 	private float		mDefPosY;//初期位置
 	private float		mTgtPosY;//ターゲット位置
 	
-	bool mWkFlg1;
-	bool mWkFlg2;
+	bool mIsCleared;
+	bool mWasCleared;
 	
 	/// <summary>
-	/// Cleared when every mosquito child has been destroyed; mWkFlg2 holds the previous result so
+	/// Cleared when every mosquito child has been destroyed; mWasCleared holds the previous result so
 	/// the clear sound plays only on the first frame it becomes true.
 	/// </summary>
 	public override bool clearFlg(){
-		mWkFlg1 = _mosquitos.childCount == 0;
-		if(mWkFlg1 && !mWkFlg2)	pSoundManager.PlaySE(SoundManager.SEID.CLEAR);
-		mWkFlg2 = mWkFlg1;
-		return mWkFlg1;
+		mIsCleared = _mosquitos.childCount == 0;
+		if(mIsCleared && !mWasCleared)	pSoundManager.PlaySE(SoundManager.SEID.CLEAR);
+		mWasCleared = mIsCleared;
+		return mIsCleared;
 	}
 
 	protected override void Start(){

@@ -5,18 +5,18 @@ public class St040Smoke : MonoBehaviour {
 	[HideInInspector]
 	public bool _isOn{
 		get{
-			mWkFlg1 = (mTransform.localPosition.x < 2.75f && mCnt > 607.5f);
+			mIsOn = (mTransform.localPosition.x < 2.75f && mCnt > 607.5f);
 			// The looping smoke sound starts fading only on the frame smoke turns on.
-			if(mWkFlg1 && !mWkFlg2){
+			if(mIsOn && !mWasOn){
 				SingletonMonoBehaviour<SoundManager>.GetInstance().FadeOutSE(34, 0.0024f);
 			}
-			mWkFlg2 = mWkFlg1;
-			return mWkFlg1;
+			mWasOn = mIsOn;
+			return mIsOn;
 		}
 	}
 
-	bool mWkFlg1;
-	bool mWkFlg2;
+	bool mIsOn;
+	bool mWasOn;
 
 	public SpriteRenderer	_smoke1;
 	public SpriteRenderer	_smoke2;
