@@ -69,24 +69,24 @@ public class St040Mosquito : MonoBehaviour {
 			}
 		}
 
-		// w2v gives screen pixels while the limits 0 and 1 are viewport units, and the wrap result
+		// w2s gives screen pixels while the limits 0 and 1 are viewport units, and the wrap result
 		// is replaced by the orbit position set below anyway.
-		if (w2v(mTransform.position).x < 0){
+		if (w2s(mTransform.position).x < 0){
 			Vector3 pos = mTransform.position;
 			pos.x = v2w(Vector3.right * 0.99f).x;
 			mTransform.position = pos;
 		}
-		if (w2v(mTransform.position).x > 1){
+		if (w2s(mTransform.position).x > 1){
 			Vector3 pos = mTransform.position;
 			pos.x = v2w(Vector3.right * 0.01f).x;
 			mTransform.position = pos;
 		}
-		if (w2v(mTransform.position).y < 0){
+		if (w2s(mTransform.position).y < 0){
 			Vector3 pos = mTransform.position;
 			pos.y = v2w(Vector3.up * 0.99f).y;
 			mTransform.position = pos;
 		}
-		if (w2v(mTransform.position).y > 1){
+		if (w2s(mTransform.position).y > 1){
 			Vector3 pos = mTransform.position;
 			pos.y = v2w(Vector3.up * 0.01f).y;
 			mTransform.position = pos;
@@ -98,7 +98,7 @@ public class St040Mosquito : MonoBehaviour {
 		mCnt += mSpeed;
 	}
 
-	private Vector3 w2v(Vector3 iWorldPoint){
+	private Vector3 w2s(Vector3 iWorldPoint){
 		return Camera.main.WorldToScreenPoint(iWorldPoint);
 	}
 
