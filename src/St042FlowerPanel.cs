@@ -82,13 +82,13 @@ public class St042FlowerPanel : MonoBehaviour {
 	void Update () {
 		// Only flowers on layer 20 are hit-tested, and empty cells cannot be moved.
 		if (mTouchManager.IsTapped (out mFingerId)) {
-			Transform watcher = mTouchManager.TappedTransform (mFingerId, 1 << 20);
-			if (watcher != null) {
+			Transform tapped = mTouchManager.TappedTransform (mFingerId, 1 << 20);
+			if (tapped != null) {
 				for (int sy=0; sy<_flowers.GetLength(0); sy++) {
 					for (int sx=0; sx<_flowers[0].Length; sx++) {
 						// A tapped flower moves only when it is next to the empty cell; the clear
 						// check and tap sound follow a move.
-						if (_flowers [sy] [sx].transform == watcher && _flowers [sy] [sx]._renderer.sprite != null && tryChange(sy,sx)) {
+						if (_flowers [sy] [sx].transform == tapped && _flowers [sy] [sx]._renderer.sprite != null && tryChange(sy,sx)) {
 							checkClear ();
 							SingletonMonoBehaviour<SoundManager>.GetInstance ().PlaySE (SoundManager.SEID.CLICK);
 						}
