@@ -5,7 +5,7 @@ public class St047 : StageBase {
     public GameObject _cover;
 
     public override bool clearFlg() {
-        return _nums._wasOpes;
+        return _nums._isOpen;
     }
 
     override protected void Update() {

@@ -23,7 +23,7 @@ public class St047Nums : MonoBehaviour {
     private Transform mTapped;
 
     [HideInInspector]
-    public bool _wasOpes {
+    public bool _isOpen {
         get {
             // Rebuilds the total from the two digit labels, so "3" and "5" give 35. Both labels
             // must hold integers.
@@ -57,7 +57,7 @@ public class St047Nums : MonoBehaviour {
         }
         mTapped = mTouchManager.TappedTransform();
         // Once solved, tile taps and reset are ignored.
-        if(_wasOpes) return;
+        if(_isOpen) return;
         if(mTapped == null) return;
        
         if(mTapped == _reset) {
