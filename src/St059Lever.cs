@@ -42,11 +42,11 @@ public class St059Lever : MonoBehaviour
                 mIsHold = true;
                 isLeverSE = true;
             } else {
-                Vector3 a = mTransform.localPosition;
+                Vector3 pos = mTransform.localPosition;
                 // With no hold, it rises 0.2 per frame up to the 0.58 limit.
-                a.y += 0.2f;
-                a.y = Mathf.Clamp( a.y, -0.58f, 0.58f );
-                mTransform.localPosition = a;
+                pos.y += 0.2f;
+                pos.y = Mathf.Clamp( pos.y, -0.58f, 0.58f );
+                mTransform.localPosition = pos;
             }
         }
 
@@ -55,10 +55,10 @@ public class St059Lever : MonoBehaviour
                 mFingerId = -1;
                 mIsHold = false;
             } else {
-                Vector3 a = mTransform.localPosition;
-                a.y = s2w( mTouchManager.TouchPosition( mFingerId ) ).y - mDiff;
-                a.y = Mathf.Clamp( a.y, -0.58f, 0.58f );
-                mTransform.localPosition = a;
+                Vector3 pos = mTransform.localPosition;
+                pos.y = s2w( mTouchManager.TouchPosition( mFingerId ) ).y - mDiff;
+                pos.y = Mathf.Clamp( pos.y, -0.58f, 0.58f );
+                mTransform.localPosition = pos;
             }
             // Moving above the middle re-arms the bottom sound.
             if( mTransform.localPosition.y > 0f ) {
