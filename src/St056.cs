@@ -55,7 +55,7 @@ public class St056Chars : MonoBehaviour
 				
 				_charCnt++;											// 一つ進める
 				// Wraps once the code reaches 123, one past z at 122, back to a.
-				if( _charCnt >= 98+25 ) {							// zを超えたら
+				if( _charCnt >= START_CHAR_OFFSET + CHAR_CNT_MAX ) {	// zを超えたら
 					_charCnt = START_CHAR_OFFSET;					// aに戻す
 				}
 				_text.text = ((Char)_charCnt).ToString();
@@ -67,7 +67,7 @@ public class St056Chars : MonoBehaviour
 				_charCnt--;
 				if( _charCnt < START_CHAR_OFFSET ) {				// aを超えたら
 					// Going below a wraps to 122, which is z.
-					_charCnt = 97+25;								// zに戻す
+					_charCnt = START_CHAR_OFFSET + CHAR_CNT_MAX - 1;	// zに戻す
 				}
 				_text.text = ((Char)_charCnt).ToString();
 			}
