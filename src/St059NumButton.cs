@@ -24,7 +24,7 @@ public class St059NumButton : MonoBehaviour
         _char.text = _defChar;
         // The dial's code starts from the first character of _defChar, so _defChar must not be
         // empty.
-        mCharCode = (int)_defChar[0];		
+        mCharCode = _defChar[0];		
 	}
 
 	void Update()
@@ -33,7 +33,7 @@ public class St059NumButton : MonoBehaviour
         {
             if (mTouchManager.IsTapped(_btnUpper))
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++mCharCode;
                 // Wraps past 'z' back to 'a', so the dial cycles 26 letters.
@@ -47,7 +47,7 @@ public class St059NumButton : MonoBehaviour
         
             else if (mTouchManager.IsTapped(_btnLower))
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 --mCharCode;
                 if (mCharCode < 'a')
