@@ -78,8 +78,8 @@ public class St043Ball : MonoBehaviour {
         if(w2v(_pos).x<=0 || w2v(_pos).x>=1f || w2v(_pos).y<=0 || w2v(_pos).y>=1f) {
             gameObject.SetActive(false);
 
-            // Scores when the ball's colour differs from the red light's state. Scoring respawns
-            // up to two balls.
+            // A ball flicked off while its colour differs from the red light's state is a mistake:
+            // up to two balls come back.
             if(_signal._sigRed.activeSelf != _isRed) {
                 _flickBalls.add();
                 SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ERROR);
