@@ -7,7 +7,7 @@ using UnityEngine;
 public class St024Chars : MonoBehaviour
 {
 	public bool				_wasOpen;
-	public St025CharCtrl[]	_charCtrls = new St025CharCtrl[4];
+	public CharCtrl[]	_charCtrls = new CharCtrl[4];
 
 	private TouchManager	mTouchManager;
 	/// <summary>
@@ -30,7 +30,7 @@ public class St024Chars : MonoBehaviour
 
 		if(tapped != null)
 		{
-			foreach(St025CharCtrl ctrl in _charCtrls)
+			foreach(CharCtrl ctrl in _charCtrls)
 				ctrl.checkTapped(tapped);
 
 			checkAnswer();
@@ -63,7 +63,7 @@ public class St024Chars : MonoBehaviour
 	}
 
 	[System.Serializable]
-	public class St025CharCtrl
+	public class CharCtrl
 	{
 		/// <summary>
 		/// Dial values are character codes from 'a' to 'z' and wrap at both ends.

@@ -10,7 +10,7 @@ public class St045Chars : MonoBehaviour {
     private const int CHAR_CNT_MAX = 26;
 
     [System.Serializable]
-    public class St025CharCtrl {
+    public class CharCtrl {
         public TextMesh _text;
         public Transform _btnUp;
         public Transform _btnDown;
@@ -43,7 +43,7 @@ public class St045Chars : MonoBehaviour {
         }
     }
 
-    public St025CharCtrl[] _charCtrls = new St025CharCtrl[4];
+    public CharCtrl[] _charCtrls = new CharCtrl[4];
 
     private int[] mAnswerCodes = new int[] { 110, 118, 116, 102 };
     private TouchManager mTouchManager;
@@ -57,7 +57,7 @@ public class St045Chars : MonoBehaviour {
 	void Update () {
         Transform _tapped = mTouchManager.TappedTransform();
         if(_tapped != null) {
-            foreach(St025CharCtrl _ctrl in _charCtrls) {
+            foreach(CharCtrl _ctrl in _charCtrls) {
                 _ctrl.checkTapped(_tapped);
             }
 
