@@ -24,7 +24,7 @@ public class St060Button : MonoBehaviour
 	{
 		if (mTouchManager.IsTapped(mTransform))
 		{
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
 			int num = int.Parse(_num.text) + 1;
 			// Cycles 1 to 9; tapping never produces 0.

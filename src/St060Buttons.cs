@@ -32,7 +32,7 @@ public class St060Buttons : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 
 		return true;

@@ -25,7 +25,7 @@ public class St061Chars : MonoBehaviour
         {
             if (iTapped == _btnUp)
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++_charCnt;
                 // Wraps past 'z' back to 'a'.
@@ -38,7 +38,7 @@ public class St061Chars : MonoBehaviour
             }
             else if (iTapped == _btnDown)
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 --_charCnt;
                 if(_charCnt < START_CHAR_OFFSET)
@@ -115,7 +115,7 @@ public class St061Chars : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         _wasOpen = true;

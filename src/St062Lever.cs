@@ -52,7 +52,7 @@ public class St062Lever : MonoBehaviour
 
             if (tapped == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 ++_gaugeLevels[i];
                 // Cycles 0 to 9, so each gauge needs 10 sprites.
                 if (_gaugeLevels[i] > 9)
@@ -87,7 +87,7 @@ public class St062Lever : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

@@ -52,7 +52,7 @@ public class St063Lever : MonoBehaviour
 
             if (tapped == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++_gaugeLevels[i];
                 // Cycles 0 to 6, so each gauge needs 7 sprites.
@@ -88,7 +88,7 @@ public class St063Lever : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

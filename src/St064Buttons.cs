@@ -26,7 +26,7 @@ public class St064Buttons : MonoBehaviour
             {
                 // Only the first tapped button is handled each frame; the break ends the loop.
                 if (!mTouchManager.IsTapped(_buttons[i].transform))continue;
-				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+				SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 _buttons[i].countUp();
 
@@ -40,7 +40,7 @@ public class St064Buttons : MonoBehaviour
 
 					if (_wasOpen)
 					{
-						SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+						SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 					}
                 }
 

@@ -21,7 +21,7 @@ public class St064GetItemBrush : MonoBehaviour
 	{
 		if (!mTouchManager.IsTapped(mTransform)) return;
 
-		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(8);
+		SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ITEMGET);
 		// The item is added and the object hidden, so it cannot be picked up twice.
 		mSceneCtrl.addItem(_itemId);
 		gameObject.SetActive(false);

@@ -142,7 +142,7 @@ public class St066TV : MonoBehaviour
 
             if (selectButton)
             {
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 if (mTouchManager.IsTapped(touchButton[_answerCtrl[mClearCnt].answerNum].transform))
                 {
@@ -165,7 +165,7 @@ public class St066TV : MonoBehaviour
                     if (mClearCnt == _answerCtrl.Length)
                     {
                         _wasOpen = true;
-                        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+                        SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
                     }
 
                 }
@@ -186,7 +186,7 @@ public class St066TV : MonoBehaviour
                     mAnswerCount = 0;
 
                     mClearCnt = 0;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(7);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.ERROR);
 
                     mIsTVOn = false;
                     Invoke("setScreen", 0.5f);

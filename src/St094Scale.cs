@@ -29,6 +29,6 @@ public class St094Scale : MonoBehaviour
 		            _saucer[4]._weight == 14 && _saucer[5]._weight == 3 && _saucer[6]._weight == 10 && _saucer[7]._weight == 6);
 
 		if (_wasOpen && !isOpen)
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 	}
 }

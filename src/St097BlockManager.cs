@@ -188,7 +188,7 @@ public class St097BlockManager : MonoBehaviour
 						if (tryChange(blockID, j, k, aDirs))
 						{
 							Debug.Log("tryChange");
-							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 						}
 						// Ends both loops after one move. Otherwise the block could be found again
 						// at its new cells and moved a second time.
@@ -418,7 +418,7 @@ public class St097BlockManager : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 	}
 }

@@ -39,7 +39,7 @@ public class St098Lever : MonoBehaviour
 			{
 				if (transform == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Every dial wraps at gauge 0's sprite count, so each gauge needs at least
 					// that many sprites.
@@ -71,7 +71,7 @@ public class St098Lever : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}

@@ -53,7 +53,7 @@ public class St106Lever : MonoBehaviour
 			{
 				if (transform == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Every dial wraps at gauge 0's sprite count.
 					if (_gaugeLevels[i] > _gauge[0].level.Length - 1)

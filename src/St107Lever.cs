@@ -37,7 +37,7 @@ public class St107Lever : MonoBehaviour
 			{
 				if (transform == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Fixed wrap after 9 gives digits 0 to 9, so each gauge needs ten sprites.
 					if (_gaugeLevels[i] > 9)
@@ -68,7 +68,7 @@ public class St107Lever : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}

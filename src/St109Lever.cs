@@ -37,7 +37,7 @@ public class St109Lever : MonoBehaviour
 			{
 				if (transform == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Every dial wraps at gauge 0's sprite count, so each gauge needs at least
 					// that many sprites.
@@ -69,7 +69,7 @@ public class St109Lever : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}
