@@ -10,10 +10,9 @@ public class St060 : StageBase
 
 	protected override void Update()
 	{
-        bool temp = true;
         base.Update();
         // The exit hole is shown exactly while all buttons match.
-        _clearHole.SetActive(clearFlg() == temp);
+        _clearHole.SetActive(clearFlg());
 	}
 
 	protected override void OnDestroy()

@@ -12,10 +12,9 @@ public class St061 : StageBase
 
 	protected override void Update()
 	{
-        bool temp = true;
         base.Update();
         // The cover hides once the letters are solved, and the lamp shows.
         _cover.SetActive(!clearFlg());
-        _clearLamp.SetActive(clearFlg() == temp);
+        _clearLamp.SetActive(clearFlg());
 	}
 }

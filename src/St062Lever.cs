@@ -40,8 +40,6 @@ public class St062Lever : MonoBehaviour
 
     void Update()
     {
-        bool closeFlg = true;
-
         Transform tapped = mTouchManager.TappedTransform();
 
         if (tapped == null) return;
@@ -62,7 +60,7 @@ public class St062Lever : MonoBehaviour
 
                 _gauge[i].levelChange(_gaugeLevels[i]);
                 // The cover is shown while unsolved and hidden once solved.
-                _cover.SetActive(checkClear() != closeFlg);
+                _cover.SetActive(!checkClear());
                 //タップした時、クリアしていなければ隠す
                 //クリアしたら、残す
 

@@ -19,11 +19,10 @@ public class St063 : StageBase
 
 	protected override void Update()
 	{
-        bool temp = true;
 		base.Update();
         // The hole and the lamp both follow the lever state.
-        _clearHole.SetActive(clearFlg() == temp);
-        _clearLamp.SetActive(clearFlg() == temp);
+        _clearHole.SetActive(clearFlg());
+        _clearLamp.SetActive(clearFlg());
 	}
 
 	// FadeInからstartGameAsync()が呼ばれmain loopが始まる時に一度だけ実行

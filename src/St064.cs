@@ -10,9 +10,8 @@ public class St064 : StageBase
 
 	protected override void Update()
 	{
-        bool temp = true;
         base.Update();
         // The hole opens once both phases are solved.
-        _clearHole.SetActive(clearFlg() == temp);
+        _clearHole.SetActive(clearFlg());
 	}
 }

@@ -35,9 +35,8 @@ public class St065 : StageBase
 	// unity method ****************************************************
 	protected override void Update()
 	{
-        bool temp = true;
 		base.Update();
-        _clearHole.SetActive(clearFlg() == temp);
+        _clearHole.SetActive(clearFlg());
 
         // At 5 per second, mHoldTime goes from 0 to 1 in 0.2 s.
         float speed = 5.0f;

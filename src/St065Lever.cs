@@ -38,7 +38,6 @@ public class St065Lever : MonoBehaviour
 
     void Update()
     {
-        bool closeFlg = true;
         Transform tapped = mTouchManager.TappedTransform();
         if (tapped == null) return;
 
@@ -59,7 +58,7 @@ public class St065Lever : MonoBehaviour
                 }
 
                 _gauge[i].levelChange(_gaugeLevels[i]);
-                _cover.SetActive(checkClear() != closeFlg);
+                _cover.SetActive(!checkClear());
                 //タップした時、クリアしていなければ隠す
                 //クリアしたら、残す
 

@@ -10,9 +10,8 @@ public class St067 : StageBase
 
 	protected override void Update()
 	{
-        bool temp = true;
         base.Update();
         // The hole follows the buttons' solved state.
-        _clearHole.SetActive(clearFlg() == temp);
+        _clearHole.SetActive(clearFlg());
 	}
 }

@@ -20,9 +20,8 @@ public class St098 : StageBase
 	/// </summary>
 	protected override void Update()
 	{
-		bool result = true;
 		base.Update();
-		_clearHole.SetActive(clearFlg() == result);
+		_clearHole.SetActive(clearFlg());
 	}
 
 	public override IEnumerator initializeAsync()

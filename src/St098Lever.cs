@@ -31,7 +31,6 @@ public class St098Lever : MonoBehaviour
 
 	private void Update()
 	{
-		bool result = true;
 		Transform transform = mTouchManager.TappedTransform();
 		if (!(transform == null))
 		{
@@ -48,7 +47,7 @@ public class St098Lever : MonoBehaviour
 						_gaugeLevels[i] = 0;
 					}
 					_gauge[i].levelChange(_gaugeLevels[i]);
-					_cover.SetActive(!(checkClear() == result));
+					_cover.SetActive(!checkClear());
 				}
 			}
 		}

@@ -40,7 +40,6 @@ public class St106Lever : MonoBehaviour
 
 	private void Update()
 	{
-		bool result = true;
 		// Once solved, input stops and the solved state never resets.
 		if (m_waxClear)
 		{
@@ -61,7 +60,7 @@ public class St106Lever : MonoBehaviour
 						_gaugeLevels[i] = 0;
 					}
 					_gauge[i].levelChange(_gaugeLevels[i]);
-					_ClearLamp.SetActive(checkClear() == result);
+					_ClearLamp.SetActive(checkClear());
 				}
 			}
 		}

@@ -17,10 +17,9 @@ public class St108 : StageBase
 
 	protected override void Update()
 	{
-		bool result = true;
 		base.Update();
 		// Re-evaluated every frame, so the hole hides again if a dial leaves the combination.
-		_clearHole.SetActive(clearFlg() == result);
+		_clearHole.SetActive(clearFlg());
 	}
 
 	public override IEnumerator initializeAsync()

@@ -29,7 +29,6 @@ public class St108Lever : MonoBehaviour
 
 	private void Update()
 	{
-		bool result = true;
 		Transform transform = mTouchManager.TappedTransform();
 		if (!(transform == null))
 		{
@@ -46,7 +45,7 @@ public class St108Lever : MonoBehaviour
 						_gaugeLevels[i] = 0;
 					}
 					_gauge[i].levelChange(_gaugeLevels[i]);
-					_cover.SetActive(!(checkClear() == result));
+					_cover.SetActive(!checkClear());
 				}
 			}
 		}
