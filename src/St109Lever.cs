@@ -29,12 +29,12 @@ public class St109Lever : MonoBehaviour
 
 	private void Update()
 	{
-		Transform transform = mTouchManager.TappedTransform();
-		if (!(transform == null))
+		Transform tapped = mTouchManager.TappedTransform();
+		if (tapped != null)
 		{
 			for (int i = 0; i < _levers.Length; i++)
 			{
-				if (transform == _levers[i])
+				if (tapped == _levers[i])
 				{
 					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
