@@ -37,7 +37,7 @@ public class St097BlockManager : MonoBehaviour
 
 	private int mFingerId;
 
-	private Transform aTapped;
+	private Transform mTapped;
 
 	/// <summary>
 	/// Cell anchors are indexed [row, column]. A block's transform is placed at the anchor of its
@@ -142,7 +142,7 @@ public class St097BlockManager : MonoBehaviour
 		{
 			if (mTouchManager.EqualPhase(TouchPhase.Began, out mFingerId) && mTouchManager.IsTouched(_blockObj[i].transform))
 			{
-				aTapped = _blockObj[i].transform;
+				mTapped = _blockObj[i].transform;
 				mIsHold = true;
 			}
 		}
@@ -158,7 +158,7 @@ public class St097BlockManager : MonoBehaviour
 			{
 				for (int k = 0; k < 4; k++)
 				{
-					if (block_list[j, k] != -1 && _blockObj[block_list[j, k]].transform == aTapped)
+					if (block_list[j, k] != -1 && _blockObj[block_list[j, k]].transform == mTapped)
 					{
 						int blockID = _blockObj[block_list[j, k]].GetComponent<St097Block>().blockID;
 						// A flick matching none of the four unit vectors leaves the direction as

@@ -12,14 +12,14 @@ public class St106Lever : MonoBehaviour
 
 	private St106Gauge[] _gauge;
 
-	private bool m_waxClear;
+	private bool mWasClear;
 
 	private TouchManager mTouchManager;
 
 	private bool isClearSE = true;
 
 	[HideInInspector]
-	public bool _wasClear => m_waxClear;
+	public bool _wasClear => mWasClear;
 
 	/// <summary>
 	/// Arrays are sized from _trueLevels. Children "number0" onward must exist, each with an
@@ -41,7 +41,7 @@ public class St106Lever : MonoBehaviour
 	private void Update()
 	{
 		// Once solved, input stops and the solved state never resets.
-		if (m_waxClear)
+		if (mWasClear)
 		{
 			return;
 		}
@@ -84,7 +84,7 @@ public class St106Lever : MonoBehaviour
 		}
 		// Latches the clear, then slides this object to local x -8 over 1 second after a 1-second
 		// delay.
-		m_waxClear = true;
+		mWasClear = true;
 		iTween.MoveTo(base.gameObject, iTween.Hash("x", -8, "time", 1f, "delay", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 		return true;
 	}
