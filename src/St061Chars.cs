@@ -33,8 +33,7 @@ public class St061Chars : MonoBehaviour
                 {
                      _charCnt = START_CHAR_OFFSET;
                 }
-                int charCode = (int)(_charCnt);
-                _text.text = ((char)charCode).ToString();
+                _text.text = ((char)_charCnt).ToString();
             }
             else if (iTapped == _btnDown)
             {
@@ -47,8 +46,7 @@ public class St061Chars : MonoBehaviour
                     _charCnt = 122;
                 }
 
-                int charCode = (int)(_charCnt);
-                _text.text = ((char)charCode).ToString();
+                _text.text = ((char)_charCnt).ToString();
             }
         }
 

@@ -24,8 +24,7 @@ public class St080Chars : MonoBehaviour
 				if(_charCnt >= START_CHAR_OFFSET +CHAR_CNT_MAX) {
 					_charCnt = START_CHAR_OFFSET;
 				}
-				char t = (char)(_charCnt);
-				_text.text = t.ToString();
+				_text.text = ((char)_charCnt).ToString();
 			}
 			else if(_btnDown == iTapped) {
 				SoundManager.GetInstance().PlaySE(SE.TAP_FRAME);
@@ -34,8 +33,7 @@ public class St080Chars : MonoBehaviour
 				if(_charCnt < START_CHAR_OFFSET) {
 					_charCnt = START_CHAR_OFFSET +CHAR_CNT_MAX -1;
 				}
-				char t = (char)(_charCnt);
-				_text.text = t.ToString();
+				_text.text = ((char)_charCnt).ToString();
 			}
 		}
 	}
