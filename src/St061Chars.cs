@@ -19,7 +19,7 @@ public class St061Chars : MonoBehaviour
         const int CHAR_CNT_MAX = 26;
 
         [HideInInspector]
-        public int _charCnt = 97;
+        public int _charCnt = START_CHAR_OFFSET;
 
         public void checkTapped(Transform iTapped)
         {
