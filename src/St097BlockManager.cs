@@ -106,27 +106,27 @@ public class St097BlockManager : MonoBehaviour
 		{
 			mPosition[0, i] = _position1[i];
 		}
-		for (int j = 0; j < 4; j++)
+		for (int i = 0; i < 4; i++)
 		{
-			mPosition[1, j] = _position2[j];
+			mPosition[1, i] = _position2[i];
 		}
-		for (int k = 0; k < 4; k++)
+		for (int i = 0; i < 4; i++)
 		{
-			mPosition[2, k] = _position3[k];
+			mPosition[2, i] = _position3[i];
 		}
-		for (int l = 0; l < 4; l++)
+		for (int i = 0; i < 4; i++)
 		{
-			mPosition[3, l] = _position4[l];
+			mPosition[3, i] = _position4[i];
 		}
-		for (int m = 0; m < 4; m++)
+		for (int i = 0; i < 4; i++)
 		{
-			mPosition[4, m] = _position5[m];
+			mPosition[4, i] = _position5[i];
 		}
 		// Block indices follow the child order of _puzzule, which needs at least 11 children.
-		for (int n = 0; n < 11; n++)
+		for (int i = 0; i < 11; i++)
 		{
-			_blockObj[n] = _puzzule.transform.GetChild(n).gameObject;
-			_blockObj[n].GetComponent<St097Block>().blockNo = n;
+			_blockObj[i] = _puzzule.transform.GetChild(i).gameObject;
+			_blockObj[i].GetComponent<St097Block>().blockNo = i;
 		}
 		mTouchManager = SingletonMonoBehaviour<TouchManager>.GetInstance();
 	}
@@ -154,13 +154,13 @@ public class St097BlockManager : MonoBehaviour
 		{
 			// The row-major scan reaches a block's top-left cell first, which is the anchor
 			// tryChange expects.
-			for (int j = 0; j < 5; j++)
+			for (int aY = 0; aY < 5; aY++)
 			{
-				for (int k = 0; k < 4; k++)
+				for (int aX = 0; aX < 4; aX++)
 				{
-					if (block_list[j, k] != -1 && _blockObj[block_list[j, k]].transform == mTapped)
+					if (block_list[aY, aX] != -1 && _blockObj[block_list[aY, aX]].transform == mTapped)
 					{
-						int blockID = _blockObj[block_list[j, k]].GetComponent<St097Block>().blockID;
+						int blockID = _blockObj[block_list[aY, aX]].GetComponent<St097Block>().blockID;
 						// A flick matching none of the four unit vectors leaves the direction as
 						// up.
 						dirs aDirs = dirs.up;
@@ -181,19 +181,19 @@ public class St097BlockManager : MonoBehaviour
 							aDirs = dirs.right;
 						}
 						Debug.Log("aDirs" + aDirs);
-						Debug.Log(" _blockObj[block_list[aY,aX]]" + _blockObj[block_list[j, k]].name);
+						Debug.Log(" _blockObj[block_list[aY,aX]]" + _blockObj[block_list[aY, aX]].name);
 						// Runs before the move, so it sees block 6 where it stood before this
 						// flick.
 						checkClear(aDirs);
-						if (tryChange(blockID, j, k, aDirs))
+						if (tryChange(blockID, aY, aX, aDirs))
 						{
 							Debug.Log("tryChange");
 							SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 						}
 						// Ends both loops after one move. Otherwise the block could be found again
 						// at its new cells and moved a second time.
-						k = 100;
-						j = 100;
+						aX = 100;
+						aY = 100;
 						break;
 					}
 				}
