@@ -11,10 +11,9 @@ public class St093 : StageBase {
 	//======= UnityEvents =============//
 	protected override void Start () { base.Start(); }
 	protected override void Update() {
-		const bool CLEAR_FLG = true;
 		base.Update();
 		// The clear hole is active exactly while the lever puzzle is solved.
-		_clearHole.SetActive(clearFlg() == CLEAR_FLG);
+		_clearHole.SetActive(clearFlg());
 	}
 
 	public override IEnumerator initializeAsync() {

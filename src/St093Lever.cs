@@ -21,7 +21,6 @@ public class St093Lever : MonoBehaviour {
 	}
 	private void Update()
 	{
-		const bool CLEAR_FLG = true;
 		Transform tapped = mTouchManager.TappedTransform();
 		if(tapped == null) { return; }
 		
@@ -37,7 +36,7 @@ public class St093Lever : MonoBehaviour {
 				}
 				_gauge[i].levelChange(_gaugeLevels[i]);
 				// The cover's state changes only on a lever tap.
-				_cover.SetActive(!(checkClear() == CLEAR_FLG));
+				_cover.SetActive(!checkClear());
 			}
 		}
 	}

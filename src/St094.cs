@@ -10,10 +10,9 @@ public class St094 : StageBase {
 
 	//======= UnityEvents =============//
 	protected override void Update() {
-		const bool CLEAR_FLG = true;
 		base.Update();
 		// The cover hides once the scale reports the solved balance.
-		_cover.SetActive(!(clearFlg() == CLEAR_FLG));
+		_cover.SetActive(!clearFlg());
 	}
 	//==================================//
 }

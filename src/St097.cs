@@ -22,9 +22,8 @@ public class St097 : StageBase {
 		aButton._ActionCamera = Camera.main;
 	}
 	protected override void Update () {
-		const bool CLEAR_FLG = true;
 		base.Update();
-		_clearHole.SetActive(clearFlg() == CLEAR_FLG);
+		_clearHole.SetActive(clearFlg());
 	}
 	//==================================//
 
