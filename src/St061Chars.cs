@@ -19,13 +19,13 @@ public class St061Chars : MonoBehaviour
         const int CHAR_CNT_MAX = 26;
 
         [HideInInspector]
-        public int _charCnt = 97;
+        public int _charCnt = START_CHAR_OFFSET;
 
         public void checkTapped(Transform iTapped)
         {
             if (iTapped == _btnUp)
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++_charCnt;
                 // Wraps past 'z' back to 'a'.
@@ -33,12 +33,11 @@ public class St061Chars : MonoBehaviour
                 {
                      _charCnt = START_CHAR_OFFSET;
                 }
-                int charCode = (int)(_charCnt);
-                _text.text = ((char)charCode).ToString();
+                _text.text = ((char)_charCnt).ToString();
             }
             else if (iTapped == _btnDown)
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 --_charCnt;
                 if(_charCnt < START_CHAR_OFFSET)
@@ -47,8 +46,7 @@ public class St061Chars : MonoBehaviour
                     _charCnt = 122;
                 }
 
-                int charCode = (int)(_charCnt);
-                _text.text = ((char)charCode).ToString();
+                _text.text = ((char)_charCnt).ToString();
             }
         }
 
@@ -115,7 +113,7 @@ public class St061Chars : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         _wasOpen = true;

@@ -40,8 +40,6 @@ public class St062Lever : MonoBehaviour
 
     void Update()
     {
-        bool closeFlg = true;
-
         Transform tapped = mTouchManager.TappedTransform();
 
         if (tapped == null) return;
@@ -52,7 +50,7 @@ public class St062Lever : MonoBehaviour
 
             if (tapped == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
                 ++_gaugeLevels[i];
                 // Cycles 0 to 9, so each gauge needs 10 sprites.
                 if (_gaugeLevels[i] > 9)
@@ -62,7 +60,7 @@ public class St062Lever : MonoBehaviour
 
                 _gauge[i].levelChange(_gaugeLevels[i]);
                 // The cover is shown while unsolved and hidden once solved.
-                _cover.SetActive(checkClear() != closeFlg);
+                _cover.SetActive(!checkClear());
                 //タップした時、クリアしていなければ隠す
                 //クリアしたら、残す
 
@@ -87,7 +85,7 @@ public class St062Lever : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

@@ -40,8 +40,6 @@ public class St063Lever : MonoBehaviour
 
     void Update()
     {
-        bool closeFlg = true;
-
         Transform tapped = mTouchManager.TappedTransform();
 
         if (tapped == null) return;
@@ -52,7 +50,7 @@ public class St063Lever : MonoBehaviour
 
             if (tapped == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++_gaugeLevels[i];
                 // Cycles 0 to 6, so each gauge needs 7 sprites.
@@ -63,7 +61,7 @@ public class St063Lever : MonoBehaviour
 
                 _gauge[i].levelChange(_gaugeLevels[i]);
                 // The cover is shown while unsolved and hidden once solved.
-                _cover.SetActive(checkClear() != closeFlg);
+                _cover.SetActive(!checkClear());
                 //タップした時、クリアしていなければ隠す
                 //クリアしたら、残す
 
@@ -88,7 +86,7 @@ public class St063Lever : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

@@ -38,7 +38,6 @@ public class St065Lever : MonoBehaviour
 
     void Update()
     {
-        bool closeFlg = true;
         Transform tapped = mTouchManager.TappedTransform();
         if (tapped == null) return;
 
@@ -49,7 +48,7 @@ public class St065Lever : MonoBehaviour
 
             if (tapped == _levers[i])
             {
-                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+                SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 
                 ++_gaugeLevels[i];
                 // Wraps at that gauge's sprite count, so levels always index a sprite.
@@ -59,7 +58,7 @@ public class St065Lever : MonoBehaviour
                 }
 
                 _gauge[i].levelChange(_gaugeLevels[i]);
-                _cover.SetActive(checkClear() != closeFlg);
+                _cover.SetActive(!checkClear());
                 //タップした時、クリアしていなければ隠す
                 //クリアしたら、残す
 
@@ -83,7 +82,7 @@ public class St065Lever : MonoBehaviour
         if (isClearSE)
         {
             isClearSE = false;
-            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+            SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
         }
 
         return true;

@@ -31,15 +31,14 @@ public class St098Lever : MonoBehaviour
 
 	private void Update()
 	{
-		bool result = true;
-		Transform transform = mTouchManager.TappedTransform();
-		if (!(transform == null))
+		Transform tapped = mTouchManager.TappedTransform();
+		if (tapped != null)
 		{
 			for (int i = 0; i < _levers.Length; i++)
 			{
-				if (transform == _levers[i])
+				if (tapped == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Every dial wraps at gauge 0's sprite count, so each gauge needs at least
 					// that many sprites.
@@ -48,7 +47,7 @@ public class St098Lever : MonoBehaviour
 						_gaugeLevels[i] = 0;
 					}
 					_gauge[i].levelChange(_gaugeLevels[i]);
-					_cover.SetActive(!(checkClear() == result));
+					_cover.SetActive(!checkClear());
 				}
 			}
 		}
@@ -71,7 +70,7 @@ public class St098Lever : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}

@@ -12,14 +12,14 @@ public class St106Lever : MonoBehaviour
 
 	private St106Gauge[] _gauge;
 
-	private bool m_waxClear;
+	private bool mWasClear;
 
 	private TouchManager mTouchManager;
 
 	private bool isClearSE = true;
 
 	[HideInInspector]
-	public bool _wasClear => m_waxClear;
+	public bool _wasClear => mWasClear;
 
 	/// <summary>
 	/// Arrays are sized from _trueLevels. Children "number0" onward must exist, each with an
@@ -40,20 +40,19 @@ public class St106Lever : MonoBehaviour
 
 	private void Update()
 	{
-		bool result = true;
 		// Once solved, input stops and the solved state never resets.
-		if (m_waxClear)
+		if (mWasClear)
 		{
 			return;
 		}
-		Transform transform = mTouchManager.TappedTransform();
-		if (!(transform == null))
+		Transform tapped = mTouchManager.TappedTransform();
+		if (tapped != null)
 		{
 			for (int i = 0; i < _levers.Length; i++)
 			{
-				if (transform == _levers[i])
+				if (tapped == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Every dial wraps at gauge 0's sprite count.
 					if (_gaugeLevels[i] > _gauge[0].level.Length - 1)
@@ -61,7 +60,7 @@ public class St106Lever : MonoBehaviour
 						_gaugeLevels[i] = 0;
 					}
 					_gauge[i].levelChange(_gaugeLevels[i]);
-					_ClearLamp.SetActive(checkClear() == result);
+					_ClearLamp.SetActive(checkClear());
 				}
 			}
 		}
@@ -85,7 +84,7 @@ public class St106Lever : MonoBehaviour
 		}
 		// Latches the clear, then slides this object to local x -8 over 1 second after a 1-second
 		// delay.
-		m_waxClear = true;
+		mWasClear = true;
 		iTween.MoveTo(base.gameObject, iTween.Hash("x", -8, "time", 1f, "delay", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 		return true;
 	}

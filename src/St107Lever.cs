@@ -29,15 +29,14 @@ public class St107Lever : MonoBehaviour
 
 	private void Update()
 	{
-		bool result = true;
-		Transform transform = mTouchManager.TappedTransform();
-		if (!(transform == null))
+		Transform tapped = mTouchManager.TappedTransform();
+		if (tapped != null)
 		{
 			for (int i = 0; i < _levers.Length; i++)
 			{
-				if (transform == _levers[i])
+				if (tapped == _levers[i])
 				{
-					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(1);
+					SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLICK);
 					_gaugeLevels[i]++;
 					// Fixed wrap after 9 gives digits 0 to 9, so each gauge needs ten sprites.
 					if (_gaugeLevels[i] > 9)
@@ -45,7 +44,7 @@ public class St107Lever : MonoBehaviour
 						_gaugeLevels[i] = 0;
 					}
 					_gauge[i].levelChange(_gaugeLevels[i]);
-					_cover.SetActive(!(checkClear() == result));
+					_cover.SetActive(!checkClear());
 				}
 			}
 		}
@@ -68,7 +67,7 @@ public class St107Lever : MonoBehaviour
 		if (isClearSE)
 		{
 			isClearSE = false;
-			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(3);
+			SingletonMonoBehaviour<SoundManager>.GetInstance().PlaySE(SoundManager.SEID.CLEAR);
 		}
 		return true;
 	}
