@@ -143,7 +143,7 @@ public class Sc02Title : SceneBase {
 				_title_touch_start.gameObject.SetActive(false);
 				// iTween calls changeAlpha by name every frame with values from 0 to 1 over 1.5
 				// seconds.
-				iTween.ValueTo (base.gameObject, iTween.Hash ("from", 0, "to", 1, "time", 1.5f, "onupdate", "changeAlpha"));
+				iTween.ValueTo (gameObject, iTween.Hash ("from", 0, "to", 1, "time", 1.5f, "onupdate", "changeAlpha"));
 				wasTouched = true;
 			}
 		}
