@@ -13,10 +13,6 @@ public class St008 : StageBase
 
     public GameObject _lockCover;
 
-    public St008()
-    {
-    }
-
     /// <summary>
     /// Clear is read straight from the cover's active state, so anything that hides _lockCover
     /// clears the stage.

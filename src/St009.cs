@@ -13,10 +13,6 @@ public class St009 : StageBase
 
     public St009Lever _lever;
 
-    public St009()
-    {
-    }
-
     /// <summary>
     /// Reading this property runs the lever's checkClear, which can play the clear sound.
     /// </summary>

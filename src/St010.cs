@@ -8,10 +8,6 @@ public class St010 : StageBase
 {
     public St010BtnNums _btnNums;
 
-    public St010()
-    {
-    }
-
     public override bool clearFlg()
     {
         return _btnNums._wasClear;

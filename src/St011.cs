@@ -10,10 +10,6 @@ public class St011 : StageBase
 {
     public St011Glass _glass;
 
-    public St011()
-    {
-    }
-
     public override bool clearFlg()
     {
         return _glass._wasBroken;

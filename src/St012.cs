@@ -5,9 +5,4 @@ using UnityEngine;
 /// </summary>
 public class St012 : StageBase
 {
-
-
-    public St012()
-    {
-    }
 }

@@ -11,10 +11,6 @@ public class St014 : StageBase
 {
     public St014Lever _lever;
 
-    public St014()
-    {
-    }
-
     public override bool clearFlg()
     {
         return _lever._wasClear;

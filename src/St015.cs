@@ -11,10 +11,6 @@ public class St015 : StageBase
 {
     public St015Lever _lever;
 
-    public St015()
-    {
-    }
-
     /// <summary>
     /// Reading this runs the lever's checkClear, which may play the clear sound.
     /// </summary>

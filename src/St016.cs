@@ -11,10 +11,6 @@ public class St016 : StageBase
 {
     public St016Lever _lever;
 
-    public St016()
-    {
-    }
-
     public override bool clearFlg()
     {
         return _lever._wasClear;

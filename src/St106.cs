@@ -28,8 +28,8 @@ public class St106 : StageBase
 	{
 		base.Start();
 		// Hole and cover are set once here and never changed by this class.
-		_clearHole.SetActive(value: true);
-		_cover.SetActive(value: false);
+		_clearHole.SetActive(true);
+		_cover.SetActive(false);
 	}
 
 	protected override void Update()

@@ -33,7 +33,7 @@ public class St106Lever : MonoBehaviour
 		_gauge = new St106Gauge[_trueLevels.Length];
 		for (int i = 0; i < _trueLevels.Length; i++)
 		{
-			_levers[i] = base.transform.FindChild("number" + i);
+			_levers[i] = transform.FindChild("number" + i);
 			_gauge[i] = _levers[i].GetComponent<St106Gauge>();
 		}
 	}
@@ -85,7 +85,7 @@ public class St106Lever : MonoBehaviour
 		// Latches the clear, then slides this object to local x -8 over 1 second after a 1-second
 		// delay.
 		mWasClear = true;
-		iTween.MoveTo(base.gameObject, iTween.Hash("x", -8, "time", 1f, "delay", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo(gameObject, iTween.Hash("x", -8, "time", 1f, "delay", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 		return true;
 	}
 }
