@@ -113,9 +113,14 @@ namespace UnityEngine
 				return AngleAxis(180f, axis);
 			}
 			Vector3 c = Vector3.Cross(a, b);
-			Quaternion q = new Quaternion(c.x, c.y, c.z, 1f + d);
+			return Normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
+		}
+
+		/// q scaled to length 1 (a quaternion of length 0 is kept as given).
+		internal static Quaternion Normalize(Quaternion q)
+		{
 			float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
-			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+			return m > 1e-6f ? new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m) : q;
 		}
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }

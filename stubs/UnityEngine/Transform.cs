@@ -16,11 +16,7 @@ namespace UnityEngine
 		public Quaternion localRotation
 		{
 			get { return mLocalRotation; }
-			set
-			{
-				float m = (float)System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
-				mLocalRotation = m > 1e-6f ? new Quaternion(value.x / m, value.y / m, value.z / m, value.w / m) : value;
-			}
+			set { mLocalRotation = Quaternion.Normalize(value); }
 		}
 		public Vector3 localScale { get { return mLocalScale; } set { mLocalScale = value; } }
 		public Vector3 localEulerAngles { get { return mLocalRotation.eulerAngles; } set { mLocalRotation = Quaternion.Euler(value); } }
