@@ -17,14 +17,7 @@ public static class GameRun
 
 	public static string Play(string iScript, params string[] iArgs)
 	{
-		if (Array.IndexOf(iArgs, "--data") < 0)
-		{
-			string[] aArgs = new string[iArgs.Length + 2];
-			iArgs.CopyTo(aArgs, 0);
-			aArgs[iArgs.Length] = "--data";
-			aArgs[iArgs.Length + 1] = NewData();
-			iArgs = aArgs;
-		}
+		if (Array.IndexOf(iArgs, "--data") < 0) iArgs = WithData(iArgs, NewData());
 		TextWriter aOld = Console.Out;
 		StringWriter aOut = new StringWriter();
 		Console.SetOut(aOut);
@@ -45,12 +38,23 @@ public static class GameRun
 	/// opens the stage after them.
 	public static string PlayFrom(int iClearCount, string iScript, params string[] iArgs)
 	{
-		string aData = DataWith("\tCLEAR_COUNT\t" + iClearCount + "\n");
+		return Play(iScript, WithData(iArgs, DataWith("\tCLEAR_COUNT\t" + iClearCount + "\n")));
+	}
+
+	/// Plays tests/scripts/stNNN.txt, which goes from the title to Game Start: with NNN-1 stages
+	/// cleared in the save, that opens stage NNN.
+	public static string PlayStage(int iStage, params string[] iArgs)
+	{
+		return PlayFrom(iStage - 1, Script("st" + iStage.ToString("000") + ".txt"), iArgs);
+	}
+
+	static string[] WithData(string[] iArgs, string iData)
+	{
 		string[] aArgs = new string[iArgs.Length + 2];
 		iArgs.CopyTo(aArgs, 0);
 		aArgs[iArgs.Length] = "--data";
-		aArgs[iArgs.Length + 1] = aData;
-		return Play(iScript, aArgs);
+		aArgs[iArgs.Length + 1] = iData;
+		return aArgs;
 	}
 
 	/// What the n-th `show` printed (from the end when n is negative).

@@ -8,7 +8,7 @@ public class Stages020Tests
 {
 	static string Play(int iStage, params string[] iArgs)
 	{
-		string aOut = GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"), iArgs);
+		string aOut = GameRun.PlayStage(iStage, iArgs);
 		Assert.Contains("Start : Stage" + iStage.ToString("000"), aOut);
 		return aOut;
 	}

@@ -7,18 +7,10 @@ using Xunit;
 /// values in its code allow, else the state its input reached.
 public class Stages034Tests
 {
-	/// Plays tests/scripts/stNNN.txt, which goes from the title to Game Start: with NNN-1 stages
-	/// cleared in the save, that opens stage NNN.
-	static string Play(int iStage)
-	{
-		return GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"));
-	}
-
-
 	[Fact]
 	public void St034TappedSegmentsLightButTheAnswerIsNotTheirs()
 	{
-		string aShown = GameRun.Shown(Play(34), -1);
+		string aShown = GameRun.Shown(GameRun.PlayStage(34), -1);
 		Assert.Contains("_digitalsOn[0]", aShown);
 		Assert.Contains("_digitalsOn[2]", aShown);
 		Assert.DoesNotContain("_digitalsOn[1]", aShown);
@@ -27,7 +19,7 @@ public class Stages034Tests
 	[Fact]
 	public void St035TheLowerButtonStepsTheLetterDownAndTheHintOpens()
 	{
-		string aShown = GameRun.Shown(Play(35), -1);
+		string aShown = GameRun.Shown(GameRun.PlayStage(35), -1);
 		Assert.Contains("text=\"y\"", aShown);
 		Assert.Contains("_hint", aShown);
 		Assert.Contains("_cover", aShown);
@@ -36,7 +28,7 @@ public class Stages034Tests
 	[Fact]
 	public void St036TheHandleTurnedByItsItemLowersTheRopeAndTheTilesClear()
 	{
-		string aOut = Play(36);
+		string aOut = GameRun.PlayStage(36);
 		Assert.Contains("play se19 loop\n> wait 2s\n[sound] stop se19", aOut);
 		Assert.Contains("_lightRope (2.00, 9.00)", GameRun.Shown(aOut, -1));
 		GameRun.AssertCleared(aOut, 36);
@@ -45,7 +37,7 @@ public class Stages034Tests
 	[Fact]
 	public void St037ChicksInTheirClearAreasCountThemselvesInAndAllSixClear()
 	{
-		string aOut = Play(37);
+		string aOut = GameRun.PlayStage(37);
 		Assert.Equal(6, aOut.Split("\nin\n").Length - 1);
 		GameRun.AssertCleared(aOut, 37);
 	}
@@ -53,7 +45,7 @@ public class Stages034Tests
 	[Fact]
 	public void St038MarksSlidPastTheirMarginClear()
 	{
-		string aOut = Play(38);
+		string aOut = GameRun.PlayStage(38);
 		Assert.DoesNotContain("huta", GameRun.Shown(aOut, -1));
 		GameRun.AssertCleared(aOut, 38);
 	}
@@ -61,7 +53,7 @@ public class Stages034Tests
 	[Fact]
 	public void St039CornersAndCentreLightEveryPanelAndClear()
 	{
-		string aOut = Play(39);
+		string aOut = GameRun.PlayStage(39);
 		Assert.DoesNotContain("hidden", GameRun.Shown(aOut, -1));
 		GameRun.AssertCleared(aOut, 39);
 	}
@@ -69,7 +61,7 @@ public class Stages034Tests
 	[Fact]
 	public void St040TheMosquitoSmokedOutOfItsHolderClears()
 	{
-		string aOut = Play(40);
+		string aOut = GameRun.PlayStage(40);
 		Assert.DoesNotContain("Clear", aOut.Substring(0, aOut.IndexOf("> down")));
 		Assert.DoesNotContain("St040Mosquito", GameRun.Shown(aOut, -1));
 		GameRun.AssertCleared(aOut, 40);
@@ -78,7 +70,7 @@ public class Stages034Tests
 	[Fact]
 	public void St041AHeldButtonShowsItsMarkAndTheOpenButtonClears()
 	{
-		string aOut = Play(41);
+		string aOut = GameRun.PlayStage(41);
 		Assert.Contains("child0", GameRun.Shown(aOut, 0));
 		Assert.DoesNotContain("child0", GameRun.Shown(aOut, 1));
 		GameRun.AssertCleared(aOut, 41);
@@ -87,7 +79,7 @@ public class Stages034Tests
 	[Fact]
 	public void St042AFlowerSlidIntoTheGapBesideTheAnswerMonitorsClears()
 	{
-		string aOut = Play(42);
+		string aOut = GameRun.PlayStage(42);
 		Assert.Contains("_flowers1[1] (-1.80, 4.10) sprite=none", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 42);
 	}
@@ -95,7 +87,7 @@ public class Stages034Tests
 	[Fact]
 	public void St043TheRestingBallHoldsTheHoleAndOnceItIsScoredAndGoneItClears()
 	{
-		string aOut = Play(43);
+		string aOut = GameRun.PlayStage(43);
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		Assert.StartsWith("[sound] play se07", aOut.Substring(aOut.IndexOf("> drag")).Split('\n')[1]);
 		GameRun.AssertCleared(aOut, 43);
@@ -104,7 +96,7 @@ public class Stages034Tests
 	[Fact]
 	public void St044FourGaugesAtTheirTargetsClear()
 	{
-		string aOut = Play(44);
+		string aOut = GameRun.PlayStage(44);
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 44);
 	}
@@ -112,7 +104,7 @@ public class Stages034Tests
 	[Fact]
 	public void St045TheItemShowsTheHintTiltTurnsGravityAndMuseClears()
 	{
-		string aOut = Play(45);
+		string aOut = GameRun.PlayStage(45);
 		Assert.Contains("play se29", aOut.Substring(aOut.IndexOf("> tap _hintWall")));
 		Assert.Contains("_hintBar", GameRun.Shown(aOut, -1));
 		Assert.InRange(Physics.gravity.x, 1f, 98f);
@@ -122,7 +114,7 @@ public class Stages034Tests
 	[Fact]
 	public void St046FourGaugesAtTheirTargetsClear()
 	{
-		string aOut = Play(46);
+		string aOut = GameRun.PlayStage(46);
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 46);
 	}
@@ -130,7 +122,7 @@ public class Stages034Tests
 	[Fact]
 	public void St047ATileFlipsItsRowAndColumnAndResetClearsThem()
 	{
-		string aOut = Play(47);
+		string aOut = GameRun.PlayStage(47);
 		Assert.Contains("text=\"5\"", aOut.Substring(aOut.IndexOf("> show"), 60));
 		Assert.Contains("text=\"0\"", GameRun.Shown(aOut, -1));
 	}
@@ -138,7 +130,7 @@ public class Stages034Tests
 	[Fact]
 	public void St048ABlockTurnedRoundToItsAnswerClears()
 	{
-		string aOut = Play(48);
+		string aOut = GameRun.PlayStage(48);
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 48);
 	}
@@ -146,7 +138,7 @@ public class Stages034Tests
 	[Fact]
 	public void St049ButtonsInOrderClearAndTheAttitudeTurnsGravity()
 	{
-		string aOut = Play(49);
+		string aOut = GameRun.PlayStage(49);
 		Assert.NotEqual(0f, Physics.gravity.x);
 		GameRun.AssertCleared(aOut, 49);
 	}
@@ -154,7 +146,7 @@ public class Stages034Tests
 	[Fact]
 	public void St050TheHintFadesInAndTwelveButtonsInOrderClear()
 	{
-		string aOut = Play(50);
+		string aOut = GameRun.PlayStage(50);
 		Assert.Contains("St050Hint (0.60, 4.10) sprite=St050Hint alpha=1.00", aOut);
 		GameRun.AssertCleared(aOut, 50);
 	}

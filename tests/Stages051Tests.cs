@@ -6,14 +6,6 @@ using Xunit;
 /// values in its code allow, else the state its input reached.
 public class Stages051Tests
 {
-	/// Plays tests/scripts/stNNN.txt, which goes from the title to Game Start: with NNN-1 stages
-	/// cleared in the save, that opens stage NNN.
-	static string Play(int iStage)
-	{
-		return GameRun.PlayFrom(iStage - 1, GameRun.Script("st" + iStage.ToString("000") + ".txt"));
-	}
-
-
 	/// The line that `show` printed for the object named iName.
 	static string Line(string iShown, string iName)
 	{
@@ -24,7 +16,7 @@ public class Stages051Tests
 	[Fact]
 	public void St051FourGaugesAtTheirTargetsClear()
 	{
-		string aOut = Play(51);
+		string aOut = GameRun.PlayStage(51);
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 51);
 	}
@@ -32,7 +24,7 @@ public class Stages051Tests
 	[Fact]
 	public void St052TheSwitchSetsTheFirstRoundsSpritesAndStartsTheFlash()
 	{
-		string aOut = Play(52);
+		string aOut = GameRun.PlayStage(52);
 		Assert.Contains("sprite=_sprite1_2[0]", GameRun.Shown(aOut, 0));
 		Assert.Contains("St052TV.answerCourse", aOut);
 	}
@@ -40,13 +32,13 @@ public class Stages051Tests
 	[Fact]
 	public void St053ClearsByItsHole()
 	{
-		GameRun.AssertCleared(Play(53), 53);
+		GameRun.AssertCleared(GameRun.PlayStage(53), 53);
 	}
 
 	[Fact]
 	public void St054TheSecondPoseAfterTheFirstClears()
 	{
-		string aOut = Play(54);
+		string aOut = GameRun.PlayStage(54);
 		Assert.Contains("hints[1]", GameRun.Shown(aOut, 0));
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 54);
@@ -55,7 +47,7 @@ public class Stages051Tests
 	[Fact]
 	public void St055TheSwitchShowsTheFirstPictureThenTheButtonsAnswer()
 	{
-		string aOut = Play(55);
+		string aOut = GameRun.PlayStage(55);
 		Assert.Contains("play se52", aOut);
 		Assert.StartsWith("show _screens[0]\n_screens[0]", GameRun.Shown(aOut, 0));
 		Assert.Contains("St055TV.Update", aOut.Substring(aOut.IndexOf("> tap touchButton[0]")));
@@ -64,7 +56,7 @@ public class Stages051Tests
 	[Fact]
 	public void St056WheelsReadingBsoClear()
 	{
-		string aOut = Play(56);
+		string aOut = GameRun.PlayStage(56);
 		Assert.DoesNotContain("Clear", aOut.Substring(0, aOut.LastIndexOf("> tap _charCtrls")));
 		GameRun.AssertCleared(aOut, 56);
 	}
@@ -72,7 +64,7 @@ public class Stages051Tests
 	[Fact]
 	public void St057LeversGiveItem008WhichBlowsUpTheStatueAndClears()
 	{
-		string aOut = Play(57);
+		string aOut = GameRun.PlayStage(57);
 		Assert.Contains("sprite=_statueSprite2", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 57);
 	}
@@ -80,13 +72,13 @@ public class Stages051Tests
 	[Fact]
 	public void St058FourGaugesAtTheirTargetsClear()
 	{
-		GameRun.AssertCleared(Play(58), 58);
+		GameRun.AssertCleared(GameRun.PlayStage(58), 58);
 	}
 
 	[Fact]
 	public void St059TheHeldLeverLowersTheShutterAndSpringsBackAndADialSteps()
 	{
-		string aOut = Play(59);
+		string aOut = GameRun.PlayStage(59);
 		Assert.EndsWith(", -1.18)", Line(GameRun.Shown(aOut, 0), "_lever"));
 		Assert.EndsWith("text=\"q\"", Line(GameRun.Shown(aOut, 1), "_char"));
 		Assert.EndsWith(", 0.58)", Line(GameRun.Shown(aOut, 2), "_lever"));
@@ -95,7 +87,7 @@ public class Stages051Tests
 	[Fact]
 	public void St060TheBeltLoopsItsSoundUntilTheStageIsLeft()
 	{
-		string aOut = Play(60);
+		string aOut = GameRun.PlayStage(60);
 		Assert.Contains("play se41 loop", aOut);
 		Assert.Contains("stop se41\n[scene] Sc02Title", aOut);
 	}
@@ -103,7 +95,7 @@ public class Stages051Tests
 	[Fact]
 	public void St061WheelsReadingCspClear()
 	{
-		string aOut = Play(61);
+		string aOut = GameRun.PlayStage(61);
 		Assert.DoesNotContain("Clear", aOut.Substring(0, aOut.LastIndexOf("> tap _charCtrls")));
 		GameRun.AssertCleared(aOut, 61);
 	}
@@ -111,7 +103,7 @@ public class Stages051Tests
 	[Fact]
 	public void St062FourGaugesAtTheirTargetsClear()
 	{
-		string aOut = Play(62);
+		string aOut = GameRun.PlayStage(62);
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 62);
 	}
@@ -119,13 +111,13 @@ public class Stages051Tests
 	[Fact]
 	public void St063FourGaugesAtTheirTargetsClear()
 	{
-		GameRun.AssertCleared(Play(63), 63);
+		GameRun.AssertCleared(GameRun.PlayStage(63), 63);
 	}
 
 	[Fact]
 	public void St064TheBrushWipesPaintAndBothPhasesClear()
 	{
-		string aOut = Play(64);
+		string aOut = GameRun.PlayStage(64);
 		Assert.Contains("alpha=0.99", GameRun.Shown(aOut, 0));
 		Assert.Contains("text=\"0\"", GameRun.Shown(aOut, 1));
 		Assert.Contains("play se03", aOut);
@@ -135,7 +127,7 @@ public class Stages051Tests
 	[Fact]
 	public void St065TheHintShowsAndFourGaugesAtTheirTargetsClear()
 	{
-		string aOut = Play(65);
+		string aOut = GameRun.PlayStage(65);
 		Assert.Contains("hintPillar (0.80, -1.00) sprite=hints[0]", GameRun.Shown(aOut, 0));
 		Assert.DoesNotContain("_clearHole", GameRun.Shown(aOut, 0));
 		GameRun.AssertCleared(aOut, 65);
@@ -144,7 +136,7 @@ public class Stages051Tests
 	[Fact]
 	public void St066FourRoundsAnsweredClear()
 	{
-		string aOut = Play(66);
+		string aOut = GameRun.PlayStage(66);
 		Assert.Equal(4, aOut.Split("play se06").Length - 1);
 		GameRun.AssertCleared(aOut, 66);
 	}
@@ -152,7 +144,7 @@ public class Stages051Tests
 	[Fact]
 	public void St067APictureButtonBackAtItsTargetClears()
 	{
-		string aOut = Play(67);
+		string aOut = GameRun.PlayStage(67);
 		Assert.EndsWith("hidden", Line(GameRun.Shown(aOut, 0), "_renderers[0]"));
 		Assert.EndsWith("alpha=1.00", Line(GameRun.Shown(aOut, 0), "_renderers[1]"));
 		Assert.Contains("Clear : Stage067", aOut);
